@@ -1,0 +1,10 @@
+/// <summary>
+/// Has no fields or behaviour; constructing it only yields an empty object.
+/// </summary>
+public class UserActivityExt
+{
+    public UserActivityExt()
+    {
+    }
+
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Has no fields or behaviour; constructing it only yields an empty object.
+/// </summary>
+public class UserBadgeDataExt
+{
+    public UserBadgeDataExt() {}
+
+}

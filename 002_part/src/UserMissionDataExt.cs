@@ -1,0 +1,7 @@
+/// <summary>
+/// Has no fields or behaviour; constructing it only yields an empty object.
+/// </summary>
+public class UserMissionDataExt
+{
+    public UserMissionDataExt() {}
+}
