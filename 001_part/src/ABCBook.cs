@@ -800,7 +800,7 @@ public class ABCBook : KAUI
 		mSelectedSticker = new DroppedItem();
 		// Items added while the photo tray is visible become Photo stickers. Photo stickers get no
 		// random animation and are saved by texture name.
-		mSelectedSticker._Type = _MenuList[2].GetVisibility()? DroppedItem.Type.Photo : DroppedItem.Type.Normal;
+		mSelectedSticker._Type = _MenuList[2].GetVisibility()? DroppedItem.Type.Photo : DroppedItem.Type.Sticker;
 		mSelectedSticker._Widget = DuplicateWidget( inItem );
 		mSelectedSticker._Widget.name = inItem.name;
 		Vector3 lStickerPos = mSelectedSticker._Widget.gameObject.transform.position;
@@ -856,7 +856,7 @@ public class ABCBook : KAUI
         mSelectedSticker._Widget.DetachFromCursor();
         mDroppedItemList.Add(mSelectedSticker );
         PushSticker(ref mSelectedSticker._Widget);
-        if (mSelectedSticker._Type == DroppedItem.Type.Normal)
+        if (mSelectedSticker._Type == DroppedItem.Type.Sticker)
         {
             PlayRandomAnimOnSticker(mSelectedSticker._Widget);
         }
@@ -1379,7 +1379,7 @@ public class ABCBook : KAUI
                 {
                     mStickerJustDraged = false;
                 }
-                else if (lDroppedItem._Type == DroppedItem.Type.Normal)
+                else if (lDroppedItem._Type == DroppedItem.Type.Sticker)
                 {
                     KAButton lButton = (KAButton)inItem;
                     if (lButton != null && lButton._ClickInfo._Clip._AudioClip != null)

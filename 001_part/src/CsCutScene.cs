@@ -2,26 +2,6 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// ON and OFF toggle sound, activation and camera. PAUSE and RESUME only affect a sound started by
-/// an earlier ON.
-/// </summary>
-public enum CsCutSceneAction
-{
-    ON,
-    OFF,
-    PAUSE,
-    RESUME
-}
-
-public enum CsCutSceneEventType
-{
-    ACTOR_START,
-    ACTOR_END,
-    SEQUENCE_START,
-    SEQUENCE_END
-}
-
-/// <summary>
 /// Payload sent through OnCutSceneMessage. _ActorName holds the GameObject's name.
 /// </summary>
 public class CsCutSceneEvent

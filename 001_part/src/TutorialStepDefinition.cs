@@ -16,3 +16,7 @@ public delegate void BlinkTextEvent(bool flag);
 /// Method prototype for the Wait End Event
 /// </summary>
 public delegate void WaitEndEvent();
+/// <summary>
+/// Method prototype for the Interactive Tutorial Started Event
+/// </summary>
+public delegate void TutStartEvent();

@@ -1,0 +1,10 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class KAButton : KAWidget
+{
+	public KAClickInfo _ClickInfo;
+	public KAPressInfo _PressInfo;
+}

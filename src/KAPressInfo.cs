@@ -1,0 +1,9 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class KAPressInfo
+{
+	public void DoEffect(bool a0) { throw new System.NotImplementedException(); }
+}

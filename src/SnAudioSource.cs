@@ -1,0 +1,9 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SnAudioSource : MonoBehaviour
+{
+	public static string DATA_ROOT;
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class TouchDetected : MonoBehaviour
+{
+
+	public enum ControlType
+	{
+		TAP,
+	}
+}

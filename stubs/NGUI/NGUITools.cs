@@ -1,0 +1,10 @@
+// Stand-in for the NGUI UI toolkit: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class NGUITools
+{
+	public static Camera FindCameraForLayer(int layer) { throw new System.NotImplementedException(); }
+}

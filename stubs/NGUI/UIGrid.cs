@@ -1,0 +1,10 @@
+// Stand-in for the NGUI UI toolkit: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIGrid : MonoBehaviour
+{
+	public void Reposition() { throw new System.NotImplementedException(); }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the maker's servers and outside services: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum AdEventType
+{
+	READ_AD,
+	TYPE_ON_REWARD_REG_PARENT,
+}

@@ -1,0 +1,11 @@
+// Stand-in for the maker's servers and outside services: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum AdOption
+{
+	ALWAYS,
+	TYPE_FORCE_LOAD,
+}

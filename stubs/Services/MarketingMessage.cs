@@ -1,0 +1,12 @@
+// Stand-in for the maker's servers and outside services: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class MarketingMessage
+{
+	public string ImageUrl { get; set; }
+	public string MessageAlert { get; set; }
+	public string MessageText { get; set; }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the maker's servers and outside services: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class MarketingMsgRequest
+{
+	public MarketingMsgRequest() { }
+	public string AppInstallID { get; set; }
+	public bool ByProductGroup { get; set; }
+}

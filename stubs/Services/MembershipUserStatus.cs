@@ -1,0 +1,16 @@
+// Stand-in for the maker's servers and outside services: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum MembershipUserStatus
+{
+	DuplicateEmail,
+	DuplicateUserName,
+	InvalidDateOfBirth,
+	InvalidEmail,
+	InvalidPassword,
+	InvalidUserName,
+	Success,
+}

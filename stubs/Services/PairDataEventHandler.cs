@@ -1,0 +1,7 @@
+// Stand-in for the maker's servers and outside services: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public delegate void PairDataEventHandler(PairData pData, object inUserData);

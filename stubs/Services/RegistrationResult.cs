@@ -1,0 +1,10 @@
+// Stand-in for the maker's servers and outside services: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class RegistrationResult
+{
+	public MembershipUserStatus Status { get; set; }
+}

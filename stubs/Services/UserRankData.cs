@@ -1,0 +1,10 @@
+// Stand-in for the maker's servers and outside services: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UserRankData
+{
+	public static T GetAttribute<T>(int a0, string a1, T a2) { throw new System.NotImplementedException(); }
+}

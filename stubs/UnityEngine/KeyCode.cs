@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		Escape,
+		Space,
+		T,
+	}
+}

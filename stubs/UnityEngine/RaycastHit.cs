@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public struct RaycastHit
+	{
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public sealed class RequireComponent : Attribute
+	{
+		public RequireComponent(Type requiredComponent) { throw new System.NotImplementedException(); }
+	}
+}

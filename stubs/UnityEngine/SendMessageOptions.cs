@@ -1,0 +1,13 @@
+// Stand-in for the Unity engine: see README.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum SendMessageOptions
+	{
+		DontRequireReceiver,
+		RequireReceiver,
+	}
+}
