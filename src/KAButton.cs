@@ -5,6 +5,6 @@ using UnityEngine;
 
 public class KAButton : KAWidget
 {
-	public KAClickInfo _ClickInfo;
-	public KAPressInfo _PressInfo;
+	public KAClickInfo _ClickInfo = new KAClickInfo();
+	public KAPressInfo _PressInfo = new KAPressInfo();
 }

@@ -3,7 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
+// The cursor shown over the UI ("Arrow", "Loading" ...); the stand-in draws no cursor and keeps its name.
 public class KAUiCursorManager : MonoBehaviour
 {
-	public static void SetDefaultCursor(string a0, bool a1) { throw new System.NotImplementedException(); }
+	static string mDefaultCursor = "Arrow";
+
+	public static void SetDefaultCursor(string inName, bool a1)
+	{
+		mDefaultCursor = inName;
+	}
 }

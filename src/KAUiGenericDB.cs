@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
+// A message box: text TxtDialog, header TxtHeader, buttons YesBtn, NoBtn, OKBtn, CloseBtn (hidden
+// until SetButtonVisibility shows them). A click sends the button's message to _MessageObject.
 public class KAUiGenericDB : KAUI
 {
 	public string _CloseMessage;
@@ -10,7 +12,50 @@ public class KAUiGenericDB : KAUI
 	public string _NoMessage;
 	public string _OKMessage;
 	public string _YesMessage;
-	public void SetButtonVisibility(bool a0, bool a1, bool a2, bool a3) { throw new System.NotImplementedException(); }
-	public void SetHeader(string a0) { throw new System.NotImplementedException(); }
-	public void SetText(string a0, bool a1) { throw new System.NotImplementedException(); }
+
+	public void SetButtonVisibility(bool inYes, bool inNo, bool inOK, bool inClose)
+	{
+		ShowItem("YesBtn", inYes);
+		ShowItem("NoBtn", inNo);
+		ShowItem("OKBtn", inOK);
+		ShowItem("CloseBtn", inClose);
+	}
+
+	void ShowItem(string inName, bool inVisible)
+	{
+		KAWidget w = FindItem(inName);
+		if (w != null)
+			w.SetVisibility(inVisible);
+	}
+
+	public void SetText(string inText, bool a1)
+	{
+		FindItem("TxtDialog").SetText(inText);
+	}
+
+	public void SetHeader(string inText)
+	{
+		FindItem("TxtHeader").SetText(inText);
+	}
+
+	public override void OnClick(KAWidget inWidget)
+	{
+		base.OnClick(inWidget);
+		string message = GetButtonMessage(inWidget);
+		if (_MessageObject != null && !string.IsNullOrEmpty(message))
+			_MessageObject.SendMessage(message, SendMessageOptions.DontRequireReceiver);
+	}
+
+	// The message of a dialog button; null for other widgets.
+	protected string GetButtonMessage(KAWidget inWidget)
+	{
+		switch (inWidget.name)
+		{
+			case "YesBtn": return _YesMessage ?? "";
+			case "NoBtn": return _NoMessage ?? "";
+			case "OKBtn": return _OKMessage ?? "";
+			case "CloseBtn": return _CloseMessage ?? "";
+		}
+		return null;
+	}
 }

@@ -3,6 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
+[Serializable]
 public class KAWidgetInfo
 {
+	public KAWidget _Widget;
+
+	public KAWidgetInfo(KAWidget inWidget)
+	{
+		_Widget = inWidget;
+	}
 }

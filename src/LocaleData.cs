@@ -1,9 +1,7 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
 
+// There is no string table (LocaleString shows its default text), so there is nothing to clear.
 public class LocaleData
 {
-	public static void Destroy() { throw new System.NotImplementedException(); }
+	public static void Destroy() { }
 }

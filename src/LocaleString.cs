@@ -1,12 +1,19 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
 
+// There is no string table: the default text is the text shown.
+[Serializable]
 public class LocaleString
 {
-	public LocaleString(string inDefaultText) { throw new System.NotImplementedException(); }
 	public int _ID;
 	public string _Text;
-	public string GetLocalizedString() { throw new System.NotImplementedException(); }
+
+	public LocaleString(string inDefaultText)
+	{
+		_Text = inDefaultText;
+	}
+
+	public string GetLocalizedString()
+	{
+		return _Text;
+	}
 }

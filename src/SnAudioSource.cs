@@ -5,5 +5,6 @@ using UnityEngine;
 
 public class SnAudioSource : MonoBehaviour
 {
-	public static string DATA_ROOT;
+	// Root of the sound bundles (RsResourceManager bundle paths).
+	public static string DATA_ROOT = "RS_DATA/";
 }

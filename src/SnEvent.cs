@@ -1,11 +1,11 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
+// Sent to a channel's event target as OnSnEvent.
 public class SnEvent
 {
-	public SnEvent() { }
 	public AudioClip mClip;
 	public SnEventType mType;
+
+	public SnEvent() { }
 }

@@ -1,9 +1,12 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class SnUtility
 {
-	public static bool SafeClipCompare(AudioClip a0, AudioClip a1) { throw new System.NotImplementedException(); }
+	public static bool SafeClipCompare(AudioClip inClip1, AudioClip inClip2)
+	{
+		if (inClip1 == null || inClip2 == null)
+			return false;
+		return inClip1 == inClip2 || inClip1.name == inClip2.name;
+	}
 }

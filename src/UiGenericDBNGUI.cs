@@ -3,13 +3,18 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UiGenericDBNGUI : KAUI
+// The same message box; with _DestroyAfterUse it goes away after a button click.
+public class UiGenericDBNGUI : KAUiGenericDB
 {
 	public bool _DestroyAfterUse;
-	public GameObject _MessageObject;
-	public string _NoMessage;
-	public string _OKMessage;
-	public string _YesMessage;
-	public void SetButtonVisibility(bool a0, bool a1, bool a2, bool a3) { throw new System.NotImplementedException(); }
-	public void SetText(string a0, bool a1) { throw new System.NotImplementedException(); }
+
+	public override void OnClick(KAWidget inWidget)
+	{
+		base.OnClick(inWidget);
+		if (_DestroyAfterUse && GetButtonMessage(inWidget) != null)
+		{
+			KAUI.RemoveExclusive(this);
+			Destroy(gameObject);
+		}
+	}
 }

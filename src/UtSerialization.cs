@@ -1,9 +1,13 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
+using System.IO;
+using System.Xml.Serialization;
 
 public static class UtSerialization
 {
-	public static T DeserializeXML<T>(string a0) { throw new System.NotImplementedException(); }
+	public static T DeserializeXML<T>(string inText)
+	{
+		XmlSerializer serializer = new XmlSerializer(typeof(T));
+		using (StringReader reader = new StringReader(inText))
+			return (T)serializer.Deserialize(reader);
+	}
 }

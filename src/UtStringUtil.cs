@@ -1,9 +1,20 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
+using System.Globalization;
 
 public static class UtStringUtil
 {
-	public static T ParseForNumber<T>(string a0, T a1) { throw new System.NotImplementedException(); }
+	// The number in the text, or inDefault when it does not parse as T.
+	public static T ParseForNumber<T>(string inText, T inDefault)
+	{
+		if (string.IsNullOrEmpty(inText))
+			return inDefault;
+		try
+		{
+			return (T)Convert.ChangeType(inText.Trim(), typeof(T), CultureInfo.InvariantCulture);
+		}
+		catch (Exception)
+		{
+			return inDefault;
+		}
+	}
 }

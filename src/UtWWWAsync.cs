@@ -1,11 +1,9 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
 
+// Loads here finish at once (RsResourceManager), so nothing is ever pending.
 public static class UtWWWAsync
 {
-	public static void KillAsyncLoads() { throw new System.NotImplementedException(); }
+	public static void KillAsyncLoads() { }
 	public static int pPendingLoadCount { get; set; }
 	public static int pPendingProcessCount { get; set; }
 }

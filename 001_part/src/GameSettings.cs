@@ -282,6 +282,7 @@ public class GameSettings : MonoBehaviour
         {
             ReadSoundSettings();
         }
+        LoadTitleScreen();
     }
     public void SavePairData()
     {

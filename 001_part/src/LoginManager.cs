@@ -143,6 +143,7 @@ public class LoginManager : MonoBehaviour
 	{
 		UtDebug.Log("LoginManager Added PlayHaven");
 		PlayHavenWrapper.pInstance.RegisterMsgObject(gameObject);
+		InitGameSettings();
 	}
 	
 	void Start()

@@ -65,13 +65,12 @@ public class UiTitle : UiInterface
 			// When the PLAY button is triggered, hide the title and load the
 			// book.  
 			SetVisibility(false);
-			// Read and Learn both load the same scene.
 			RsResourceManager.LoadLevel("ABCBook", true);
 		}	
 		else if (item == mBtnLearn)
 		{
 			SetVisibility(false);
-			RsResourceManager.LoadLevel("ABCBook", true);
+			RsResourceManager.LoadLevel("UiABCBook", true);
 		}	
 		else if (item == mBtnMyAlbum)
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the NGUI UI toolkit: see README.
+// Stand-in for the NGUI UI toolkit: tweens the local scale of its object.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -6,5 +6,19 @@ using UnityEngine;
 
 public class TweenScale : UITweener
 {
-	public static TweenScale Begin(GameObject go, float duration, Vector3 scale) { throw new System.NotImplementedException(); }
+	public Vector3 from = Vector3.one;
+	public Vector3 to = Vector3.one;
+
+	protected override void OnUpdate(float inFactor)
+	{
+		transform.localScale = Vector3.Lerp(from, to, inFactor);
+	}
+
+	public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
+	{
+		TweenScale comp = Begin<TweenScale>(go, duration);
+		comp.from = go.transform.localScale;
+		comp.to = scale;
+		return comp;
+	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the NGUI UI toolkit: see README.
+// Stand-in for the NGUI UI toolkit: anchors its object to a screen side; a plain parent object here.
 using System;
 using System.Collections;
 using System.Collections.Generic;

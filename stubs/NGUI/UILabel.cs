@@ -1,4 +1,4 @@
-// Stand-in for the NGUI UI toolkit: see README.
+// Stand-in for the NGUI UI toolkit: a text widget.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -6,4 +6,7 @@ using UnityEngine;
 
 public class UILabel : UIWidget
 {
+	string mText = "";
+
+	public string text { get { return mText; } set { mText = value ?? ""; } }
 }

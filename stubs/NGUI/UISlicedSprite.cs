@@ -1,4 +1,4 @@
-// Stand-in for the NGUI UI toolkit: see README.
+// Stand-in for the NGUI UI toolkit: a nine-sliced sprite (drawn like UISprite here).
 using System;
 using System.Collections;
 using System.Collections.Generic;

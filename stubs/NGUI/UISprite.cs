@@ -1,4 +1,4 @@
-// Stand-in for the NGUI UI toolkit: see README.
+// Stand-in for the NGUI UI toolkit: a widget showing one sprite of an atlas.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -6,6 +6,9 @@ using UnityEngine;
 
 public class UISprite : UIWidget
 {
-	public UIAtlas atlas { get; set; }
-	public string spriteName { get; set; }
+	UIAtlas mAtlas;
+	string mSpriteName = "";
+
+	public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
+	public string spriteName { get { return mSpriteName; } set { mSpriteName = value; } }
 }

@@ -1,11 +1,34 @@
-// Stand-in for an Android plug-in: see README.
+// Stand-in for the Android permissions plug-in: the device's answer comes from the environment variable GAME_PERMISSIONS ("denied" or "0" refuses, anything else grants) or from _PermissionsGranted set by a test.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class AndroidPermissionsManager
 {
-	public static bool IsPermissionGranted(string a0) { throw new System.NotImplementedException(); }
-	public static void RequestPermission(string[] a0, AndroidPermissionCallback a1) { throw new System.NotImplementedException(); }
+	public static bool _PermissionsGranted = ReadSetting();
+
+	public static bool IsPermissionGranted(string inPermission)
+	{
+		return _PermissionsGranted;
+	}
+
+	public static void RequestPermission(string[] inPermissions, AndroidPermissionCallback inCallback)
+	{
+		foreach (string permission in inPermissions)
+		{
+			Debug.Log("Permission " + permission + (_PermissionsGranted ? " granted" : " denied"));
+			if (_PermissionsGranted)
+				inCallback.OnPermissionGranted(permission);
+			else
+				inCallback.OnPermissionDenied(permission);
+		}
+	}
+
+	private static bool ReadSetting()
+	{
+		string setting = Environment.GetEnvironmentVariable("GAME_PERMISSIONS");
+		if (setting == null)
+			return true;
+		setting = setting.Trim().ToLowerInvariant();
+		return setting != "denied" && setting != "0";
+	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the maker's servers and outside services: see README.
+// Stand-in for the ads service: the kinds of ad the game asks for.
 using System;
 using System.Collections;
 using System.Collections.Generic;

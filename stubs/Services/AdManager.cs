@@ -1,11 +1,40 @@
-// Stand-in for the maker's servers and outside services: see README.
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stand-in for the ads service: there is no ad server, so an ad request is only logged and no reward is handed out.
 using UnityEngine;
 
 public class AdManager : MonoBehaviour
 {
-	public static AdManager pInstance { get; set; }
-	public void ShowAd(AdEventType a0, AdOption a1) { throw new System.NotImplementedException(); }
+	private static AdManager mInstance = null;
+
+	public static AdManager pInstance
+	{
+		get
+		{
+			if (mInstance == null)
+			{
+				GameObject go = new GameObject();
+				go.name = "AdManager";
+				DontDestroyOnLoad(go);
+				mInstance = go.AddComponent<AdManager>();
+			}
+			return mInstance;
+		}
+		set { mInstance = value; }
+	}
+
+	void Awake()
+	{
+		if (mInstance == null)
+			mInstance = this;
+	}
+
+	void OnDestroy()
+	{
+		if (mInstance == this)
+			mInstance = null;
+	}
+
+	public void ShowAd(AdEventType inType, AdOption inOption)
+	{
+		Debug.Log("Ad requested: " + inType + " (" + inOption + "), no ad server to show it");
+	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the maker's servers and outside services: see README.
+// Stand-in for the ads service: how an ad request is to be shown.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,13 +1,25 @@
-// Stand-in for the maker's servers and outside services: see README.
-using System;
-using System.Collections;
-using System.Collections.Generic;
+// Stand-in for the analytics service (Flurry): sessions and events are logged instead of sent.
 using UnityEngine;
 
 public static class AnalyticAgent
 {
-	public static void EndSession() { throw new System.NotImplementedException(); }
-	public static void LogEvent(string a0) { throw new System.NotImplementedException(); }
-	public static void LogEvent(string a0, string a1) { throw new System.NotImplementedException(); }
-	public static void StartSession(string a0) { throw new System.NotImplementedException(); }
+	public static void StartSession(string inAPIKey)
+	{
+		Debug.Log("analytics session start");
+	}
+
+	public static void EndSession()
+	{
+		Debug.Log("analytics session end");
+	}
+
+	public static void LogEvent(string inEventName)
+	{
+		Debug.Log("analytics event " + inEventName);
+	}
+
+	public static void LogEvent(string inEventName, string inParameter)
+	{
+		Debug.Log("analytics event " + inEventName + " " + inParameter);
+	}
 }

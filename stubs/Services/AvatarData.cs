@@ -1,4 +1,4 @@
-// Stand-in for the maker's servers and outside services: see README.
+// Stand-in for the maker's game server: the player's avatar data.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the maker's servers and outside services: see README.
+// Stand-in for the store's in-app billing: a completed purchase.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the maker's servers and outside services: see README.
+// Stand-in for the push notification service: the callback for a notification error.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,11 +1,44 @@
-// Stand-in for the maker's servers and outside services: see README.
-using System;
-using System.Collections;
+// Stand-in for the PlayHaven content service: keeps the objects that asked for its messages; no content server sends any.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class PlayHavenWrapper : MonoBehaviour
 {
-	public static PlayHavenWrapper pInstance { get; set; }
-	public void RegisterMsgObject(GameObject a0) { throw new System.NotImplementedException(); }
+	private static PlayHavenWrapper mInstance = null;
+
+	private List<GameObject> mMsgObjects = new List<GameObject>();
+
+	public static PlayHavenWrapper pInstance
+	{
+		get
+		{
+			if (mInstance == null)
+			{
+				GameObject go = new GameObject();
+				go.name = "PlayHavenWrapper";
+				DontDestroyOnLoad(go);
+				mInstance = go.AddComponent<PlayHavenWrapper>();
+			}
+			return mInstance;
+		}
+		set { mInstance = value; }
+	}
+
+	void Awake()
+	{
+		if (mInstance == null)
+			mInstance = this;
+	}
+
+	void OnDestroy()
+	{
+		if (mInstance == this)
+			mInstance = null;
+	}
+
+	public void RegisterMsgObject(GameObject inObject)
+	{
+		if (!mMsgObjects.Contains(inObject))
+			mMsgObjects.Add(inObject);
+	}
 }

@@ -1,9 +1,4 @@
-// Stand-in for the maker's servers and outside services: see README.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
+// Stand-in for the maker's game server: the answers of its product version checks.
 public enum VersionStatus
 {
 	CanUpgrade,
@@ -11,4 +6,5 @@ public enum VersionStatus
 	ShouldUpgrade,
 	UnknownVersion,
 	UPGRADE_RECOMMENDED,
+	Uptodate,
 }

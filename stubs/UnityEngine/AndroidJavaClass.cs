@@ -7,6 +7,6 @@ namespace UnityEngine
 {
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) { throw new System.NotImplementedException(); }
+		public AndroidJavaClass(string className) { mClassName = className; }
 	}
 }

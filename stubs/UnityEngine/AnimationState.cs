@@ -7,6 +7,7 @@ namespace UnityEngine
 {
 	public sealed class AnimationState
 	{
-		public float speed { get; set; }
+		public string name { get; set; }
+		public float speed { get; set; } = 1f;
 	}
 }

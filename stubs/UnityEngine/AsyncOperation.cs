@@ -5,7 +5,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// Everything here finishes at once.
 	public class AsyncOperation : YieldInstruction
 	{
+		public bool isDone { get { return true; } }
+		public float progress { get { return 1f; } }
 	}
 }

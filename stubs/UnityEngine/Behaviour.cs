@@ -7,6 +7,19 @@ namespace UnityEngine
 {
 	public class Behaviour : Component
 	{
-		public bool enabled { get; set; }
+		// Stored negated so that a copy made without constructors starts enabled.
+		internal bool mDisabled;
+
+		public bool enabled
+		{
+			get { return !mDisabled; }
+			set
+			{
+				if (mDisabled == !value) return;
+				mDisabled = !value;
+				MonoBehaviour mb = this as MonoBehaviour;
+				if (mb != null) Engine.Refresh(mb);
+			}
+		}
 	}
 }

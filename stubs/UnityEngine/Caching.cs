@@ -5,9 +5,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// There is no download cache: cleaning it deletes nothing.
 	public static class Caching
 	{
-		public static bool CleanCache() { throw new System.NotImplementedException(); }
-		public static bool enabled { get; set; }
+		public static bool enabled { get; set; } = true;
+		public static bool CleanCache() { return true; }
+
+		internal static void Reset() { enabled = true; }
 	}
 }

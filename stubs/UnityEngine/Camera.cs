@@ -5,12 +5,16 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// Renders nothing; screen and world points are the same.
 	public class Camera : Behaviour
 	{
 		public CameraClearFlags clearFlags { get; set; }
-		public static Camera current { get; set; }
-		public static Camera main { get; set; }
-		public Vector3 ScreenToWorldPoint(Vector3 position) { throw new System.NotImplementedException(); }
-		public Vector3 WorldToScreenPoint(Vector3 position) { throw new System.NotImplementedException(); }
+
+		// The first enabled camera on an active object, or null.
+		public static Camera main { get { return Engine.FirstCamera(); } }
+		public static Camera current { get { return Engine.FirstCamera(); } }
+
+		public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
+		public Vector3 WorldToScreenPoint(Vector3 position) { return position; }
 	}
 }

@@ -7,6 +7,7 @@ namespace UnityEngine
 {
 	public static class Graphics
 	{
-		public static void Blit(Texture source, RenderTexture dest, Material mat) { throw new System.NotImplementedException(); }
+		// Nothing is drawn.
+		public static void Blit(Texture source, RenderTexture dest, Material mat) { }
 	}
 }

@@ -7,8 +7,8 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		Escape,
-		Space,
-		T,
+		Escape = 27,
+		Space = 32,
+		T = 116,
 	}
 }

@@ -5,9 +5,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// Stored only.
 	public class Light : Behaviour
 	{
-		public Color color { get; set; }
-		public float intensity { get; set; }
+		public Color color { get; set; } = Color.white;
+		public float intensity { get; set; } = 1f;
 	}
 }

@@ -5,11 +5,20 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// Holds its shader and the values set on it; nothing is drawn.
 	public class Material : Object
 	{
-		public Material(Shader shader) { throw new System.NotImplementedException(); }
-		public Texture mainTexture { get; set; }
-		public void SetFloat(string propertyName, float value) { throw new System.NotImplementedException(); }
-		public void SetTexture(string propertyName, Texture texture) { throw new System.NotImplementedException(); }
+		readonly Dictionary<string, float> mFloats = new Dictionary<string, float>();
+		readonly Dictionary<string, Texture> mTextures = new Dictionary<string, Texture>();
+
+		public Material(Shader shader) { this.shader = shader; }
+
+		public Shader shader { get; set; }
+		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+
+		public void SetFloat(string propertyName, float value) { mFloats[propertyName] = value; }
+		public float GetFloat(string propertyName) { float v; return mFloats.TryGetValue(propertyName, out v) ? v : 0f; }
+		public void SetTexture(string propertyName, Texture texture) { mTextures[propertyName] = texture; }
+		public Texture GetTexture(string propertyName) { Texture t; return mTextures.TryGetValue(propertyName, out t) ? t : null; }
 	}
 }

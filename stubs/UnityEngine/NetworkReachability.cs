@@ -8,5 +8,7 @@ namespace UnityEngine
 	public enum NetworkReachability
 	{
 		NotReachable,
+		ReachableViaCarrierDataNetwork,
+		ReachableViaLocalAreaNetwork,
 	}
 }

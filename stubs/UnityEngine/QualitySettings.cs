@@ -7,6 +7,7 @@ namespace UnityEngine
 {
 	public static class QualitySettings
 	{
-		public static int GetQualityLevel() { throw new System.NotImplementedException(); }
+		// Unity's default levels are Fastest 0, Fast 1, Simple 2, Good 3, Beautiful 4, Fantastic 5.
+		public static int GetQualityLevel() { return 2; }
 	}
 }

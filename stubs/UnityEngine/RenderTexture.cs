@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// Nothing is rendered into it.
 	public class RenderTexture : Texture
 	{
 	}

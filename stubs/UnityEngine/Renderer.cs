@@ -5,10 +5,22 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// Draws nothing; holds its material (made on first use) and its switches.
 	public class Renderer : Component
 	{
+		Material mMaterial;
+		bool mDisabled;
+
 		public bool castShadows { get; set; }
-		public bool enabled { get; set; }
-		public Material material { get; set; }
+		public bool enabled { get { return !mDisabled; } set { mDisabled = !value; } }
+		public Material material
+		{
+			get
+			{
+				if (mMaterial == null) mMaterial = new Material(Shader.Find("Diffuse"));
+				return mMaterial;
+			}
+			set { mMaterial = value; }
+		}
 	}
 }

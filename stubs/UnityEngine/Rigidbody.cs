@@ -5,10 +5,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// No physics: forces are ignored and the body always sleeps.
 	public class Rigidbody : Component
 	{
-		public void AddForce(Vector3 a0, ForceMode a1) { throw new System.NotImplementedException(); }
-		public bool IsSleeping() { throw new System.NotImplementedException(); }
-		public void WakeUp() { throw new System.NotImplementedException(); }
+		public void AddForce(Vector3 a0, ForceMode a1) { }
+		public bool IsSleeping() { return true; }
+		public void WakeUp() { }
 	}
 }

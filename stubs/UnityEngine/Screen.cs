@@ -5,9 +5,16 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// 1024 x 768 unless the host sets otherwise.
 	public static class Screen
 	{
-		public static int height { get; set; }
-		public static int width { get; set; }
+		public static int width { get; set; } = 1024;
+		public static int height { get; set; } = 768;
+
+		internal static void Reset()
+		{
+			width = 1024;
+			height = 768;
+		}
 	}
 }

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public enum SendMessageOptions
 	{
-		DontRequireReceiver,
-		RequireReceiver,
+		RequireReceiver = 0,
+		DontRequireReceiver = 1,
 	}
 }

@@ -7,5 +7,12 @@ namespace UnityEngine
 {
 	public class Shader : Object
 	{
+		// Any name gives a shader of that name.
+		public static Shader Find(string name)
+		{
+			Shader shader = new Shader();
+			shader.name = name;
+			return shader;
+		}
 	}
 }

@@ -7,6 +7,9 @@ namespace UnityEngine
 {
 	public class TextAsset : Object
 	{
-		public string text { get; set; }
+		internal byte[] mBytes;
+
+		public string text { get; internal set; }
+		public byte[] bytes { get { return mBytes ?? System.Text.Encoding.UTF8.GetBytes(text ?? ""); } }
 	}
 }

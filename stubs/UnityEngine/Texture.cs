@@ -7,7 +7,10 @@ namespace UnityEngine
 {
 	public class Texture : Object
 	{
-		public int height { get; set; }
-		public int width { get; set; }
+		internal int mWidth;
+		internal int mHeight;
+
+		public int width { get { return mWidth; } set { mWidth = value; } }
+		public int height { get { return mHeight; } set { mHeight = value; } }
 	}
 }

@@ -2,33 +2,82 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace UnityEngine
 {
 	public struct Vector3
 	{
-		public Vector3() { }
-		public Vector3(float x, float y) { throw new System.NotImplementedException(); }
-		public Vector3(float x, float y, float z) { throw new System.NotImplementedException(); }
-		public static float Angle(Vector3 from, Vector3 to) { throw new System.NotImplementedException(); }
-		public static Vector3 Cross(Vector3 a, Vector3 b) { throw new System.NotImplementedException(); }
-		public static float Distance(Vector3 a, Vector3 b) { throw new System.NotImplementedException(); }
-		public static float Dot(Vector3 a, Vector3 b) { throw new System.NotImplementedException(); }
-		public static Vector3 forward { get; set; }
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { throw new System.NotImplementedException(); }
-		public float magnitude { get; set; }
-		public Vector3 normalized { get { throw new System.NotImplementedException(); } }
-		public static Vector3 one { get; set; }
-		public static Vector3 operator +(Vector3 a, Vector3 b) { throw new System.NotImplementedException(); }
-		public static bool operator ==(Vector3 a, Vector3 b) { throw new System.NotImplementedException(); }
-		public static bool operator !=(Vector3 a, Vector3 b) { throw new System.NotImplementedException(); }
-		public static Vector3 operator *(Vector3 a, float d) { throw new System.NotImplementedException(); }
-		public static Vector3 operator -(Vector3 a, Vector3 b) { throw new System.NotImplementedException(); }
-		public static Vector3 Slerp(Vector3 a, Vector3 b, float t) { throw new System.NotImplementedException(); }
-		public static Vector3 up { get; set; }
 		public float x;
 		public float y;
 		public float z;
-		public static Vector3 zero { get; set; }
+
+		public Vector3() { }
+		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0f; }
+		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+
+		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
+		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
+		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
+		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
+		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
+		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
+		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
+		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
+
+		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
+		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
+		public void Normalize() { this = normalized; }
+
+		public static float Angle(Vector3 from, Vector3 to)
+		{
+			float d = Mathf.Clamp(Dot(from.normalized, to.normalized), -1f, 1f);
+			return (float)Math.Acos(d) * Mathf.Rad2Deg;
+		}
+		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
+		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
+		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
+		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t); }
+		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
+		{
+			Vector3 d = target - current;
+			float m = d.magnitude;
+			if (m <= maxDistanceDelta || m == 0f) return target;
+			return current + d / m * maxDistanceDelta;
+		}
+		// Spherical: the direction turns and the length goes linearly from a's to b's.
+		public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			float la = a.magnitude, lb = b.magnitude;
+			if (la < 1e-5f || lb < 1e-5f) return Lerp(a, b, t);
+			Vector3 na = a / la, nb = b / lb;
+			float dot = Mathf.Clamp(Dot(na, nb), -1f, 1f);
+			float theta = (float)Math.Acos(dot) * t;
+			Vector3 rel = nb - na * dot;
+			if (rel.sqrMagnitude < 1e-10f)
+			{
+				if (dot > 0f) return Lerp(a, b, t);
+				rel = Cross(na, Math.Abs(na.x) < 0.9f ? right : up);
+			}
+			rel = rel.normalized;
+			Vector3 dir = na * (float)Math.Cos(theta) + rel * (float)Math.Sin(theta);
+			return dir * (la + (lb - la) * t);
+		}
+
+		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
+		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
+		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
+		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
+		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
+
+		public override bool Equals(object other) { return other is Vector3 v && x.Equals(v.x) && y.Equals(v.y) && z.Equals(v.z); }
+		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 }

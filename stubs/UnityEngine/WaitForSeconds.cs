@@ -5,8 +5,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// Resumes the coroutine once that much game time has passed.
 	public sealed class WaitForSeconds : YieldInstruction
 	{
-		public WaitForSeconds(float seconds) { throw new System.NotImplementedException(); }
+		internal readonly float mSeconds;
+
+		public WaitForSeconds(float seconds) { mSeconds = seconds; }
 	}
 }

@@ -5,8 +5,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
+	// The device has no camera here.
 	public sealed class WebCamTexture : Texture
 	{
-		public static WebCamDevice[] devices { get; set; }
+		public static WebCamDevice[] devices { get { return new WebCamDevice[0]; } }
 	}
 }
