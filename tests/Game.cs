@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+// Starts the program as the host does, on a fresh data folder, and keeps what it prints.
+public static class Game
+{
+	public static readonly List<string> Lines = new List<string>();
+
+	public static void Start(bool inNetwork = true, bool inPermissions = true, string inServerVersion = "1.0.0", bool inExpansionFile = true)
+	{
+		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "abcbook-tests", Guid.NewGuid().ToString()));
+		Engine.Reset();
+		Lines.Clear();
+		Engine.Output = Lines.Add;
+		AndroidPermissionsManager._PermissionsGranted = inPermissions;
+		WsWebService.pServerVersion = inServerVersion;
+		if (inExpansionFile)
+		{
+			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+			GooglePlayDownloader.FetchOBB();
+		}
+		Application.internetReachability = inNetwork ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+		Engine.LoadFirstLevel(Program.FirstLevel);
+		Engine.Step();
+	}
+
+	public static void Do(params string[] inCommands)
+	{
+		foreach (string lCommand in inCommands) Program.Command(lCommand);
+	}
+
+	public static bool Printed(string inLine) { return Lines.Contains(inLine); }
+
+	public static string Level { get { return Application.loadedLevelName; } }
+}
