@@ -7,13 +7,11 @@ using UnityEngine;
 public class UiAnim2D : UiItem
 {
 	private string mAnimName;
+	// -1 plays for ever.
 	private int mLoops;
 	private float mFps;
 
 	public string pAnimName { get { return mAnimName; } }
-	// -1 plays for ever.
-	public int pLoops { get { return mLoops; } }
-	public float pFps { get { return mFps; } }
 
 	public void Play(string a0, int a1, float a2)
 	{

@@ -72,6 +72,8 @@ public class StartupTests
 		Game.Do("wait 2");
 		Assert.True(Game.Printed("sound IntroVO on VO_Pool"));
 		Assert.True(Game.Printed("analytics session start"));
+		UiAnim2D lMoreGames = (UiAnim2D)Engine.FindActive("PfUiTitle").GetComponent<UiTitle>().FindItem("BtnMoreGames");
+		Assert.Equal("Flash", lMoreGames.pAnimName);
 		Game.Do("click BtnMoreGames");
 		Assert.True(Game.Printed("url https://moregames.example/apps/"));
 		Game.Do("click BtnMyAlbum", "wait 1");

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class GooglePlayDownloader
 {
-	public const string PACKAGE_NAME = "com.example.madagascarabcbook";
+	public const string PACKAGE_NAME = "com.example.abcbook";
 	public const int VERSION_CODE = 1;
 
 	public static bool RunningOnAndroid()

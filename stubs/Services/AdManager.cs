@@ -11,8 +11,7 @@ public class AdManager : MonoBehaviour
 		{
 			if (mInstance == null)
 			{
-				GameObject go = new GameObject();
-				go.name = "AdManager";
+				GameObject go = new GameObject("AdManager");
 				DontDestroyOnLoad(go);
 				mInstance = go.AddComponent<AdManager>();
 			}

@@ -6,7 +6,7 @@ public class IAPManager : MonoBehaviour
 {
 	public static bool _TestStorePaid = false;
 
-	public string[] _IAPStrings = new string[] { "com.example.madagascarabcbook.fullversion" };
+	public string[] _IAPStrings = new string[] { "com.example.abcbook.fullversion" };
 
 	private static IAPManager mInstance = null;
 
@@ -18,8 +18,7 @@ public class IAPManager : MonoBehaviour
 		{
 			if (mInstance == null)
 			{
-				GameObject go = new GameObject();
-				go.name = "IAPManager";
+				GameObject go = new GameObject("IAPManager");
 				DontDestroyOnLoad(go);
 				mInstance = go.AddComponent<IAPManager>();
 			}

@@ -14,8 +14,7 @@ public class PlayHavenWrapper : MonoBehaviour
 		{
 			if (mInstance == null)
 			{
-				GameObject go = new GameObject();
-				go.name = "PlayHavenWrapper";
+				GameObject go = new GameObject("PlayHavenWrapper");
 				DontDestroyOnLoad(go);
 				mInstance = go.AddComponent<PlayHavenWrapper>();
 			}
