@@ -17,19 +17,6 @@ public class AdManager : MonoBehaviour
 			}
 			return mInstance;
 		}
-		set { mInstance = value; }
-	}
-
-	void Awake()
-	{
-		if (mInstance == null)
-			mInstance = this;
-	}
-
-	void OnDestroy()
-	{
-		if (mInstance == this)
-			mInstance = null;
 	}
 
 	public void ShowAd(AdEventType inType, AdOption inOption)

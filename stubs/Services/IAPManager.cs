@@ -24,25 +24,12 @@ public class IAPManager : MonoBehaviour
 			}
 			return mInstance;
 		}
-		set { mInstance = value; }
 	}
 
 	public string[] pIAPStrings
 	{
 		get { return _IAPStrings; }
 		set { _IAPStrings = value; }
-	}
-
-	void Awake()
-	{
-		if (mInstance == null)
-			mInstance = this;
-	}
-
-	void OnDestroy()
-	{
-		if (mInstance == this)
-			mInstance = null;
 	}
 
 	public void IAPInit(string[] inProductIDs)

@@ -14,7 +14,7 @@ public class PairData
 	private string mFilePath;
 	private Dictionary<string, string> mValues = new Dictionary<string, string>();
 
-	public static PairData GetPairData(int inPairID)
+	private static PairData GetPairData(int inPairID)
 	{
 		PairData data;
 		mInstances.TryGetValue(inPairID, out data);

@@ -20,19 +20,6 @@ public class PlayHavenWrapper : MonoBehaviour
 			}
 			return mInstance;
 		}
-		set { mInstance = value; }
-	}
-
-	void Awake()
-	{
-		if (mInstance == null)
-			mInstance = this;
-	}
-
-	void OnDestroy()
-	{
-		if (mInstance == this)
-			mInstance = null;
 	}
 
 	public void RegisterMsgObject(GameObject inObject)

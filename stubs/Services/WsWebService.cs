@@ -17,11 +17,6 @@ public static class WsWebService
 	public static bool pIsGameRelaunching { get; set; }
 	public static ApiTokenStatus pTokenStatus { get; set; }
 
-	public static string pToken
-	{
-		get { return mToken; }
-	}
-
 	public static void SetToken(string inToken)
 	{
 		mToken = inToken;
