@@ -7,10 +7,12 @@ using UnityEngine;
 public static class Game
 {
 	public static readonly List<string> Lines = new List<string>();
+	public static string DataPath;
 
-	public static void Start(bool inNetwork = true, bool inPermissions = true, string inServerVersion = "1.0.0", bool inExpansionFile = true)
+	public static void Start(bool inNetwork = true, bool inPermissions = true, string inServerVersion = "1.0.0", bool inExpansionFile = true, string inDataPath = null)
 	{
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "abcbook-tests", Guid.NewGuid().ToString()));
+		DataPath = inDataPath ?? Path.Combine(Path.GetTempPath(), "abcbook-tests", Guid.NewGuid().ToString());
+		Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
 		Engine.Reset();
 		Lines.Clear();
 		Engine.Output = Lines.Add;

@@ -41,6 +41,22 @@ public class StartupTests
 	}
 
 	[Fact]
+	public void ASecondStartKeepsTheCacheAndAppliesTheSavedSoundSettings()
+	{
+		Game.Start();
+		Game.Do("wait 2");
+		GameSettings.pInstance.pIsSFXOn = false;
+		GameSettings.pInstance.SavePairData();
+
+		Game.Start(inDataPath: Game.DataPath);
+		Game.Do("wait 2");
+		Assert.Equal("MainMenu", Game.Level);
+		Assert.False(Game.Printed("app version changed"));
+		Assert.False(GameSettings.pInstance.pIsSFXOn);
+		Assert.False(Game.Printed("sound IntroVO on VO_Pool"));
+	}
+
+	[Fact]
 	public void VersionCheckFlagsAForcedOrRecommendedUpgrade()
 	{
 		Game.Start(inServerVersion: "2.0.0");
@@ -80,6 +96,10 @@ public class StartupTests
 		Assert.Equal("Gallery", Game.Level);
 
 		Game.Start();
+		Game.Do("wait 2", "click BtnLearn", "wait 1");
+		Assert.Equal("UiABCBook", Game.Level);
+
+		Game.Start();
 		Game.Do("wait 2", "click BtnRead", "wait 1");
 		Assert.Equal("ABCBook", Game.Level);
 		Engine.Quit();
@@ -94,6 +114,9 @@ public class StartupTests
 		Assert.Equal("MainMenu", Game.Level);
 		UiGenericDB lDialog = Engine.FindActive("ConnetionError").GetComponent<UiGenericDB>();
 		Assert.Equal("Connection Error!", lDialog.FindItem("TxtMessage")._Text);
+
+		Game.Do("click BtnMoreGames");
+		Assert.False(Game.Printed("alert Connection Error!: No internet connection detected."));
 
 		Game.Do("click BtnOK", "click BtnMoreGames");
 		Assert.Null(Engine.FindActive("ConnetionError"));

@@ -174,6 +174,7 @@ public class GameSettings : MonoBehaviour
 	{
         DeleteUnityCache();
         PairData.Load(_PairDataID, PairDataLoaded, null);
+        LoadTitleScreen();
         if (!_IsFullVersion)
 	       _IsFullVersion = PlayerPrefs.GetInt("IS_FULL_VERSION") == 1 ? true : false;
 	}
@@ -282,7 +283,6 @@ public class GameSettings : MonoBehaviour
         {
             ReadSoundSettings();
         }
-        LoadTitleScreen();
     }
     public void SavePairData()
     {
