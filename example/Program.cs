@@ -93,8 +93,8 @@ public static class Program
 		{
 			foreach (UIWidget lWidget in lGO.GetComponents<UIWidget>())
 			{
-				if (!lWidget.enabled) continue;
 				UILabel lLabel = lWidget as UILabel;
+				if (!lWidget.enabled || (lLabel != null && string.IsNullOrEmpty(lLabel.text))) continue;
 				Debug.Log("show " + lGO.name + (lLabel != null ? " \"" + lLabel.text + "\"" : ""));
 				break;
 			}
