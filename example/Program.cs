@@ -95,7 +95,9 @@ public static class Program
 			{
 				UILabel lLabel = lWidget as UILabel;
 				if (!lWidget.enabled || (lLabel != null && string.IsNullOrEmpty(lLabel.text))) continue;
-				Debug.Log("show " + lGO.name + (lLabel != null ? " \"" + lLabel.text + "\"" : ""));
+				KAWidget lKAWidget = lGO.GetComponent<KAWidget>();
+				Texture lTexture = lKAWidget != null ? lKAWidget.GetTexture() : null;
+				Debug.Log("show " + lGO.name + (lLabel != null ? " \"" + lLabel.text + "\"" : "") + (lTexture != null ? " tex:" + lTexture.name : ""));
 				break;
 			}
 			foreach (UiInterface lUi in lGO.GetComponents<UiInterface>())

@@ -12,13 +12,13 @@ public static class EtceteraAndroid
 		if (string.IsNullOrEmpty(_CameraPhoto) || !File.Exists(_CameraPhoto))
 		{
 			Debug.Log("Camera closed without a photo");
-			EtceteraAndroidManager.OnPhotoChooserCancelled();
+			EtceteraAndroidManager.Answer(null);
 			return;
 		}
 		string path = Path.Combine(Application.persistentDataPath, inFileName);
 		File.Copy(_CameraPhoto, path, true);
 		Debug.Log("Camera photo taken: " + path);
-		EtceteraAndroidManager.OnPhotoChooserSucceeded(path);
+		EtceteraAndroidManager.Answer(path);
 	}
 
 	public static void saveImageToGallery(string inFilePath, string inTitle)
