@@ -7,4 +7,10 @@ public class KAButton : KAWidget
 {
 	public KAClickInfo _ClickInfo = new KAClickInfo();
 	public KAPressInfo _PressInfo = new KAPressInfo();
+
+	protected override void Awake()
+	{
+		base.Awake();
+		_PressInfo.mWidget = this;
+	}
 }

@@ -17,6 +17,39 @@ public class KAUIMenu : KAUI
 		RemoveItem(_Template);
 	}
 
+	// The UI holding the menu hears of its items' input too.
+	public override void OnClick(KAWidget inWidget)
+	{
+		KAUI lParent = GetParentUI();
+		if (lParent != null)
+			lParent.OnClick(inWidget);
+	}
+
+	public override void OnPress(KAWidget inWidget, bool inPressed, int touchID)
+	{
+		KAUI lParent = GetParentUI();
+		if (lParent != null)
+			lParent.OnPress(inWidget, inPressed, touchID);
+	}
+
+	public override void OnDrag(KAWidget inWidget, Vector2 inDelta, int touchID)
+	{
+		KAUI lParent = GetParentUI();
+		if (lParent != null)
+			lParent.OnDrag(inWidget, inDelta, touchID);
+	}
+
+	KAUI GetParentUI()
+	{
+		for (Transform t = transform.parent; t != null; t = t.parent)
+		{
+			KAUI lUI = t.GetComponent<KAUI>();
+			if (lUI != null)
+				return lUI;
+		}
+		return null;
+	}
+
 	// A copy of _Template named inName, added to the grid.
 	public KAWidget AddWidget(string inName)
 	{

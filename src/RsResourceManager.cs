@@ -5,8 +5,8 @@ using UnityEngine;
 
 // Levels load through Application.LoadLevel, prefabs through Resources. Bundle assets are files
 // under Assets: an asset of bundle B is Assets/B/ASSET (e.g. RS_DATA/PfUiReadLetterA.unity3d/
-// PfUiReadLetterA), data is Assets/URL. They are read from the disk at once, so a load calls its
-// handler before it returns.
+// PfUiReadLetterA), data is Assets/URL. Data and images are read from the disk at once, so a load
+// calls its handler before it returns; a bundle asset comes a frame later, as from a download.
 public static class RsResourceManager
 {
 	// Resources paths are relative to Assets/Resources.
@@ -54,8 +54,7 @@ public static class RsResourceManager
 	public static void LoadAssetFromBundle(string inBundle, string inAsset, RsResourceEventHandler inCallback, Type inType)
 	{
 		string url = inBundle + "/" + inAsset;
-		UnityEngine.Object asset = Resources.Load(ASSETS_FROM_RESOURCES + url, inType);
-		Finish(url, asset, inCallback);
+		UtWWWAsync.Load(() => Finish(url, Resources.Load(ASSETS_FROM_RESOURCES + url, inType), inCallback));
 	}
 
 	public static void PrefetchBundle(string inBundleName, RsResourceEventHandler inCallback, bool inDontDestroy) { throw new System.NotImplementedException(); }

@@ -3,8 +3,28 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
+// The stickers found in search mode, by name. Their art is missing: each is a blank texture named
+// after its sticker, made once.
 public static class SearchModeData
 {
-	public static Texture GetTexture(string inName) { throw new System.NotImplementedException(); }
-	public static void Init() { throw new System.NotImplementedException(); }
+	static Dictionary<string, Texture> mTextures = null;
+
+	public static void Init()
+	{
+		if (mTextures == null)
+			mTextures = new Dictionary<string, Texture>();
+	}
+
+	public static Texture GetTexture(string inName)
+	{
+		Init();
+		Texture lTexture;
+		if (!mTextures.TryGetValue(inName, out lTexture) || lTexture == null)
+		{
+			lTexture = new Texture2D(128, 128);
+			lTexture.name = inName;
+			mTextures[inName] = lTexture;
+		}
+		return lTexture;
+	}
 }

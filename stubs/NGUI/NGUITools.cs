@@ -6,5 +6,15 @@ using UnityEngine;
 
 public static class NGUITools
 {
-	public static Camera FindCameraForLayer(int layer) { throw new System.NotImplementedException(); }
+	// The first enabled camera that draws the layer.
+	public static Camera FindCameraForLayer(int layer)
+	{
+		foreach (GameObject go in Engine.ActiveObjects())
+		{
+			Camera cam = go.GetComponent<Camera>();
+			if (cam != null && cam.enabled && (cam.cullingMask & (1 << layer)) != 0)
+				return cam;
+		}
+		return null;
+	}
 }

@@ -139,10 +139,13 @@ namespace UnityEngine
 				return;
 			}
 			const int steps = 3;
+			// The pointer starts on the object (screen and world points are the same) and moves with the drag.
+			Input.mousePosition = target.transform.position;
 			target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			for (int i = 0; i < steps && target; i++)
 			{
 				Step();
+				Input.mousePosition += new Vector3(delta.x / steps, delta.y / steps, 0);
 				target.SendMessage("OnDrag", delta / steps, SendMessageOptions.DontRequireReceiver);
 			}
 			Step();
