@@ -58,6 +58,9 @@ public static class Program
 		GameObject lObject = Engine.FindActive(inName);
 		if (lObject != null && Visible(lObject))
 		{
+			// The tap lands on what is drawn on top: a shown child widget laid over the object (a lock on a letter).
+			foreach (Transform lChild in lObject.transform)
+				if (lChild.localPosition == Vector3.zero && lChild.GetComponent<KAWidget>() != null && Visible(lChild.gameObject)) { lObject = lChild.gameObject; break; }
 			Engine.Click(lObject);
 			return;
 		}

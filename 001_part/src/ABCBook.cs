@@ -834,9 +834,8 @@ public class ABCBook : KAUI
 
             mSelectedSticker._Widget.SetPosition(lStickerPos2.x, lStickerPos2.y);
             
-            // With a tutorial manager present, the tapped sticker is not dropped here and stays
-            // selected.
-            if ( null == _TutorialManager )
+            // While the tutorial runs, the tapped sticker is not dropped here and stays selected.
+            if ( null == _TutorialManager || !_TutorialManager.enabled )
             {
                 DropSelectedSticker();
             }
