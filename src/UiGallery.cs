@@ -25,7 +25,6 @@ public class UiGallery : KAUI
 			KAWidget lItem = _MenuList[0].AddWidget(Path.GetFileNameWithoutExtension(lThumbnail));
 			lItem.SetVisibility(true);
 			KAPage lPage = new KAPage(lItem, this);
-			lPage._BkgFrame.pUI = lPage._BkgImage.pUI = this;
 			lPage._ThumbnailPath = lThumbnail;
 			lPage._FullImagePath = lThumbnail.Replace(ABCBook.pThumbnailName, ABCBook.pFullImageName);
 			mPages.Add(lPage);

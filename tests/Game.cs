@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 // Starts the program as the host does, on a fresh data folder, and keeps what it prints.
@@ -14,6 +15,10 @@ public static class Game
 		DataPath = inDataPath ?? Path.Combine(Path.GetTempPath(), "abcbook-tests", Guid.NewGuid().ToString());
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
 		Engine.Reset();
+		// As in a fresh process, no one listens on the game's static events (the reset skips OnDisable).
+		foreach (Type lType in typeof(PhotoManager).Assembly.GetTypes())
+			foreach (EventInfo lEvent in lType.GetEvents(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				lType.GetField(lEvent.Name, BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, null);
 		Lines.Clear();
 		Engine.Output = Lines.Add;
 		AndroidPermissionsManager._PermissionsGranted = inPermissions;

@@ -23,6 +23,79 @@ public class PictureTests
 
 	static KAWidget Widget(string inName) { return Engine.FindActive(inName).GetComponent<KAWidget>(); }
 
+	static string Dialog() { return Widget("TxtDialog").GetText(); }
+
+	static string Saved(string inName) { return Path.Combine(Game.DataPath, inName); }
+
+	// The title, then the book on letter A with the first-time tutorial skipped; the camera returns a 640x480 PNG.
+	static void OpenBook()
+	{
+		Game.Start();
+		EtceteraAndroid._CameraPhoto = Path.Combine(Game.DataPath, "camera.png");
+		WritePng(EtceteraAndroid._CameraPhoto, 640, 480);
+		Game.Do("wait 2", "click BtnRead", "wait 2", "click BtnSkip", "wait 1");
+	}
+
+	[Fact]
+	public void CameraPhotoBecomesTheBackgroundIsSavedAndJoinsThePhotoTray()
+	{
+		OpenBook();
+		Game.Do("click BtnTakePicture", "click BtnCamera", "wait 1");
+		string lFull = Saved(PhotoManager.pFullImageName + "0.png");
+		AssertPng(lFull, 640, 480);
+		AssertPng(Saved(PhotoManager.pThumbnailName + "0.png"), 249, 189);
+		Assert.Equal(640, Widget("Background").GetTexture().width);
+		Assert.True(Widget("BtnRemovePicture").GetVisibility());
+		Assert.False(Widget("BtnTakePicture").GetVisibility());
+		Assert.Equal(249, Widget("PhotoMenu/Grid/Song").GetTexture().width);
+
+		Game.Do("click BtnABCPhotoTrayIcon", "click PhotoMenu/Grid/Song", "wait 1");
+		Assert.Equal(249, Widget("ABCBook/Song").GetTexture().width);
+
+		Game.Do("click BtnBack", "wait 1", "click BtnRead", "wait 2");
+		Assert.Contains(lFull, GameSettings.pInstance.pPairData.GetValue(ABCBook._BackgroundKey + "A"));
+		Assert.Equal(640, Widget("Background").GetTexture().width);
+	}
+
+	[Fact]
+	public void CameraRefusedUnavailableClosedOrOverQuota()
+	{
+		OpenBook();
+		AndroidPermissionsManager._PermissionsGranted = false;
+		Game.Do("click BtnTakePicture", "click BtnCamera", "wait 0.5");
+		Assert.Equal("Permission to take pictures and record video is required to access this feature.", Dialog());
+		Game.Do("click OKBtn");
+
+		AndroidPermissionsManager._PermissionsGranted = true;
+		EtceteraAndroid._CameraPhoto = null;
+		Game.Do("click BtnTakePicture", "click BtnCamera", "wait 0.5");
+		Assert.False(UtUtilities.IsLoadingGearVisible());
+		Assert.Empty(Directory.GetFiles(Game.DataPath, PhotoManager.pFullImageName + "*"));
+
+		System.Environment.SetEnvironmentVariable("GAME_CAMERA", "none");
+		try { Game.Do("click BtnTakePicture", "click BtnCamera"); }
+		finally { System.Environment.SetEnvironmentVariable("GAME_CAMERA", null); }
+		Assert.Equal("Camera is unavailable on your device.", Dialog());
+		Game.Do("click OKBtn");
+
+		WritePng(Saved(PhotoManager.pFullImageName + "0.png"), 8, 8);
+		WritePng(Saved(ABCBook.pFullImageName + "0.png"), 8, 8);
+		EtceteraAndroid._CameraPhoto = "unused.png";
+		Game.Do("click BtnTakePicture", "click BtnCamera", "wait 0.5");
+		Assert.Equal("Failed to save the image. Please delete old Images from My Album.", Dialog());
+		Assert.False(File.Exists(Saved(PhotoManager.pFullImageName + "1.png")));
+	}
+
+	[Fact]
+	public void NoCameraRemovesThePhotoTrayAndPictureButtons()
+	{
+		System.Environment.SetEnvironmentVariable("GAME_CAMERA", "none");
+		try { OpenBook(); }
+		finally { System.Environment.SetEnvironmentVariable("GAME_CAMERA", null); }
+		Assert.Null(Engine.FindActive("BtnTakePicture"));
+		Assert.Null(Engine.FindActive("BtnABCPhotoTrayIcon"));
+	}
+
 	[Fact]
 	public void GallerySlotTogglesBetweenThumbnailAndFullPicture()
 	{
