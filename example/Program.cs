@@ -30,7 +30,9 @@ public static class Program
 		case "click": Click(lArg); break;
 		case "drag":
 			string[] lDelta = lWords[2].Split(' ');
-			Engine.Drag(Find(lArg), new Vector2(Number(lDelta[0]), Number(lDelta[1])));
+			Vector2 lBy = new Vector2(Number(lDelta[0]), Number(lDelta[1]));
+			if (Engine.FindActive(lArg) == null && FindItem(lArg) != null) DragItem(FindItem(lArg), lBy);
+			else Engine.Drag(Find(lArg), lBy);
 			break;
 		case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), lArg, true)); break;
 		case "type": Find(lArg).SendMessage("OnInput", lWords.Length > 2 ? lWords[2] : "", SendMessageOptions.RequireReceiver); break;
@@ -61,21 +63,64 @@ public static class Program
 			Engine.Click(lObject);
 			return;
 		}
-		foreach (GameObject lGO in Engine.ActiveObjects())
+		UiItem lItem = FindItem(inName);
+		if (lItem == null)
 		{
-			foreach (UiInterface lUi in lGO.GetComponents<UiInterface>())
-			{
-				UiItem lItem = lUi._Visible ? lUi.FindItem(inName) : null;
-				if (lItem == null || !lItem.IsVisible()) continue;
-				Input.mousePosition = lItem.GetPosition();
-				Engine.SetMouseButton(0, true);
-				Engine.Step();
-				Engine.SetMouseButton(0, false);
-				Engine.Step();
-				return;
-			}
+			Debug.LogError("nothing to click named " + inName);
+			return;
 		}
-		Debug.LogError("nothing to click named " + inName);
+		MoveMouse(lItem, Vector2.zero);
+		Engine.SetMouseButton(0, true);
+		Engine.Step();
+		Engine.SetMouseButton(0, false);
+		Engine.Step();
+	}
+
+	// The first item of that name on screen (it and the items above it visible) in a visible UiInterface.
+	static UiItem FindItem(string inName)
+	{
+		foreach (GameObject lGO in Engine.ActiveObjects())
+			foreach (UiInterface lUi in lGO.GetComponents<UiInterface>())
+				for (int i = 0; lUi._Visible && i < lUi.GetNumItems(); i++)
+				{
+					UiItem lItem = FindShown(lUi._Items[i], inName);
+					if (lItem != null) return lItem;
+				}
+		return null;
+	}
+
+	static UiItem FindShown(UiItem inItem, string inName)
+	{
+		if (!inItem.IsVisible()) return null;
+		if (inItem.GetName() == inName) return inItem;
+		foreach (UiItem lChild in inItem._Children)
+		{
+			UiItem lFound = FindShown(lChild, inName);
+			if (lFound != null) return lFound;
+		}
+		return null;
+	}
+
+	// The mouse on the item's middle moved by inBy (item pixels, y down); Input counts y up.
+	static void MoveMouse(UiItem inItem, Vector2 inBy)
+	{
+		Vector2 lAt = inItem.GetScreenPosition() + inBy + (inItem._CenterReg ? Vector2.zero : inItem.GetSize() / 2);
+		Input.mousePosition = new Vector3(lAt.x, Screen.height - lAt.y, 0);
+	}
+
+	// The mouse pressed on the item, moved by inBy in three frames, let go a frame later.
+	static void DragItem(UiItem inItem, Vector2 inBy)
+	{
+		MoveMouse(inItem, Vector2.zero);
+		Vector3 lFrom = Input.mousePosition;
+		Engine.SetMouseButton(0, true);
+		for (int i = 1; i <= 3; i++)
+		{
+			Engine.Step();
+			Input.mousePosition = lFrom + new Vector3(inBy.x, -inBy.y, 0) * i / 3;
+		}
+		Engine.Step();
+		Engine.SetMouseButton(0, false);
 	}
 
 	static bool Visible(GameObject inObject)
@@ -101,12 +146,16 @@ public static class Program
 			foreach (UiInterface lUi in lGO.GetComponents<UiInterface>())
 			{
 				if (!lUi._Visible) continue;
-				for (int i = 0; i < lUi.GetNumItems(); i++)
-				{
-					UiItem lItem = lUi._Items[i];
-					if (lItem.IsVisible()) Debug.Log("show " + lItem.GetName() + (string.IsNullOrEmpty(lItem._Text) ? "" : " \"" + lItem._Text + "\""));
-				}
+				for (int i = 0; i < lUi.GetNumItems(); i++) ShowItem(lUi._Items[i]);
 			}
 		}
+	}
+
+	// A visible item and its visible children.
+	static void ShowItem(UiItem inItem)
+	{
+		if (!inItem.IsVisible()) return;
+		Debug.Log("show " + inItem.GetName() + (string.IsNullOrEmpty(inItem._Text) ? "" : " \"" + inItem._Text + "\""));
+		foreach (UiItem lChild in inItem._Children) ShowItem(lChild);
 	}
 }

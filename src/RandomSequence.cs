@@ -5,5 +5,16 @@ using UnityEngine;
 
 public static class RandomSequence
 {
-	public static List<int> Range(int a0, int a1, int a2, int a3) { throw new System.NotImplementedException(); }
+	// inCount different numbers from inMin up to (not including) inMax, in random order, leaving out inExclude.
+	public static List<int> Range(int inMin, int inMax, int inCount, int inExclude)
+	{
+		List<int> numbers = new List<int>();
+		for (int i = inMin; i < inMax; i++)
+		{
+			if (i != inExclude)
+				numbers.Add(i);
+		}
+		UtUtilities.Shuffle<int>(ref numbers);
+		return numbers.GetRange(0, Mathf.Min(inCount, numbers.Count));
+	}
 }

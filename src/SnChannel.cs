@@ -243,6 +243,8 @@ public class SnChannel : MonoBehaviour, SnIChannel
 		mSource.Stop();
 		GameObject target = mSettings._EventTarget;
 		AudioClip clip = mClip;
+		// The clip has faded out.
+		SendEvent(target, SnEventType.kFadeOut, clip);
 		SendEvent(target, SnEventType.COMPLETE, clip);
 		SendEvent(target, SnEventType.CHANNEL_END, clip);
 	}

@@ -26,9 +26,14 @@ public class UiInterface : MonoBehaviour
 	private UiItem mHoverItem;
 	private UiItem mPressedItem;
 
-	public virtual void Start()
+	// Items are ready from Awake on, so OnEnable and other behaviours' Start can use them.
+	public virtual void Awake()
 	{
 		Initialize();
+	}
+
+	public virtual void Start()
+	{
 	}
 
 	public virtual void Initialize()
@@ -41,9 +46,10 @@ public class UiInterface : MonoBehaviour
 		mClickProcessedFrame = -1;
 		if (this is UiMenu)
 			return;
+		// A menu belongs to the first interface that finds it.
 		foreach (Component menu in GetComponentsInChildren(typeof(UiMenu)))
 		{
-			if (menu != this)
+			if (menu != this && ((UiMenu)menu).pParentInt == null)
 				((UiMenu)menu).Initialize(this);
 		}
 	}
@@ -66,7 +72,7 @@ public class UiInterface : MonoBehaviour
 
 	public virtual void Update()
 	{
-		UiItem over = TakesInput() ? GetItemAt(Input.mousePosition) : null;
+		UiItem over = TakesInput() ? GetItemAt(GetMousePosition()) : null;
 		if (over != mHoverItem)
 		{
 			UiItem left = mHoverItem;
@@ -99,6 +105,12 @@ public class UiInterface : MonoBehaviour
 		return _Visible && _Interactive && (mExclusive == null || mExclusive == this);
 	}
 
+	// The mouse in item pixels: Input counts y up from the bottom, items down from the top.
+	public static Vector2 GetMousePosition()
+	{
+		return new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+	}
+
 	// The topmost visible, interactive and enabled item at the point (later items and children lie above).
 	public UiItem GetItemAt(Vector2 inPoint)
 	{
@@ -126,7 +138,7 @@ public class UiInterface : MonoBehaviour
 		foreach (UiInterface ui in mInterfaces)
 		{
 			if (ui.enabled && ui.gameObject.activeInHierarchy && ui.TakesInput())
-				found = ui.GetItemAt(Input.mousePosition) ?? found;
+				found = ui.GetItemAt(GetMousePosition()) ?? found;
 		}
 		return found;
 	}

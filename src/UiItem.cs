@@ -16,6 +16,8 @@ public class UiItem
 	public bool _Interactive = true;
 	public bool _Disabled;
 	public bool _CenterReg;
+	// The tint it is drawn with; its alpha fades it.
+	public Color _Color = Color.white;
 	public List<UiItem> _Children = new List<UiItem>();
 
 	[NonSerialized]

@@ -11,6 +11,8 @@ public class UiMenu : UiInterface
 
 	private UiInterface mParentInt;
 
+	public UiInterface pParentInt { get { return mParentInt; } }
+
 	public virtual void Initialize(UiInterface parentInt)
 	{
 		mParentInt = parentInt;

@@ -873,7 +873,7 @@ public class UiABCBook  : UiInterface, ITouchCallback
 					PickUpDecalFromPage(item);
 				}
 			}
-			else
+			else if(item.Contains(new Vector2(inVecPosition.x, Screen.height - inVecPosition.y)))
 			{
 				PickUpDecalFromMenu(item);
 			}
@@ -891,7 +891,7 @@ public class UiABCBook  : UiInterface, ITouchCallback
 		if(mDragFingerId != inFingerID || mDragItem == null)
 			return;
 		
-		mDragItem.SetToScreenPosition(inNewPosition.x, inNewPosition.y);
+		mDragItem.SetToScreenPosition(inNewPosition.x, Screen.height - inNewPosition.y);
 	}
 	
 	public void OnDragEnd(Vector2 inVecPosition, int inFingerID )
@@ -1081,6 +1081,8 @@ public class UiABCBook  : UiInterface, ITouchCallback
 
 				fileName 		= GetDocumentsPath() + fileName;
 				thumbnailName 	= GetDocumentsPath() + thumbnailName;
+				Application.CaptureScreenshot(fileName);
+				Application.CaptureScreenshot(thumbnailName);
 				result = true;
 				
 			}

@@ -41,6 +41,7 @@ public class Page
 	{
 		if (_IsShowingThumbnail == true)
 		{
+			caller.StartCoroutine(KAEtcetera.textureFromFileAtPath(_FullImagePath, OnFullSizeTextureLoaded, OnFullSizeTextureLoadFailed));
 			_BkgFrame.SetVisibility(false);
 			_BtnDelete.SetVisibility(false);
 		}
@@ -152,7 +153,7 @@ public class UiAlbum : UiInterface
 	{
 		base.Start();
 		
-		SetVisibility(true);
+		ShowAlbum(gameObject, true);
 		Input.ResetInputAxes();
 	}
 	
@@ -350,6 +351,12 @@ public class UiAlbum : UiInterface
 		mReturnObject.SendMessage("OnAlbumExit");
 	}
 	
+	// The album is a level of its own: leaving it goes back to the level that opened it.
+	void OnAlbumExit()
+	{
+		RsResourceManager.LoadLevel(RsResourceManager.pLastLevel, true);
+	}
+	
 	public void LoadAlbum ()
 	{
 		int numImagesSaved = GetSavedImageCount();
@@ -433,6 +440,8 @@ public class UiAlbum : UiInterface
 		{	// Empty... display standard icon
 			page._BkgEmpty.SetVisibility(true);
 		}
+		else
+			StartCoroutine(KAEtcetera.textureFromFileAtPath(page._ThumbnailPath, page.OnTextureLoaded, page.OnTextureLoadFailed));
 		page._Item.SetVisibility(true);
 	}	
 	

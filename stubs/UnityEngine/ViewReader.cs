@@ -19,7 +19,7 @@ namespace UnityEngine
 	//   		_Items[0]._Name = "A"   paths into arrays, lists and [Serializable] classes
 	//
 	// Values: numbers, true/false, "strings", enum names, (x, y, z) for vectors, colours and rects,
-	// [a, b] for arrays and lists, null, @Path/To/Object of the same view, res:Name (a prefab view
+	// [a, b] for arrays and lists, {_A = 1, _B = [a, b]} for a class, null, @Path/To/Object of the same view, res:Name (a prefab view
 	// or other file of Assets/Resources), tex:Name[:WxH] (a blank texture), clip:Name[:seconds].
 	internal sealed class ViewReader
 	{
@@ -463,6 +463,18 @@ namespace UnityEngine
 				return list;
 			}
 			if (text.StartsWith("@")) return ObjectAs(Lookup(text.Substring(1), node), type, text);
+			// {_A = 1, _B = "b"}: a [Serializable] class or struct written on one line.
+			if (text.StartsWith("{") && text.EndsWith("}"))
+			{
+				object made = Make(type, text);
+				foreach (string part in SplitTop(text.Substring(1, text.Length - 2)))
+				{
+					int eq = part.IndexOf('=');
+					if (eq <= 0) throw new FormatException("expected 'NAME = VALUE' in '" + part + "'");
+					made = Step(made, type, ParsePath(part.Substring(0, eq).Trim()), 0, part.Substring(eq + 1), node, part);
+				}
+				return made;
+			}
 			if (text.StartsWith("res:"))
 			{
 				string name = text.Substring(4).Trim();
@@ -614,8 +626,8 @@ namespace UnityEngine
 					continue;
 				}
 				if (c == '"') quoted = true;
-				else if (c == '(' || c == '[') level++;
-				else if (c == ')' || c == ']') level--;
+				else if (c == '(' || c == '[' || c == '{') level++;
+				else if (c == ')' || c == ']' || c == '}') level--;
 				else if (c == ',' && level == 0)
 				{
 					parts.Add(text.Substring(start, i - start).Trim());
