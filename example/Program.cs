@@ -151,11 +151,13 @@ public static class Program
 		}
 	}
 
-	// A visible item and its visible children.
+	// A visible item (with its picture when the name doesn't tell it) and its visible children.
 	static void ShowItem(UiItem inItem)
 	{
 		if (!inItem.IsVisible()) return;
-		Debug.Log("show " + inItem.GetName() + (string.IsNullOrEmpty(inItem._Text) ? "" : " \"" + inItem._Text + "\""));
+		Texture lTex = inItem.GetTexture();
+		string lShown = (lTex != null && !inItem.GetName().Contains(lTex.name)) ? " <" + lTex.name + ">" : "";
+		Debug.Log("show " + inItem.GetName() + lShown + (string.IsNullOrEmpty(inItem._Text) ? "" : " \"" + inItem._Text + "\""));
 		foreach (UiItem lChild in inItem._Children) ShowItem(lChild);
 	}
 }
