@@ -142,4 +142,34 @@ public class OldBookTests
 			Assert.Equal(lRight >= 8 ? 5 : lRight == 7 ? 3 : lRight >= 5 ? 2 : 1, lMenu.pNumStarEarned);
 		}
 	}
+
+	[Fact]
+	public void ArrowsAndFlicksStopAtTheEndsAndADecalLetGoOffThePageIsDropped()
+	{
+		OpenBook();
+		Assert.False(Book().FindItem("BtnABCArrowLeft").IsVisible());
+		Game.Do("drag BigLetterItem 200 0");
+		Assert.Equal("LetterA", Letter());
+		Game.Do("click BtnABCLetterZ");
+		Assert.False(Book().FindItem("BtnABCArrowRight").IsVisible());
+		Game.Do("drag BigLetterItem -200 0");
+		Assert.Equal("LetterZ", Letter());
+		Game.Do("drag DecalItemZebra 0 600", "wait 1");
+		Assert.Null(Book().FindItem("DroppedDecalItemZebra"));
+		Assert.Equal(2, Engine.FindActive("PfUiXsAppButtons").GetComponent<UiXsAppButtons>().GetNumItems());
+	}
+
+	[Fact]
+	public void NoKeepsTheModeAndTheSaveIsRefusedWhenTheTenSlotsAreFull()
+	{
+		OpenBook();
+		Game.Do("click BtnLearn", "click NoBtn");
+		Assert.Equal(UiABCBook.Mode.READ, Book().pMode);
+		for (int i = 0; i < 10; i++)
+			File.WriteAllBytes(Path.Combine(Game.DataPath, "ScreenShot" + i + ".png"), new byte[0]);
+		Game.Do("click BtnSave", "wait 1");
+		Assert.Equal("Failed to save the image. Please delete old Images from My Album.", Engine.FindActive("TxtDialog").GetComponent<UILabel>().text);
+		Assert.False(File.Exists(Path.Combine(Game.DataPath, "Thumbnail0.png")));
+		Assert.False(Game.Printed("sound SavedPromptVO on VO_Pool"));
+	}
 }
