@@ -37,6 +37,11 @@ public static class Program
 		case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), lArg, true)); break;
 		case "type": Find(lArg).SendMessage("OnInput", lWords.Length > 2 ? lWords[2] : "", SendMessageOptions.RequireReceiver); break;
 		case "wait": Engine.Run(Number(lArg)); break;
+		case "hold":
+			Engine.SetMouseButton(0, true);
+			Engine.Run(Number(lArg));
+			Engine.SetMouseButton(0, false);
+			break;
 		case "open": UnityEngine.Object.Instantiate(Resources.Load(lArg)).name = lArg; break;
 		case "show": Show(); break;
 		default: Debug.LogError("unknown command: " + inLine); break;
@@ -151,12 +156,12 @@ public static class Program
 		}
 	}
 
-	// A visible item (with its picture when the name doesn't tell it) and its visible children.
+	// A visible item (with its picture when that is named otherwise) and its visible children.
 	static void ShowItem(UiItem inItem)
 	{
 		if (!inItem.IsVisible()) return;
 		Texture lTex = inItem.GetTexture();
-		string lShown = (lTex != null && !inItem.GetName().Contains(lTex.name)) ? " <" + lTex.name + ">" : "";
+		string lShown = (lTex != null && lTex.name != "" && lTex.name != inItem.GetName()) ? " <" + lTex.name + ">" : "";
 		Debug.Log("show " + inItem.GetName() + lShown + (string.IsNullOrEmpty(inItem._Text) ? "" : " \"" + inItem._Text + "\""));
 		foreach (UiItem lChild in inItem._Children) ShowItem(lChild);
 	}
