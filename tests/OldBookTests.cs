@@ -91,6 +91,10 @@ public class OldBookTests
 		Assert.True(Game.Printed("sound ReadTutorial1 on VO_Pool"));
 		Assert.True(ABCTutorial.pInstance.enabled);
 		Assert.False(Book().FindItem("BtnSave")._Interactive);
+		bool lFlickered = false;
+		for (int i = 0; i < 10; i++, Engine.Step())
+			lFlickered |= !Book().FindItem("BtnABCArrowRight").IsVisible();
+		Assert.True(lFlickered);
 		Input.mousePosition = new Vector3(500, 100, 0);
 		Engine.SetMouseButton(0, true);
 		Game.Do("wait 0.5");
