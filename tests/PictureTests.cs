@@ -58,6 +58,83 @@ public class PictureTests
 	}
 
 	[Fact]
+	public void GalleryPicksOneOfThePhotosAsTheBackground()
+	{
+		Game.Start();
+		WritePng(Saved(PhotoManager.pFullImageName + "0.png"), 640, 480);
+		WritePng(Saved(PhotoManager.pThumbnailName + "0.png"), 249, 189);
+		WritePng(Saved(ABCBook.pFullImageName + "0.png"), 1024, 768);
+		WritePng(Saved(ABCBook.pThumbnailName + "0.png"), 249, 189);
+		Game.Do("wait 2", "click BtnRead", "wait 2", "click BtnSkip", "wait 1");
+		Game.Do("click BtnTakePicture", "click BtnGallery", "wait 2");
+		Assert.Equal("Gallery", Game.Level);
+		Game.Do("click BkgFrame", "wait 3");
+		Assert.Equal("ABCBook", Game.Level);
+		Assert.Equal(PhotoManager.pFullImageName + "0.png", Widget("Background").GetTexture().name);
+		Assert.True(Widget("BtnRemovePicture").GetVisibility());
+		Assert.False(GalleryViewData.SharedInstance()._BackgroundSelection);
+	}
+
+	[Fact]
+	public void RemovingTheBackgroundAsksFirstAndClearsItsSavedPath()
+	{
+		OpenBook();
+		Game.Do("click BtnTakePicture", "click BtnCamera", "wait 1", "click BtnRemovePicture");
+		Assert.Equal("Are you sure you want to clear this background?", Dialog());
+		Game.Do("click NoBtn");
+		Assert.Equal(640, Widget("Background").GetTexture().width);
+
+		Game.Do("click BtnRemovePicture", "click YesBtn");
+		Assert.StartsWith("Bg", Widget("Background").GetTexture().name);
+		Assert.True(Widget("BtnTakePicture").GetVisibility());
+		Game.Do("click BtnBack", "wait 1");
+		Assert.DoesNotContain(PhotoManager.pFullImageName, GameSettings.pInstance.pPairData.GetValue(ABCBook._BackgroundKey + "A"));
+	}
+
+	[Fact]
+	public void SavingThePageWritesItFlashesShrinksAndTellsUntilTheQuotaIsFull()
+	{
+		OpenBook();
+		Game.Do("click BtnABCSaveIcon", "wait 0.2");
+		AssertPng(Saved(ABCBook.pFullImageName + "0.png"), Screen.width, Screen.height);
+		AssertPng(Saved(ABCBook.pThumbnailName + "0.png"), 249, 189);
+		Assert.True(File.Exists(Path.Combine(Game.DataPath, "DeviceGallery", ABCBook.pFullImageName + "0.png")));
+		Assert.True(Game.Printed("sound CameraClickSFX on SFX_Pool"));
+		Assert.True(((CameraFlash)Object.FindObjectOfType(typeof(CameraFlash)))._CurrentBrightness > 0.5f);
+		Assert.True(Widget("ShrinkImage").GetVisibility());
+
+		Game.Do("wait 12");
+		Assert.False(Widget("ShrinkImage").GetVisibility());
+		Assert.Equal("The picture is saved to My Album. To see the picture tap My Album.", Dialog());
+		Game.Do("click OKBtn");
+
+		WritePng(Saved(PhotoManager.pFullImageName + "0.png"), 8, 8);
+		Game.Do("click BtnABCSaveIcon", "wait 0.2");
+		Assert.Equal("Failed to save the image. Please delete old Images from My Album.", Dialog());
+		Assert.False(File.Exists(Saved(ABCBook.pFullImageName + "1.png")));
+	}
+
+	[Fact]
+	public void TheAlbumListsThePagesTheBookSavedForItsUser()
+	{
+		Game.Start();
+		Game.Do("wait 2");
+		UserInfo.pInstance = new UserInfo { UserID = "42" };
+		try
+		{
+			Game.Do("click BtnRead", "wait 2", "click BtnSkip", "click BtnABCSaveIcon", "wait 12", "click OKBtn");
+			Assert.True(File.Exists(Saved("42-Thumbnail0.png")));
+
+			Game.Do("click BtnABCGalleryIcon", "wait 2", "click BkgFrame", "wait 1");
+			UiAlbum lAlbum = Engine.FindActive("PfUiAlbum").GetComponent<UiAlbum>();
+			Assert.Equal("42-ScreenShot0.png", lAlbum._Items.Find(i => i.GetName() == "BkgImage" && i.IsVisible()).FindChildItemAt(0).GetTexture().name);
+			Game.Do("click BkgScreenShot", "click BtnBack", "wait 2");
+		}
+		finally { UserInfo.Destroy(); }
+		Assert.Equal("ABCBook", Game.Level);
+	}
+
+	[Fact]
 	public void CameraRefusedUnavailableClosedOrOverQuota()
 	{
 		OpenBook();

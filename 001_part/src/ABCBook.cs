@@ -972,6 +972,7 @@ public class ABCBook : KAUI
                 DestroyImmediate(mSavedImage);
                 mSavedImage = null;
                 mSaveButton.SetState(KAUIState.INTERACTIVE);
+                ShowSavedMessage(true);
             }
         }
 	}
@@ -1523,7 +1524,8 @@ public class ABCBook : KAUI
         }
 
 		// On failure the UI is re-enabled here and a message is shown. On success the UI is
-		// re-enabled from Update once the flash effect is done.
+		// re-enabled from Update once the flash effect is done, and the message is shown once the
+		// picture has shrunk into the gallery button.
 		if (lResult == false)
 		{
 		    ActivateUI();

@@ -115,6 +115,10 @@ public class UiAlbum : UiInterface
 		get 	{	return _MaxPages * _ThumbnailsPerPage;	 }
 	}
 	
+	// The book's saved pages, or its camera photos when a background is picked (GalleryViewData).
+	string pThumbnailName { get { return GalleryViewData.SharedInstance()._ViewMode == GalleryViewMode.PhotosOnly ? PhotoManager.pThumbnailName : ABCBook.pThumbnailName; } }
+	string pFullImageName { get { return GalleryViewData.SharedInstance()._ViewMode == GalleryViewMode.PhotosOnly ? PhotoManager.pFullImageName : ABCBook.pFullImageName; } }
+	
 	UiItem		mScrollLeftButton	= null;
 	UiItem		mScrollRightButton	= null;
 	UiItem		mItemToDelete		= null;
@@ -188,6 +192,12 @@ public class UiAlbum : UiInterface
 		else if (itemName.Contains("BkgScreenShot") || itemName.Contains("BkgFrame"))
 		{			
 			mCurrentPage = GetPage(item.GetParentItem());
+			if (GalleryViewData.SharedInstance()._BackgroundSelection)
+			{	// the picture picked goes back to the book as its background
+				GalleryViewData.SharedInstance()._SelectedFileName = mCurrentPage._FullImagePath;
+				ExitAlbum();
+				return;
+			}
 			if (mCurrentPage != null)
 			{
 				mCurrentPage.Show(this);
@@ -391,8 +401,8 @@ public class UiAlbum : UiInterface
 			if (fileNameIdx != -1)
 			{	// If there is a file name available... create the file paths
 				prevFileNameIdx = fileNameIdx;
-				page._ThumbnailPath = Application.persistentDataPath + "/" + UiABCBook.ThumbnailName + prevFileNameIdx + ".png";
-				page._FullImagePath = Application.persistentDataPath + "/" + UiABCBook.FullImageName + prevFileNameIdx + ".png";
+				page._ThumbnailPath = Application.persistentDataPath + "/" + pThumbnailName + prevFileNameIdx + ".png";
+				page._FullImagePath = Application.persistentDataPath + "/" + pFullImageName + prevFileNameIdx + ".png";
 			}
 			else
 			{	// If no file name available... clear data and diable the icon button
@@ -535,7 +545,7 @@ public class UiAlbum : UiInterface
 	int GetSavedImageCount()
 	{
 		int count = 0;
-		string filePath = Application.persistentDataPath + "/" + UiABCBook.ThumbnailName;
+		string filePath = Application.persistentDataPath + "/" + pThumbnailName;
 		// Only indexes below the capacity are counted, so files beyond it are never shown.
 		int maxSlots = _MaxPages * _ThumbnailsPerPage;
 		for (int i = 0; i < maxSlots; i++)
@@ -553,7 +563,7 @@ public class UiAlbum : UiInterface
 	{
 		int maxSlots = pNumSlots;
 		
-		string filePath = Application.persistentDataPath + "/" + UiABCBook.ThumbnailName;
+		string filePath = Application.persistentDataPath + "/" + pThumbnailName;
 		string fullPath = string.Empty;
         for (int i = startIndex; i < maxSlots; i++)
 		{
@@ -575,7 +585,7 @@ public class UiAlbum : UiInterface
 	{
 		int maxSlots = _NumPages * _ThumbnailsPerPage;
 		int count = 0;
-		string filePath = Application.persistentDataPath + "/" + UiABCBook.ThumbnailName;
+		string filePath = Application.persistentDataPath + "/" + pThumbnailName;
 		// The bound is inclusive, so one index beyond the page slots is also checked.
 		for (int i = 0; i <= maxSlots; i++)
 		{

@@ -23,6 +23,11 @@ public static class EtceteraAndroid
 
 	public static void saveImageToGallery(string inFilePath, string inTitle)
 	{
+		if (!File.Exists(inFilePath))
+		{
+			Debug.Log("No image to save to the device gallery: " + inFilePath);
+			return;
+		}
 		string folder = Path.Combine(Application.persistentDataPath, "DeviceGallery");
 		Directory.CreateDirectory(folder);
 		string path = Path.Combine(folder, Path.GetFileName(inFilePath));
