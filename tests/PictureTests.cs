@@ -102,6 +102,7 @@ public class PictureTests
 		Assert.True(Game.Printed("sound CameraClickSFX on SFX_Pool"));
 		Assert.True(((CameraFlash)Object.FindObjectOfType(typeof(CameraFlash)))._CurrentBrightness > 0.5f);
 		Assert.True(Widget("ShrinkImage").GetVisibility());
+		Assert.False(Widget("BtnBack").GetVisibility());
 
 		Game.Do("wait 12");
 		Assert.False(Widget("ShrinkImage").GetVisibility());
