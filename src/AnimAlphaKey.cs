@@ -3,9 +3,16 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
+// One step of a widget's fade: the alpha reached and the seconds it takes.
+[Serializable]
 public class AnimAlphaKey
 {
-	public AnimAlphaKey(float inAlpha, float inDuration) { throw new System.NotImplementedException(); }
 	public float _AlphaValue;
 	public float _Duration;
+
+	public AnimAlphaKey(float inAlpha, float inDuration)
+	{
+		_AlphaValue = inAlpha;
+		_Duration = inDuration;
+	}
 }
