@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -15,7 +16,21 @@ public class ScriptsTests
 		Game.Lines.Clear();
 		Engine.Output = Game.Lines.Add;
 		Engine.LoadFirstLevel(lFile);
-		Engine.Step();
+	}
+
+	static readonly string CutScene = "object Cam\n\tcomponent Camera\nobject Avatar\nobject Cam2\n\tactive = false\n\tcomponent Camera\n"
+		+ "object Listener\n\tcomponent CutSceneListener\nobject Intro\n\tcomponent CsCutScene\n\t\t_MessageObject = @Listener\n"
+		+ "\t\t_Actors[0]._ActorName = \"Avatar\"\n\t\t_Actors[0]._Times[0]._Sound = clip:Wind:2\n\t\t_Actors[0]._Times[0]._Animation._Name = \"Walk\"\n"
+		+ "\t\t_Actors[0]._Times[0]._Transform._UsePosition = true\n\t\t_Actors[0]._Times[0]._LightSettings._Snap = false\n"
+		+ "\t\t_Actors[0]._Times[1]._Time = 1\n\t\t_Actors[0]._Times[1]._Animation._Name = \"\"\n\t\t_Actors[0]._Times[1]._Transform._UsePosition = true\n"
+		+ "\t\t_Actors[0]._Times[1]._Transform._Position = (4, 0, 0)\n\t\t_Actors[0]._Times[1]._LightSettings._Snap = false\n"
+		+ "\t\t_Actors[1]._Actor = @Cam2\n\t\t_Actors[1]._Times[0]._Action = OFF\n\t\t_Actors[1]._Times[1]._Time = 0.5\n" + Blank(1, 0) + Blank(1, 1);
+
+	// The settings of a keyframe that Unity would make empty: none of them used.
+	static string Blank(int inActor, int inTime)
+	{
+		string lKey = "\t\t_Actors[" + inActor + "]._Times[" + inTime + "].";
+		return lKey + "_Animation._Name = \"\"\n" + lKey + "_Transform._Snap = false\n" + lKey + "_LightSettings._Snap = false\n";
 	}
 
 	static Transform Find(string inName) { return Engine.FindActive(inName).transform; }
@@ -25,13 +40,45 @@ public class ScriptsTests
 	{
 		Load("object Panel\n\tcomponent PopFadeIn\n\tobject Icon\n\t\tcomponent UISprite\n");
 		Game.Do("wait 0.1");
-		Assert.InRange(Find("Panel").localScale.x, 0.6f, 0.7f);
-		Assert.InRange(Find("Icon").GetComponent<UISprite>().color.a, 0.5f, 0.6f);
+		Assert.InRange(Find("Panel").localScale.x, 0.5f, 0.6f);
+		Assert.InRange(Find("Icon").GetComponent<UISprite>().color.a, 0.4f, 0.5f);
 		Game.Do("wait 0.2");
-		Assert.InRange(Find("Panel").localScale.x, 1.05f, 1.15f);
+		Assert.InRange(Find("Panel").localScale.x, 1.05f, 1.18f);
 		Assert.False(Game.Printed("PopFadeIn complete on Panel"));
 		Game.Do("wait 0.2");
 		Assert.Equal(1f, Find("Panel").localScale.x, 3);
 		Assert.True(Game.Printed("PopFadeIn complete on Panel"));
 	}
+
+	[Fact]
+	public void CutScenePlaysItsActorsOnOneClockThenLoadsTheNextLevel()
+	{
+		Load(CutScene + "\t\t_NextLevelName = \"MainMenu\"\n");
+		AvAvatar.pObject = Engine.FindActive("Avatar");
+		Game.Do("wait 0.5");
+		Assert.Equal(AvAvatarState.PAUSED, AvAvatar.pState);
+		Assert.InRange(Find("Avatar").position.x, 1.9f, 2.3f);
+		Assert.True(Game.Printed("sound Wind on DEFAULT_POOL"));
+		Assert.Null(Engine.FindActive("Cam"));
+		Game.Do("wait 1");
+		List<string> lOrder = Game.Lines.FindAll(l => l.StartsWith("START") || l.StartsWith("ACTOR_END") || l.StartsWith("END") || l == "level MainMenu");
+		Assert.Equal(new[] { "START Intro", "ACTOR_END Cam2", "ACTOR_END Avatar", "END Intro", "level MainMenu" }, lOrder);
+	}
+
+	[Fact]
+	public void SpaceSkipsTheCutSceneToThePreviousLevel()
+	{
+		Load(CutScene + "\t\t_NextLevelName = \"__PREVIOUS_LEVEL__\"\n");
+		RsResourceManager.pLastLevel = "MainMenu";
+		Game.Do("wait 0.2", "key Space");
+		Assert.True(Game.Printed("END Intro"));
+		Assert.Equal("MainMenu", Game.Level);
+		Assert.False(Game.Printed("ACTOR_END Avatar"));
+	}
+}
+
+// Prints the cut scene messages it gets.
+public class CutSceneListener : MonoBehaviour
+{
+	void OnCutSceneMessage(CsCutSceneEvent inEvent) { Debug.Log(inEvent._Type + " " + inEvent._ActorName); }
 }

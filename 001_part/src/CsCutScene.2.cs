@@ -105,7 +105,7 @@ public class CsCutScene : MonoBehaviour
             AvAvatar.pStartLocation = _NextLevelStartMarkerName;
             if ( _LoadPrevLevelOnEnd )
                 UtDebug.LogError("_LoadPrevLevelOnEnd flag conflicks with _NextLevelName = " + _NextLevelName);
-            RsResourceManager.LoadLevel(_NextLevelName, true);
+            RsResourceManager.LoadLevel(_NextLevelName == PREV_LEVEL ? RsResourceManager.pLastLevel : _NextLevelName, true);
         }
         else if (_LoadPrevLevelOnEnd)
         {
