@@ -108,5 +108,6 @@ public static class Program
 				}
 			}
 		}
+		foreach (string lLabel in Engine.Labels()) Debug.Log("show label \"" + lLabel + "\"");
 	}
 }

@@ -75,6 +75,37 @@ public class ScriptsTests
 		Assert.Equal("MainMenu", Game.Level);
 		Assert.False(Game.Printed("ACTOR_END Avatar"));
 	}
+
+	[Fact]
+	public void BlobShadowBelowTheQualityLevelRealShadowAtIt()
+	{
+		Load("object PfAvatar\n\tcomponent Renderer\n\tobject Blob\n\t\tcomponent Projector\n\t\tcomponent BlobToAvatar\n"
+			+ "object Tree\n\tcomponent Renderer\n\tobject TreeShadow\n\t\tcomponent Projector\n\t\tcomponent ActivateShadow\n");
+		QualitySettings.SetQualityLevel(UtUtilities.GetQualityByName("Simple"));
+		Game.Do("wait 0.1");
+		Assert.True(Find("Blob").GetComponent<Projector>().enabled);
+		Assert.False(Find("PfAvatar").renderer.castShadows);
+		Assert.True(Find("TreeShadow").GetComponent<Projector>().enabled);
+
+		SystemInfo.supportsShadows = true;
+		QualitySettings.SetQualityLevel(UtUtilities.GetQualityByName("Good"));
+		Game.Do("wait 0.1");
+		Assert.False(Find("Blob").GetComponent<Projector>().enabled);
+		Assert.True(Find("PfAvatar").renderer.castShadows);
+		Assert.False(Find("TreeShadow").GetComponent<Projector>().enabled);
+		Assert.True(Find("Tree").renderer.castShadows);
+	}
+
+	[Fact]
+	public void TiltSetsGravityAndPushesTheBall()
+	{
+		Load("object Ball\n\tcomponent Rigidbody\n\tcomponent RollAccelerometer\n");
+		Physics.gravity = new Vector3(0f, 0f, -10f);
+		Input.acceleration = new Vector3(0.5f, -0.2f, 0f);
+		Game.Do("wait 0.1");
+		Assert.Equal(new Vector3(-12.5f, 5f, -10f), Physics.gravity);
+		Assert.Equal(4 * 3000f / 30f, Find("Ball").rigidbody.velocity.x, 1);
+	}
 }
 
 // Prints the cut scene messages it gets.

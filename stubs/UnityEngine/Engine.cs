@@ -60,6 +60,7 @@ namespace UnityEngine
 			Caching.Reset();
 			SystemInfo.Reset();
 			LayerMask.Reset();
+			QualitySettings.Reset();
 			TouchScreenKeyboard.hideInput = false;
 		}
 
@@ -179,6 +180,9 @@ namespace UnityEngine
 		{
 			return sObjects.FindAll(go => !go.mDestroyed && go.activeInHierarchy);
 		}
+
+		// The texts of the labels that the last frame's OnGUI drew (for the host's `show`).
+		public static List<string> Labels() { return new List<string>(GUI.sLabels); }
 
 		// ---- for the engine's own classes ----
 
@@ -427,9 +431,13 @@ namespace UnityEngine
 					Invoker.CallByName(mb, "Start");
 				}
 			}
+			// One fixed step a frame, before Update; OnGUI once, after LateUpdate.
+			CallStarted("FixedUpdate");
 			CallStarted("Update");
 			Scheduler.RunFrame();
 			CallStarted("LateUpdate");
+			GUI.sLabels.Clear();
+			CallStarted("OnGUI");
 			Scheduler.RunEndOfFrame();
 			FlushDestroys();
 			string level = Application.sPendingLevel;

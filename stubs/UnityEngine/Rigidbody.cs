@@ -5,10 +5,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	// No physics: forces are ignored and the body always sleeps.
+	// No physics runs: a force changes the velocity, which moves nothing; the body always sleeps.
 	public class Rigidbody : Component
 	{
-		public void AddForce(Vector3 a0, ForceMode a1) { }
+		public Vector3 velocity { get; set; }
+
+		// Acceleration: the force is a change of speed per second, over one fixed step (a frame here).
+		public void AddForce(Vector3 a0, ForceMode a1) { velocity += a0 * Time.deltaTime; }
 		public bool IsSleeping() { return true; }
 		public void WakeUp() { }
 	}
