@@ -111,5 +111,6 @@ public static class Program
 				}
 			}
 		}
+		foreach (string lLabel in Engine.Labels()) Debug.Log("show label \"" + lLabel + "\"");
 	}
 }
