@@ -35,6 +35,7 @@ public static class Program
 		case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), lArg, true)); break;
 		case "type": Find(lArg).SendMessage("OnInput", lWords.Length > 2 ? lWords[2] : "", SendMessageOptions.RequireReceiver); break;
 		case "wait": Engine.Run(Number(lArg)); break;
+		case "console": UiConsole.ExecuteLine(inLine.Trim().Substring(lWords[0].Length)); break;
 		case "open": UnityEngine.Object.Instantiate(Resources.Load(lArg)).name = lArg; break;
 		case "show": Show(); break;
 		default: Debug.LogError("unknown command: " + inLine); break;
