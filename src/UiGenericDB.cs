@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // The generic dialog of the old GUI: a message (item TxtMessage), an image (item Image) and the
-// buttons BtnYes, BtnNo, BtnOK and BtnClose, which the view keeps hidden until SetButtonVisibility.
+// buttons YesBtn, NoBtn, OKBtn and CloseBtn, which the view keeps hidden until SetButtonVisibility.
 public class UiGenericDB : UiInterface
 {
 	public bool _DestroyAfterUse;
@@ -19,10 +19,10 @@ public class UiGenericDB : UiInterface
 
 	public void SetButtonVisibility(bool a0, bool a1, bool a2, bool a3)
 	{
-		SetItemVisibility("BtnYes", a0);
-		SetItemVisibility("BtnNo", a1);
-		SetItemVisibility("BtnOK", a2);
-		SetItemVisibility("BtnClose", a3);
+		SetItemVisibility("YesBtn", a0);
+		SetItemVisibility("NoBtn", a1);
+		SetItemVisibility("OKBtn", a2);
+		SetItemVisibility("CloseBtn", a3);
 	}
 
 	private void SetItemVisibility(string inName, bool inVisible)
@@ -61,10 +61,10 @@ public class UiGenericDB : UiInterface
 		string message = null;
 		switch (item.GetName())
 		{
-			case "BtnYes": message = _YesMessage; break;
-			case "BtnNo": message = _NoMessage; break;
-			case "BtnOK": message = _OKMessage; break;
-			case "BtnClose": message = _CloseMessage; break;
+			case "YesBtn": message = _YesMessage; break;
+			case "NoBtn": message = _NoMessage; break;
+			case "OKBtn": message = _OKMessage; break;
+			case "CloseBtn": message = _CloseMessage; break;
 			default: return;
 		}
 		if (_MessageObject != null && !string.IsNullOrEmpty(message))

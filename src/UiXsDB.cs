@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class UiXsDB : UiInterface
+// The exercise dialogs (done, incomplete, quit) are text dialogs: their buttons send UiTextDB's messages.
+public class UiXsDB : UiTextDB
 {
 }

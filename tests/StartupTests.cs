@@ -118,7 +118,7 @@ public class StartupTests
 		Game.Do("click BtnMoreGames");
 		Assert.False(Game.Printed("alert Connection Error!: No internet connection detected."));
 
-		Game.Do("click BtnOK", "click BtnMoreGames");
+		Game.Do("click OKBtn", "click BtnMoreGames");
 		Assert.Null(Engine.FindActive("ConnetionError"));
 		Assert.True(Game.Printed("alert Connection Error!: No internet connection detected."));
 		Assert.False(Game.Printed("url https://moregames.example/apps/"));

@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// Gets the dialogs' and panels' messages by name.
+public class Receiver : MonoBehaviour
+{
+	public List<string> Got = new List<string>();
+	void OnYes() { Got.Add("OnYes"); }
+	void OnNo() { Got.Add("OnNo"); }
+	void OnOK() { Got.Add("OnOK"); }
+	void OnUIUpsellClosed() { Got.Add("OnUIUpsellClosed"); }
+
+	public static Receiver Make() { return new GameObject("Receiver").AddComponent<Receiver>(); }
+}
+
+public class ServicesTests
+{
+	[Fact]
+	public void UpsellCloseTellsItsObjectAndCloses()
+	{
+		Game.Start();
+		Game.Do("wait 2", "open KAUIUpSellWebSite");
+		Receiver lTarget = Receiver.Make();
+		Engine.FindActive("KAUIUpSellWebSite").GetComponent<KAUIUpSellWebSite>()._MessageObject = lTarget.gameObject;
+		Game.Do("click BtnClose");
+		Assert.Equal(new[] { "OnUIUpsellClosed" }, lTarget.Got);
+		Assert.Null(Engine.FindActive("KAUIUpSellWebSite"));
+	}
+
+	[Fact]
+	public void MessageBoxShowsItsTextAndLabelledButtonsAndSendsTheCallback()
+	{
+		Game.Start();
+		Game.Do("wait 2");
+		Receiver lTarget = Receiver.Make();
+		GameUtilities.DisplayMBMessage(null, new LocaleString("Save this page?"), "Save", "", "OnYes", "OnNo", lTarget.gameObject);
+		Game.Do("show", "click YesBtn");
+		Assert.True(Game.Printed("show TxtMessage \"Save this page?\""));
+		Assert.True(Game.Printed("show YesBtn \"Save\""));
+		Assert.False(Game.Printed("show NoBtn"));
+		Assert.Equal(new[] { "OnYes" }, lTarget.Got);
+		Assert.Null(Engine.FindActive("UiGenericDB"));
+	}
+
+	[Fact]
+	public void ToolkitDialogsSendTheirCallbackAndGoAway()
+	{
+		Game.Start();
+		Game.Do("wait 2");
+		Receiver lTarget = Receiver.Make();
+		GameUtilities.DisplayYesNoMessage("PfUiGenericDB", "Delete the picture?", lTarget.gameObject, "OnYes", "OnNo");
+		Game.Do("click NoBtn");
+		Assert.Null(Engine.FindActive("UiGenericDB"));
+
+		GameSettings.pInstance.ShowOkMessageDialog("No network.", "Oops", "OnOK", lTarget.gameObject);
+		Assert.Equal("Oops", Engine.FindActive("TxtHeader").GetComponent<UILabel>().text);
+		Game.Do("click OKBtn");
+		GameSettings.DestroyGenericDB();
+		Game.Do("wait 0.1");
+		Assert.Equal(new[] { "OnNo", "OnOK" }, lTarget.Got);
+		Assert.Null(Engine.FindActive("PfUiGenericDB"));
+		Assert.Null(KAUI._GlobalExclusiveUI);
+	}
+
+	[Fact]
+	public void ExerciseDialogsSendTheirButtonsMessages()
+	{
+		Game.Start();
+		Receiver lTarget = Receiver.Make();
+		UiXsQuitConfirmDB lDB = new GameObject("QuitDB").AddComponent<UiXsQuitConfirmDB>();
+		string[] lNames = { "OKBtn", "CloseBtn", "YesBtn", "NoBtn" };
+		for (int i = 0; i < lNames.Length; i++) lDB.AddButton(new Texture2D(64, 64), 100 * i, 400, 0).SetName(lNames[i]);
+		lDB.AddItem(new UiText { _Name = "TxtArea" });
+		lDB.SetButtonVisibility(false, false, true, true);
+		lDB.SetText("Leave the exercise?", false);
+		lDB._MessageObject = lTarget.gameObject;
+		lDB._NoMessage = "OnNo";
+		Game.Do("click OKBtn", "click NoBtn");
+		Assert.Equal(new[] { "OnNo" }, lTarget.Got);
+	}
+
+	[Fact]
+	public void PromptFrequencyAndTimeFormats()
+	{
+		Game.Start();
+		bool[] lReached = new bool[6];
+		for (int i = 0; i < 6; i++) lReached[i] = GameUtilities.HasPromptFrequencyReached("RateApp", 3);
+		Assert.Equal(new[] { false, false, true, false, false, true }, lReached);
+		Assert.Equal("02:05:50", GameUtilities.TimeFormatMS(125.5f));
+		Assert.Equal("00:59", GameUtilities.TimeFormat(59.9f));
+		Assert.Equal("125", GameUtilities.FormatCount(125));
+	}
+}
