@@ -91,4 +91,36 @@ public class ServicesTests
 		Assert.Equal("00:59", GameUtilities.TimeFormat(59.9f));
 		Assert.Equal("125", GameUtilities.FormatCount(125));
 	}
+
+	[Fact]
+	public void NewsListsARowPerMessageCutsLongAlertsAndOpensTheDescription()
+	{
+		Game.Start();
+		Game.Do("wait 2", "open KAUiNotificationNews");
+		KAUiNotificationScroll lScroll = Engine.FindActive("NewsScroll").GetComponent<KAUiNotificationScroll>();
+		KAWidget[] lRows = lScroll.GetItems();
+		Assert.Equal(3, lRows.Length);
+		Assert.Equal("New stickers are waiting for every letter of the alphabet: open the book...", lRows[0].FindChildItem("TxtMessage").GetText());
+		Assert.Equal("Save your pages to the album.", lRows[1].FindChildItem("TxtMessage").GetText());
+		Assert.Equal("IconNewsLetters", lRows[0].FindChildItem("IconMessage").GetTexture().name);
+		Assert.Equal("IconNewsAlbum", lRows[1].FindChildItem("IconMessage").GetTexture().name);
+		Assert.Null(lRows[2].FindChildItem("IconMessage").GetTexture());
+
+		Game.Do("click news_1");
+		Assert.Equal("Tap Save on a page you made: it goes to My Album, where you can see it again.", Engine.FindActive("TxtDescription").GetComponent<UILabel>().text);
+		Game.Do("click BtnOK", "key Escape");
+		Assert.Null(Engine.FindActive("KAUiNotificationDescription(Clone)"));
+		Assert.Null(Engine.FindActive("KAUiNotificationNews"));
+	}
+
+	[Fact]
+	public void NewsWithoutMessagesSaysSo()
+	{
+		Game.Start();
+		System.Environment.SetEnvironmentVariable("GAME_NEWS_FILE", System.IO.Path.Combine(Game.DataPath, "none.xml"));
+		try { Game.Do("wait 2", "open KAUiNotificationNews"); }
+		finally { System.Environment.SetEnvironmentVariable("GAME_NEWS_FILE", null); }
+		Assert.Empty(Engine.FindActive("NewsScroll").GetComponent<KAUiNotificationScroll>().GetItems());
+		Assert.True(Engine.FindActive("TxtNoMessages").GetComponent<UILabel>().enabled);
+	}
 }

@@ -163,8 +163,9 @@ public class KAUiNotificationNews : KAUI
 			// Apply the loaded icon to the message items.
 			for (int i = 0; i < count; i++)
 			{
-				// Every finished load puts its texture on every item, not just the one its URL
-				// belongs to, so the last load to finish decides all the icons.
+				// The icon goes to the items whose message it was loaded for.
+				if (mMarketingMessageData.MarketingMessages[i].ImageUrl != inURL)
+					continue;
 				Texture tex = (Texture)inFile;
 				
 				mNewsItems[i].FindChildItem("IconMessage").SetTexture(tex);

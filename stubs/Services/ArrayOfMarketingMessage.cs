@@ -1,4 +1,5 @@
-// Stand-in for the maker's game server: the news (marketing messages) for this app install.
+// Stand-in for the maker's game server: the news (marketing messages) for this app install, served
+// from MarketingMessages.xml beside this file, or from the file GAME_NEWS_FILE names.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -6,7 +7,12 @@ using UnityEngine;
 
 public class ArrayOfMarketingMessage
 {
-	public static void GetMarketingMessages(MarketingMsgRequest a0) { throw new System.NotImplementedException(); }
+	public static void GetMarketingMessages(MarketingMsgRequest inRequest)
+	{
+		pMarketingMessageData = ServiceDataFile.Read<ArrayOfMarketingMessage>("MarketingMessages.xml", "GAME_NEWS_FILE");
+		pIsReady = true;
+	}
+
 	public MarketingMessage[] MarketingMessages { get; set; }
 	public static bool pIsReady { get; set; }
 	public static ArrayOfMarketingMessage pMarketingMessageData { get; set; }
