@@ -32,6 +32,12 @@ public static class Program
 			string[] lDelta = lWords[2].Split(' ');
 			Engine.Drag(Find(lArg), new Vector2(Number(lDelta[0]), Number(lDelta[1])));
 			break;
+		case "hold":
+			GameObject lHeld = Find(lArg);
+			lHeld.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			Engine.Run(Number(lWords[2]));
+			if (lHeld) lHeld.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			break;
 		case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), lArg, true)); break;
 		case "type": Find(lArg).SendMessage("OnInput", lWords.Length > 2 ? lWords[2] : "", SendMessageOptions.RequireReceiver); break;
 		case "wait": Engine.Run(Number(lArg)); break;

@@ -5,5 +5,9 @@ using UnityEngine;
 
 public class UiMoreGamesScreen : KAUI
 {
-	public void SelectedMoreGamesApp() { throw new System.NotImplementedException(); }
+	// A game of the list held down: an installed partner app starts, else the store opens.
+	public void SelectedMoreGamesApp()
+	{
+		GameUtilities.LaunchHyperBlast();
+	}
 }

@@ -123,4 +123,27 @@ public class ServicesTests
 		Assert.Empty(Engine.FindActive("NewsScroll").GetComponent<KAUiNotificationScroll>().GetItems());
 		Assert.True(Engine.FindActive("TxtNoMessages").GetComponent<UILabel>().enabled);
 	}
+
+	[Fact]
+	public void MoreGamesSelectsThePressedGameAndAHoldLaunchesTheInstalledPartnerApp()
+	{
+		System.Environment.SetEnvironmentVariable("GAME_INSTALLED_APPS", "com.example.hyperblast");
+		try
+		{
+			Game.Start();
+			Game.Do("wait 2", "open UIMoreGamesScroll");
+			UIMoreGamesScroll lList = Engine.FindActive("GameList").GetComponent<UIMoreGamesScroll>();
+			List<string> lSelected = new List<string>();
+			lList.onItemSelected = (inWidget, inList) => lSelected.Add(inWidget.name);
+			Game.Do("click BtnAllGames");
+			Assert.False(Game.Printed("android currentActivity.LaunchApp com.example.hyperblast"));
+			Game.Do("hold BtnHyperBlast 0.5");
+			Assert.Equal(new[] { "BtnAllGames", "BtnAllGames", "BtnHyperBlast", "BtnHyperBlast" }, lSelected);
+			Assert.Equal("BtnHyperBlast", lList.mSelectedItem.name);
+			Assert.True(Game.Printed("android currentActivity.LaunchApp com.example.hyperblast"));
+		}
+		finally { System.Environment.SetEnvironmentVariable("GAME_INSTALLED_APPS", null); }
+		GameUtilities.LaunchMoreApp();
+		Assert.True(Game.Printed("url https://apps.example/google/moregames"));
+	}
 }
