@@ -34,6 +34,12 @@ public static class Program
 			if (Engine.FindActive(lArg) == null && FindItem(lArg) != null) DragItem(FindItem(lArg), lBy);
 			else Engine.Drag(Find(lArg), lBy);
 			break;
+		case "hold":
+			GameObject lHeld = Find(lArg);
+			lHeld.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			Engine.Run(Number(lWords[2]));
+			if (lHeld) lHeld.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			break;
 		case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), lArg, true)); break;
 		case "type": Find(lArg).SendMessage("OnInput", lWords.Length > 2 ? lWords[2] : "", SendMessageOptions.RequireReceiver); break;
 		case "wait": Engine.Run(Number(lArg)); break;
