@@ -28,6 +28,8 @@ public class KAWidget : MonoBehaviour
 
 	protected virtual void Awake()
 	{
+		// A copy made while this widget's click was handled is not in a click.
+		mInClick = false;
 		mUI = FindUI();
 		RefreshShown(transform);
 	}

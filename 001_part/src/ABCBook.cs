@@ -848,6 +848,7 @@ public class ABCBook : KAUI
         mSelectedSticker._Widget.SetVisibility(false);
         RemoveItem(mSelectedSticker._Widget, true);
         mSelectedSticker = null;
+        mStickerJustDraged = false;
     }
 
     protected void DropSelectedSticker()

@@ -130,7 +130,7 @@ namespace UnityEngine
 		}
 
 		// OnPress(true), then the delta in three OnDrag(Vector2) calls a frame apart, then OnPress(false)
-		// a frame later (runs those four frames).
+		// a frame later (runs those four frames), and OnClick when the object followed the pointer.
 		public static void Drag(GameObject target, Vector2 delta)
 		{
 			if (!target)
@@ -149,7 +149,11 @@ namespace UnityEngine
 				target.SendMessage("OnDrag", delta / steps, SendMessageOptions.DontRequireReceiver);
 			}
 			Step();
-			if (target) target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			if (!target) return;
+			target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			// Released still under the pointer (it moved with it): the toolkit's camera clicks it too.
+			Vector3 off = target.transform.position - Input.mousePosition;
+			if (target && new Vector2(off.x, off.y).magnitude < 1f) target.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
 		}
 
 		// The active object of that name, at any depth; "A/B" for B under A, "/A/B" for a root A. Null if none.
