@@ -56,6 +56,8 @@ public static class Program
 	static void Click(string inName)
 	{
 		GameObject lObject = Engine.FindActive(inName);
+		// Of two objects with that name (a hidden dialog's button and a shown one's), the shown one.
+		if (lObject != null && !Visible(lObject)) lObject = Engine.ActiveObjects().Find(g => g.name == inName && Visible(g)) ?? lObject;
 		if (lObject != null && Visible(lObject))
 		{
 			Engine.Click(lObject);

@@ -79,6 +79,8 @@ public class UiOptions : KAUI
 		}
 		else if (inWidget == mBtnRestore)
 		{
+			UtUtilities.ShowLoadingGear(true);
+			IAPManager.pInstance.RestorePurchases();
 		}
 		else if (inWidget == mBtnCredits)
 		{ 			

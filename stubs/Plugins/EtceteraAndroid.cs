@@ -32,6 +32,6 @@ public static class EtceteraAndroid
 
 	public static void showAlert(string inTitle, string inMessage, string inButton)
 	{
-		Debug.Log("Alert " + inTitle + ": " + inMessage + " [" + inButton + "]");
+		Debug.Log("alert " + inTitle + ": " + inMessage);
 	}
 }
