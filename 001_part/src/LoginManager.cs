@@ -141,6 +141,7 @@ public class LoginManager : MonoBehaviour
 
 	void Awake()
 	{
+		mInstance = this;
 		UtDebug.Log("LoginManager Added PlayHaven");
 		PlayHavenWrapper.pInstance.RegisterMsgObject(gameObject);
 		InitGameSettings();
@@ -701,7 +702,7 @@ public class LoginManager : MonoBehaviour
 				case WsServiceEvent.ERROR:
 					if(mMessageObject != null)
 					{
-						mMessageObject.SendMessage("OnServiceEvent_RegisterParent_Complete",null,SendMessageOptions.DontRequireReceiver);
+						mMessageObject.SendMessage("OnServiceEvent_RegisterParent_Error",null,SendMessageOptions.DontRequireReceiver);
 					}
 					break;
 				}

@@ -259,6 +259,7 @@ public class UiRegister : KAUI
 	public void OnServiceEvent_RegisterParent_Error( object inObject )
 	{
 		UtUtilities.ShowExclusiveLoadingGear (false);
+		UiLogIn.ShowDB (UiLogIn.GetStrings()._Error.GetLocalizedString (), gameObject);
 		SetState (KAUIState.INTERACTIVE);
 		ObjRefManager.pInstance._UIRegisterLoginPanel.SetState (KAUIState.INTERACTIVE);
 	}

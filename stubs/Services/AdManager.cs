@@ -1,4 +1,4 @@
-// Stand-in for the ads service: there is no ad server, so an ad request is only logged and no reward is handed out.
+// Stand-in for the ads service: there is no ad server, so an ad request is only logged; the registration reward goes through PlayHavenWrapper.
 using UnityEngine;
 
 public class AdManager : MonoBehaviour
@@ -22,5 +22,7 @@ public class AdManager : MonoBehaviour
 	public void ShowAd(AdEventType inType, AdOption inOption)
 	{
 		Debug.Log("Ad requested: " + inType + " (" + inOption + "), no ad server to show it");
+		if (inType == AdEventType.TYPE_ON_REWARD_REG_PARENT)
+			PlayHavenWrapper.pInstance.RewardGiven();
 	}
 }

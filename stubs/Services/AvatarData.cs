@@ -6,9 +6,41 @@ using UnityEngine;
 
 public class AvatarData
 {
+	// The avatar last read from the server.
+	public static AvatarData pInstance { get; set; }
+
+	public Gender GenderType { get; set; }
+	// Part type -> the resource of the geometry the avatar wears there.
+	public Dictionary<string, string> Parts { get; set; } = new Dictionary<string, string>();
+
 	public static void ApplyAvatarRankStyle(GameObject a0, Color a1) { throw new System.NotImplementedException(); }
-	public static AvatarData CreateDefault() { throw new System.NotImplementedException(); }
-	public static Gender GetGender() { throw new System.NotImplementedException(); }
-	public static void RestoreCurrentPartCheckBundle(string a0) { throw new System.NotImplementedException(); }
 	public static void SetGeometry(string a0, string a1, int a2) { throw new System.NotImplementedException(); }
+
+	public static AvatarData CreateDefault()
+	{
+		return new AvatarData();
+	}
+
+	public static Gender GetGender()
+	{
+		return pInstance != null ? pInstance.GenderType : Gender.Boy;
+	}
+
+	// Puts the current part of that type back on the avatar object, as a copy of its geometry resource;
+	// a part whose resource is not there is left as it is.
+	public static void RestoreCurrentPartCheckBundle(string inPartType)
+	{
+		string geometry;
+		if (pInstance == null || AvAvatar.pObject == null || !pInstance.Parts.TryGetValue(inPartType, out geometry))
+			return;
+		GameObject part = RsResourceManager.LoadAssetFromResources(geometry) as GameObject;
+		if (part == null)
+			return;
+		Transform old = AvAvatar.pObject.transform.Find(inPartType);
+		if (old != null)
+			UnityEngine.Object.Destroy(old.gameObject);
+		GameObject go = (GameObject)UnityEngine.Object.Instantiate(part);
+		go.name = inPartType;
+		go.transform.parent = AvAvatar.pObject.transform;
+	}
 }

@@ -1,9 +1,8 @@
 // Stand-in for the maker's game server: the answer to a parent or guest login.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using UnityEngine;
-
 public class ParentLoginInfo
 {
+	public string ApiToken { get; set; }
+	public string UserID { get; set; }
+	// The names of the parent's children.
+	public string[] ChildList { get; set; }
 }

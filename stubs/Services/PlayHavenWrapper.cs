@@ -1,4 +1,4 @@
-// Stand-in for the PlayHaven content service: keeps the objects that asked for its messages; no content server sends any.
+// Stand-in for the PlayHaven content service: keeps the objects that asked for its messages; with no content server to show, a reward placement gives its reward at once (OnRewardGiven).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -26,5 +26,12 @@ public class PlayHavenWrapper : MonoBehaviour
 	{
 		if (!mMsgObjects.Contains(inObject))
 			mMsgObjects.Add(inObject);
+	}
+
+	public void RewardGiven()
+	{
+		mMsgObjects.RemoveAll(go => go == null);
+		foreach (GameObject go in mMsgObjects.ToArray())
+			go.SendMessage("OnRewardGiven", SendMessageOptions.DontRequireReceiver);
 	}
 }

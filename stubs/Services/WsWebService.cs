@@ -1,4 +1,4 @@
-// Stand-in for the maker's game server (web service): answers the product version check against the server's version (environment variable GAME_SERVER_VERSION, default "1.0.0"), registers parents and checks their passwords against the accounts file "accounts.json" under the persistent data folder, and turns objects into the XML the server keeps.
+// Stand-in for the maker's game server (web service): answers the product version check against the server's version (environment variable GAME_SERVER_VERSION, default "1.0.0"), keeps parents, guests, their children with their avatars and game currency in the accounts file "accounts.json" and the log-in tokens in "tokens.json" under the persistent data folder, answers each call from what it holds, and turns objects into the XML the server keeps.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -81,16 +81,16 @@ public static class WsWebService
 			result.Status = MembershipUserStatus.InvalidUserName;
 		else if (accounts.Exists(a => string.Equals(a.Email, inEmail, StringComparison.OrdinalIgnoreCase)))
 			result.Status = MembershipUserStatus.DuplicateEmail;
-		else if (accounts.Exists(a => a.Children.Exists(c => string.Equals(c, inChildName, StringComparison.OrdinalIgnoreCase))))
+		else if (FindChild(accounts, inChildName) != null)
 			result.Status = MembershipUserStatus.DuplicateUserName;
 		else
 		{
 			Account account = new Account();
 			account.Email = inEmail;
 			account.PasswordHash = HashPassword(inPassword);
-			account.Children.Add(inChildName);
+			account.Children.Add(NewChild(inChildName));
 			accounts.Add(account);
-			File.WriteAllText(AccountsPath(), JsonSerializer.Serialize(accounts));
+			SaveAccounts(accounts);
 			result.Status = MembershipUserStatus.Success;
 		}
 		inCallback(WsServiceType.REGISTER_PARENT, WsServiceEvent.COMPLETE, 1.0f, result, inUserData);
@@ -108,39 +108,245 @@ public static class WsWebService
 		inCallback(WsServiceType.AUTHENTICATE_USER, WsServiceEvent.COMPLETE, 1.0f, valid, inUserData);
 	}
 
-	private class Account
+	public static void LoginParent(string inEmail, string inPassword, string inChildUserID, string inLocale, WsServiceEventHandler inCallback, object inUserData)
 	{
-		public string Email { get; set; }
-		public string PasswordHash { get; set; }
-		public List<string> Children { get; set; } = new List<string>();
+		if (Unreachable(WsServiceType.LOGIN_PARENT, inCallback, inUserData))
+			return;
+		Account account = LoadAccounts().Find(a => string.Equals(a.Email, inEmail, StringComparison.OrdinalIgnoreCase));
+		bool valid = account != null && account.PasswordHash == HashPassword(inPassword ?? "");
+		Answer(WsServiceType.LOGIN_PARENT, valid ? ParentInfo(account) : null, inCallback, inUserData);
 	}
 
-	private static string AccountsPath()
+	// A guest is an account with no e-mail, holding the one player.
+	public static void LoginGuest(string inAppName, string inPlayerName, string inLocale, WsServiceEventHandler inCallback, object inUserData)
 	{
-		return Path.Combine(Application.persistentDataPath, "accounts.json");
+		if (Unreachable(WsServiceType.LOGIN_GUEST, inCallback, inUserData))
+			return;
+		List<Account> accounts = LoadAccounts();
+		Account account = new Account();
+		account.Children.Add(NewChild(inPlayerName));
+		accounts.Add(account);
+		SaveAccounts(accounts);
+		Answer(WsServiceType.LOGIN_GUEST, ParentInfo(account), inCallback, inUserData);
+	}
+
+	// Answers a child token for a child (by name or user id) of the parent whose token is given.
+	public static void LoginChild(string inParentToken, string inChildUserID, string inLocale, WsServiceEventHandler inCallback, object inUserData)
+	{
+		if (Unreachable(WsServiceType.LOGIN_CHILD, inCallback, inUserData))
+			return;
+		Account account = FindAccount(LoadAccounts(), inParentToken);
+		Child child = account == null ? null : FindChild(account.Children, inChildUserID);
+		Answer(WsServiceType.LOGIN_CHILD, child == null ? null : NewToken(child.UserID), inCallback, inUserData);
+	}
+
+	public static void LogOffParent(WsServiceEventHandler inCallback, object inUserData)
+	{
+		if (Unreachable(WsServiceType.LOGOFF_PARENT, inCallback, inUserData))
+			return;
+		Dictionary<string, string> tokens = LoadTokens();
+		bool known = mToken != null && tokens.Remove(mToken);
+		SaveTokens(tokens);
+		mToken = null;
+		Answer(WsServiceType.LOGOFF_PARENT, known ? (object)true : null, inCallback, inUserData);
+	}
+
+	public static void RecoverPassword(string inEmail, WsServiceEventHandler inCallback, object inUserData)
+	{
+		if (Unreachable(WsServiceType.RECOVER_PASSWORD, inCallback, inUserData))
+			return;
+		bool known = !string.IsNullOrEmpty(inEmail) && LoadAccounts().Exists(a => string.Equals(a.Email, inEmail, StringComparison.OrdinalIgnoreCase));
+		Answer(WsServiceType.RECOVER_PASSWORD, known ? (object)true : null, inCallback, inUserData);
+	}
+
+	public static void RegisterChild(string inAppName, string inParentToken, string inChildName, int inDay, int inMonth, int inYear, string inGender, WsServiceEventHandler inCallback, object inUserData)
+	{
+		if (Unreachable(WsServiceType.REGISTER_CHILD, inCallback, inUserData))
+			return;
+		List<Account> accounts = LoadAccounts();
+		Account account = FindAccount(accounts, inParentToken);
+		if (account == null)
+		{
+			Answer(WsServiceType.REGISTER_CHILD, null, inCallback, inUserData);
+			return;
+		}
+		RegistrationResult result = new RegistrationResult();
+		if (string.IsNullOrEmpty(inChildName))
+			result.Status = MembershipUserStatus.InvalidUserName;
+		else if (FindChild(accounts, inChildName) != null)
+			result.Status = MembershipUserStatus.DuplicateUserName;
+		else
+		{
+			account.Children.Add(NewChild(inChildName));
+			SaveAccounts(accounts);
+			result.Status = MembershipUserStatus.Success;
+		}
+		Answer(WsServiceType.REGISTER_CHILD, result, inCallback, inUserData);
+	}
+
+	// The calls below are for the child whose token is set.
+	public static void GetUserInfoByApiToken(WsServiceEventHandler inCallback, object inUserData)
+	{
+		Child child = CurrentChild(LoadAccounts());
+		Answer(WsServiceType.GET_USER_INFO, child == null ? null : new UserInfo { UserID = child.UserID }, inCallback, inUserData);
+	}
+
+	// Answers null for a player with no avatar yet.
+	public static void GetAvatarByUserID(string inUserID, WsServiceEventHandler inCallback, object inUserData)
+	{
+		Child child = FindChild(LoadAccounts(), inUserID);
+		if (child == null)
+		{
+			Answer(WsServiceType.GET_AVATAR, null, inCallback, inUserData);
+			return;
+		}
+		AvatarData.pInstance = child.Avatar;
+		inCallback(WsServiceType.GET_AVATAR, WsServiceEvent.COMPLETE, 1.0f, child.Avatar, inUserData);
+	}
+
+	public static void SetAvatarData(AvatarData inAvatar, WsServiceEventHandler inCallback, object inUserData)
+	{
+		List<Account> accounts = LoadAccounts();
+		Child child = CurrentChild(accounts);
+		if (child != null)
+		{
+			child.Avatar = inAvatar;
+			SaveAccounts(accounts);
+		}
+		Answer(WsServiceType.SET_AVATAR, child == null ? null : (object)true, inCallback, inUserData);
+	}
+
+	public static void GetGameCurrency(WsServiceEventHandler inCallback, object inUserData)
+	{
+		Child child = CurrentChild(LoadAccounts());
+		Answer(WsServiceType.GET_GAME_CURRENCY, child == null ? null : (object)child.Currency, inCallback, inUserData);
+	}
+
+	// Adds the amount to the child's currency and answers the new total, in the next frame as a web call would.
+	public static void SetGameCurrency(int inAmount, WsServiceEventHandler inCallback, object inUserData)
+	{
+		List<Account> accounts = LoadAccounts();
+		Child child = CurrentChild(accounts);
+		if (child != null)
+		{
+			child.Currency += inAmount;
+			SaveAccounts(accounts);
+		}
+		WsAnswerLater.Run(() => Answer(WsServiceType.SET_GAME_CURRENCY, child == null ? null : (object)child.Currency, inCallback, inUserData));
+	}
+
+	private static bool Unreachable(WsServiceType inType, WsServiceEventHandler inCallback, object inUserData)
+	{
+		if (Application.internetReachability != NetworkReachability.NotReachable)
+			return false;
+		inCallback(inType, WsServiceEvent.ERROR, 1.0f, null, inUserData);
+		return true;
+	}
+
+	// COMPLETE with what is found, ERROR when nothing is.
+	private static void Answer(WsServiceType inType, object inObject, WsServiceEventHandler inCallback, object inUserData)
+	{
+		inCallback(inType, inObject == null ? WsServiceEvent.ERROR : WsServiceEvent.COMPLETE, 1.0f, inObject, inUserData);
+	}
+
+	private static ParentLoginInfo ParentInfo(Account inAccount)
+	{
+		ParentLoginInfo info = new ParentLoginInfo();
+		info.ApiToken = NewToken(inAccount.UserID);
+		info.UserID = inAccount.UserID;
+		info.ChildList = inAccount.Children.ConvertAll(c => c.Name).ToArray();
+		return info;
+	}
+
+	private class Account
+	{
+		public string UserID { get; set; } = Guid.NewGuid().ToString();
+		public string Email { get; set; }
+		public string PasswordHash { get; set; }
+		public List<Child> Children { get; set; } = new List<Child>();
+	}
+
+	private class Child
+	{
+		public string UserID { get; set; }
+		public string Name { get; set; }
+		public int Currency { get; set; }
+		public AvatarData Avatar { get; set; }
+	}
+
+	private static Child NewChild(string inName)
+	{
+		return new Child { UserID = Guid.NewGuid().ToString(), Name = inName };
+	}
+
+	private static Child FindChild(List<Account> inAccounts, string inNameOrID)
+	{
+		foreach (Account a in inAccounts)
+		{
+			Child child = FindChild(a.Children, inNameOrID);
+			if (child != null)
+				return child;
+		}
+		return null;
+	}
+
+	private static Child FindChild(List<Child> inChildren, string inNameOrID)
+	{
+		return inChildren.Find(c => c.UserID == inNameOrID || string.Equals(c.Name, inNameOrID, StringComparison.OrdinalIgnoreCase));
+	}
+
+	private static Account FindAccount(List<Account> inAccounts, string inToken)
+	{
+		string owner;
+		return inToken != null && LoadTokens().TryGetValue(inToken, out owner) ? inAccounts.Find(a => a.UserID == owner) : null;
+	}
+
+	private static Child CurrentChild(List<Account> inAccounts)
+	{
+		string owner;
+		return mToken != null && LoadTokens().TryGetValue(mToken, out owner) ? FindChild(inAccounts, owner) : null;
+	}
+
+	private static string NewToken(string inOwner)
+	{
+		Dictionary<string, string> tokens = LoadTokens();
+		string token = Guid.NewGuid().ToString("N");
+		tokens[token] = inOwner;
+		SaveTokens(tokens);
+		return token;
+	}
+
+	private static string DataFile(string inName)
+	{
+		return Path.Combine(Application.persistentDataPath, inName);
 	}
 
 	private static List<Account> LoadAccounts()
 	{
-		string path = AccountsPath();
+		string path = DataFile("accounts.json");
 		return File.Exists(path) ? JsonSerializer.Deserialize<List<Account>>(File.ReadAllText(path)) : new List<Account>();
+	}
+
+	private static void SaveAccounts(List<Account> inAccounts)
+	{
+		File.WriteAllText(DataFile("accounts.json"), JsonSerializer.Serialize(inAccounts));
+	}
+
+	private static Dictionary<string, string> LoadTokens()
+	{
+		string path = DataFile("tokens.json");
+		return File.Exists(path) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(path)) : new Dictionary<string, string>();
+	}
+
+	private static void SaveTokens(Dictionary<string, string> inTokens)
+	{
+		File.WriteAllText(DataFile("tokens.json"), JsonSerializer.Serialize(inTokens));
 	}
 
 	private static string HashPassword(string inPassword)
 	{
 		return Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(inPassword)));
 	}
-
-	public static void GetAvatarByUserID(string a0, WsServiceEventHandler a1, object a2) { throw new System.NotImplementedException(); }
-	public static void GetUserInfoByApiToken(WsServiceEventHandler a0, object a1) { throw new System.NotImplementedException(); }
-	public static void LoginChild(string a0, string a1, string a2, WsServiceEventHandler a3, object a4) { throw new System.NotImplementedException(); }
-	public static void LoginGuest(string a0, string a1, string a2, WsServiceEventHandler a3, object a4) { throw new System.NotImplementedException(); }
-	public static void LoginParent(string a0, string a1, string a2, string a3, WsServiceEventHandler a4, object a5) { throw new System.NotImplementedException(); }
-	public static void LogOffParent(WsServiceEventHandler a0, object a1) { throw new System.NotImplementedException(); }
-	public static void RecoverPassword(string a0, WsServiceEventHandler a1, object a2) { throw new System.NotImplementedException(); }
-	public static void RegisterChild(string a0, string a1, string a2, int a3, int a4, int a5, string a6, WsServiceEventHandler a7, object a8) { throw new System.NotImplementedException(); }
-	public static void SetAvatarData(AvatarData a0, WsServiceEventHandler a1, object a2) { throw new System.NotImplementedException(); }
-	public static void SetGameCurrency(int a0, WsServiceEventHandler a1, object a2) { throw new System.NotImplementedException(); }
 
 	public class ServiceCall
 	{
