@@ -14,6 +14,8 @@ public static class Game
 		DataPath = inDataPath ?? Path.Combine(Path.GetTempPath(), "abcbook-tests", Guid.NewGuid().ToString());
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataPath);
 		Engine.Reset();
+		UserInfo.Destroy();
+		Money.pIsReady = false;
 		Lines.Clear();
 		Engine.Output = Lines.Add;
 		AndroidPermissionsManager._PermissionsGranted = inPermissions;
