@@ -41,11 +41,14 @@ public class AccountTests
 		Assert.Equal(KAUIState.DISABLED, Engine.FindActive("BtnRegister").GetComponent<KAWidget>().GetState());
 		Game.Do("type TxtPlayerName Kid_1");
 		Assert.Equal(KAUIState.INTERACTIVE, Engine.FindActive("BtnRegister").GetComponent<KAWidget>().GetState());
-		Game.Do("click BtnRegister", "wait 1");
+		Game.Do("click BtnWhyRegister");
+		Assert.Equal("Registered players keep their coins and progress.", Dialog());
+		Game.Do("click OKBtn", "click BtnRegister", "wait 1");
 
 		Assert.Equal(1, PlayerPrefs.GetInt("mom@example.comREG_PARENT"));
 		Assert.DoesNotContain("secret1", PlayerPrefs.GetString("REM_PASSWORD"));
 		Assert.True(Login.pIsLoggedIn && UserInfo.pIsReady);
+		Assert.True(Login.CheckUserRegisteredOnDeviceStatus() && Login.HasUserLoggedInBeforeAppQuit());
 		Assert.Equal("Kid_1", Login.GetLastPlayedChildName());
 		Assert.False(ObjRefManager.pInstance._UIRegisterLoginPanel.GetVisibility());
 		Assert.Contains("\"Kid_1\"", File.ReadAllText(Path.Combine(Game.DataPath, "accounts.json")));
