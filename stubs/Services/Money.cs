@@ -4,10 +4,13 @@ public static class Money
 	public static int pGameCurrency { get; set; }
 	public static bool pIsReady { get; set; }
 
-	// Adds to the server's total; with inUpdate the new total is taken when the server answers.
-	public static void AddMoney(int inAmount, bool inUpdate)
+	// With inUpdateServer the server adds it and its answer is the new total; else only the total here changes.
+	public static void AddMoney(int inAmount, bool inUpdateServer)
 	{
-		WsWebService.SetGameCurrency(inAmount, inUpdate ? OnGameCurrencySet : (WsServiceEventHandler)delegate { }, null);
+		if (inUpdateServer)
+			WsWebService.SetGameCurrency(inAmount, OnGameCurrencySet, null);
+		else
+			pGameCurrency += inAmount;
 	}
 
 	private static void OnGameCurrencySet(WsServiceType inType, WsServiceEvent inEvent, float inProgress, object inObject, object inUserData)
