@@ -57,7 +57,13 @@ public static class RsResourceManager
 		UtWWWAsync.Load(() => Finish(url, Resources.Load(ASSETS_FROM_RESOURCES + url, inType), inCallback));
 	}
 
-	public static void PrefetchBundle(string inBundleName, RsResourceEventHandler inCallback, bool inDontDestroy) { throw new System.NotImplementedException(); }
+	// Fetches the bundle ahead of use: its main asset (named after it) is read into the cache, a
+	// frame later, as from a download; assets stay cached across levels.
+	public static void PrefetchBundle(string inBundleName, RsResourceEventHandler inCallback, bool inDontDestroy)
+	{
+		string url = inBundleName + "/" + System.IO.Path.GetFileNameWithoutExtension(inBundleName);
+		UtWWWAsync.Load(() => Finish(inBundleName, Resources.Load(ASSETS_FROM_RESOURCES + url), inCallback));
+	}
 
 	// No bundle is held open here: assets are read from their files.
 	public static void Unload(string inBundle) { }

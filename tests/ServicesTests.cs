@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -145,5 +147,30 @@ public class ServicesTests
 		finally { System.Environment.SetEnvironmentVariable("GAME_INSTALLED_APPS", null); }
 		GameUtilities.LaunchMoreApp();
 		Assert.True(Game.Printed("url https://apps.example/google/moregames"));
+	}
+
+	[Fact]
+	public void PrefetchFetchesTheTitlesBundlesInOrderTwoAtATimeAndLockedOnesForMembersOnly()
+	{
+		foreach (bool lMember in new[] { false, true })
+		{
+			// The prefetch list is static: a start of the program reads it afresh.
+			foreach (string lField in new[] { "mPrefetchData", "mCurrentLevelData" })
+				typeof(PrefetchManager).GetField(lField, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			((List<PrefetchDataLevel>)typeof(PrefetchManager).GetField("mList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+			SubscriptionInfo.pIsMember = lMember;
+			try
+			{
+				Game.Start();
+				Game.Do("wait 3");
+			}
+			finally { SubscriptionInfo.pIsMember = false; }
+			string[] lFetched = Game.Lines.Where(l => l.StartsWith("^^^^^^Prefetching ") && l.Contains(" CurrentIndex ")).ToArray();
+			Assert.Equal(lMember ? 52 : 10, lFetched.Length);
+			Assert.StartsWith("^^^^^^Prefetching RS_DATA/PfUiReadLetterA.unity3d CurrentIndex 0 PendingCount 0", lFetched[0]);
+			Assert.StartsWith("^^^^^^Prefetching RS_DATA/PfUiStickersLetterA.unity3d CurrentIndex 1 PendingCount 1", lFetched[1]);
+			Assert.StartsWith("^^^^^^Prefetching RS_DATA/PfUiReadLetterB.unity3d CurrentIndex 2 PendingCount 0", lFetched[2]);
+			Assert.Equal(lFetched.Length, Game.Lines.Count(l => l.EndsWith(".unity3d completed *******")));
+		}
 	}
 }
