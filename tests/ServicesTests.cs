@@ -173,4 +173,18 @@ public class ServicesTests
 			Assert.Equal(lFetched.Length, Game.Lines.Count(l => l.EndsWith(".unity3d completed *******")));
 		}
 	}
+
+	[Fact]
+	public void APushNotificationShowsAsAnAlertAndARegistrationErrorIsLogged()
+	{
+		Game.Start();
+		Game.Do("wait 2");
+		System.IO.File.WriteAllText(System.IO.Path.Combine(Game.DataPath, "Notifications.txt"), "New stickers in the book!\n");
+		Game.Do("wait 0.1");
+		Assert.True(Game.Printed("alert Notification: New stickers in the book!"));
+
+		Game.Start(inNetwork: false);
+		Game.Do("wait 1");
+		Assert.True(Game.Printed("Notification error = push registration failed: no network"));
+	}
 }
