@@ -187,4 +187,23 @@ public class ServicesTests
 		Game.Do("wait 1");
 		Assert.True(Game.Printed("Notification error = push registration failed: no network"));
 	}
+
+	[Fact]
+	public void SoundSwitchesKeptInPlayerPrefsMuteTheirPools()
+	{
+		Game.Start();
+		Game.Do("wait 2");
+		AudioClip lClip = Engine.FindActive("PfUiTitle").GetComponent<UiTitle>()._MenuMusic;
+		PlayerPrefs.SetInt("TOMP", 0);
+		try
+		{
+			SoundTurnOffManager.Init();
+			SnChannel.Play(lClip, "Music_Pool", true);
+			SnChannel.Play(lClip, "SFX_Pool", true);
+		}
+		finally { SoundTurnOffManager.pIsMusicOn = true; }
+		SnChannel.Play(lClip, "Ambient_Pool", true);
+		Assert.Equal(new[] { "sound MenuMusic on SFX_Pool", "sound MenuMusic on Ambient_Pool" }, Game.Lines.Where(l => l.StartsWith("sound MenuMusic")));
+		Assert.Equal(1, PlayerPrefs.GetInt("TOMP", 0));
+	}
 }
