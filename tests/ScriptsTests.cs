@@ -106,6 +106,20 @@ public class ScriptsTests
 		Assert.Equal(new Vector3(-12.5f, 5f, -10f), Physics.gravity);
 		Assert.Equal(4 * 3000f / 30f, Find("Ball").rigidbody.velocity.x, 1);
 	}
+
+	[Fact]
+	public void LevelDataAnswersByQuestLevelId()
+	{
+		Engine.Reset();
+		CoLevelData.Uninit();
+		Assert.Equal(UtStatus.SUCCESS, CoLevelData.Init());
+		Assert.Equal(3, CoLevelData.GetRecordCount());
+		Assert.Equal(1, CoLevelData.GetRecordIndex(2));
+		Assert.Equal("TraceLetters", CoLevelData.GetValueByID<string>(CoLevelData.tsQuestKey, 2));
+		Assert.Equal(3u, CoLevelData.GetValueByIndex<uint>(CoLevelData.tfQuestLevelKey, 2));
+		Assert.Equal(-1, CoLevelData.GetRecordIndex(9));
+		Assert.Null(CoLevelData.GetValueByID<string>(CoLevelData.tsStoreKey, 9));
+	}
 }
 
 // Prints the cut scene messages it gets.
