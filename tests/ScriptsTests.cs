@@ -1,5 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -119,6 +123,37 @@ public class ScriptsTests
 		Assert.Equal(3u, CoLevelData.GetValueByIndex<uint>(CoLevelData.tfQuestLevelKey, 2));
 		Assert.Equal(-1, CoLevelData.GetRecordIndex(9));
 		Assert.Null(CoLevelData.GetValueByID<string>(CoLevelData.tsStoreKey, 9));
+	}
+
+	[Fact]
+	public void LogEventIsPostedToTheHostOfItsUrl()
+	{
+		TcpListener lListener = new TcpListener(IPAddress.Loopback, 80);
+		lListener.Start();
+		try
+		{
+			new WsLogEventProcessor("http://127.0.0.1/log/event", "127.0.0.1");
+			WsLogEventProcessor.SendLogEventToQueue(LeEventType.NONE, "user=7&évent=start");
+			Task<TcpClient> lAccept = lListener.AcceptTcpClientAsync();
+			Assert.True(lAccept.Wait(5000));
+			MemoryStream lRequest = new MemoryStream();
+			lAccept.Result.GetStream().CopyTo(lRequest);
+			string lText = Encoding.UTF8.GetString(lRequest.ToArray());
+			Assert.StartsWith("POST /log/event HTTP/1.1\r\nHost: 127.0.0.1\r\n", lText);
+			Assert.Contains("Content-Length: 19\r\n\r\nuser=7&évent=start\0", lText);
+		}
+		finally
+		{
+			WsLogEventProcessor.StopEventProcessing();
+			lListener.Stop();
+		}
+	}
+
+	[Fact]
+	public void Md5IsLowercaseHexOfTheUtf8Bytes()
+	{
+		Assert.Equal("5d41402abc4b2a76b9719d911017c592", WsMD5Hash.GetMd5Hash("hello"));
+		Assert.Equal("be50e8478cf24ff3595bc7307fb91b50", WsMD5Hash.GetMd5Hash("héllo"));
 	}
 }
 
