@@ -155,6 +155,33 @@ public class ScriptsTests
 		Assert.Equal("5d41402abc4b2a76b9719d911017c592", WsMD5Hash.GetMd5Hash("hello"));
 		Assert.Equal("be50e8478cf24ff3595bc7307fb91b50", WsMD5Hash.GetMd5Hash("héllo"));
 	}
+
+	[Fact]
+	public void StickerPlaysARandomMotionThenComesBackToItsPose()
+	{
+		string lView = "object Sticker\n\tposition = (1, 2, 0)\nobject Template\n\tcomponent StickerAnimation\n\t\tenabled = false\n"
+			+ "\t\t_IdleTime._Min = 5\n\t\t_IdleTime._Max = 5\n\t\t_FlickAnimation._ScaleFactor._Min = 0.2\n\t\t_FlickAnimation._ScaleFactor._Max = 0.2\n"
+			+ "\t\t_WobbleAnimation._MoveFactor._Min = 0.5\n\t\t_WobbleAnimation._MoveFactor._Max = 0.5\n";
+		foreach (string lMotion in new[] { "_FlickAnimation", "_WobbleAnimation", "_RotateAnimation", "_Rotate3DAnimation" })
+			lView += "\t\t" + lMotion + "._Enable = true\n\t\t" + lMotion + "._Speed._Min = 90\n\t\t" + lMotion + "._Speed._Max = 90\n\t\t" + lMotion + "._Time._Min = 1\n\t\t" + lMotion + "._Time._Max = 1\n";
+		Load(lView);
+		Transform lSticker = Find("Sticker");
+		StickerAnimation lAnim = lSticker.gameObject.AddComponent<StickerAnimation>();
+		lAnim.CopyConstructor(Find("Template").GetComponent<StickerAnimation>());
+		lAnim.PlayRandomAnim();
+		Game.Do("wait 0.3");
+		Assert.False(lSticker.localPosition == new Vector3(1f, 2f, 0f) && lSticker.localScale == Vector3.one && lSticker.rotation == Quaternion.identity);
+		Game.Do("wait 1");
+		Assert.Equal(new Vector3(1f, 2f, 0f), lSticker.localPosition);
+		Assert.Equal(Vector3.one, lSticker.localScale);
+		Assert.Equal(Quaternion.identity, lSticker.rotation);
+
+		lAnim.SwitchState(StickerAnimation.AnimationType.ROTATE_3D);
+		Game.Do("wait 0.3");
+		Assert.NotEqual(Quaternion.identity, lSticker.rotation);
+		lAnim.StopAnimation();
+		Assert.Equal(Quaternion.identity, lSticker.rotation);
+	}
 }
 
 // Prints the cut scene messages it gets.
