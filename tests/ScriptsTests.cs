@@ -182,6 +182,33 @@ public class ScriptsTests
 		lAnim.StopAnimation();
 		Assert.Equal(Quaternion.identity, lSticker.rotation);
 	}
+
+	[Fact]
+	public void SearchItemSparklesWhileSeenAndTheLensFollowsThePointerUntilT()
+	{
+		Load("object Cam\n\tposition = (0, 0, -10)\n\tcomponent Camera\nobject Search\n\tcomponent UiSearchMode\n\t\t_SparkleParticles = @Sparkle\n"
+			+ "object Sparkle\n\tcomponent ParticleEmitter\nobject Item\n\tposition = (2, 3, 0)\n\tcomponent Renderer\n\tcomponent UiSearchItem\n"
+			+ "object Lens\n\tcomponent Binoculars\n\t\t_Camera = @Cam\n\t\t_Offset = (1, 0)\n");
+		UiSearchItem lItem = Find("Item").GetComponent<UiSearchItem>();
+		lItem._SearchMode = Find("Search").GetComponent<UiSearchMode>();
+		lItem.Init(new Texture2D(2, 2), null, "Apple");
+		lItem.OnBecameVisible();
+		Assert.True(lItem.pIsVisible);
+		Assert.Equal(new Vector3(2f, 3f, 0f), Find("Sparkle(Clone)").position);
+		Assert.Equal(LayerMask.NameToLayer("Collectibles"), Find("Sparkle(Clone)").gameObject.layer);
+		lItem.OnBecameInvisible();
+		Game.Do("wait 0.1");
+		Assert.Null(Engine.FindActive("Sparkle(Clone)"));
+
+		Input.mousePosition = new Vector3(3f, 4f, 0f);
+		Engine.SetMouseButton(0, true);
+		Game.Do("wait 0.1");
+		Assert.Equal(new Vector3(4f, 4f, 10f), Find("Lens").position);
+		Game.Do("key T");
+		Input.mousePosition = new Vector3(7f, 7f, 0f);
+		Game.Do("wait 0.1");
+		Assert.Equal(new Vector3(4f, 4f, 10f), Find("Lens").position);
+	}
 }
 
 // Prints the cut scene messages it gets.
