@@ -209,6 +209,32 @@ public class ScriptsTests
 		Game.Do("wait 0.1");
 		Assert.Equal(new Vector3(4f, 4f, 10f), Find("Lens").position);
 	}
+
+	[Fact]
+	public void RankDressesTheAvatarInItsOutfitAndColourWithTheGauntletFromItsMinimumRank()
+	{
+		Load("object PfAvatar\n\tcomponent AvAvatarRank\n\t\t_Gauntlet = @Gauntlet\n\t\t_MinGauntletRank = 5\n\tobject Body\n\t\tcomponent Renderer\n"
+			+ "\t\tobject R_Elb_J\nobject Gauntlet\n\tactive = false\n");
+		Transform lAvatar = Find("PfAvatar");
+		AvAvatar.pObject = lAvatar.gameObject;
+		AvatarData.pInstance = AvatarData.CreateDefault();
+		AvRankManager.pRankData = null;
+		AvRankManager.SetAvatarRank(1);
+		Game.Do("wait 0.1");
+		Assert.Equal("Rank/PfBoyTopCadet", AvatarData.pInstance.Parts["Top"]);
+		Assert.Equal(new Color(0.2f, 0.4f, 1f), lAvatar.Find("Top").renderer.material.color);
+		Assert.Equal(new Color(0.2f, 0.4f, 1f), Find("Body").renderer.material.color);
+		Assert.Equal(0, Find("R_Elb_J").childCount);
+
+		AvRankManager.SetAvatarRank(5);
+		Game.Do("wait 0.1");
+		Assert.Equal("Rank/PfBoyTopCaptain", AvatarData.pInstance.Parts["Top"]);
+		Assert.Equal("Rank/PfBoyLegsCadet", AvatarData.pInstance.Parts["Legs"]);
+		Assert.Equal(new Color(1f, 0.8f, 0f), lAvatar.Find("Top").renderer.material.color);
+		Assert.Equal(1, Find("R_Elb_J").childCount);
+		AvRankManager.SetAvatarRankColor(lAvatar.gameObject, 3);
+		Assert.Equal(Color.white, Find("Body").renderer.material.color);
+	}
 }
 
 // Prints the cut scene messages it gets.

@@ -13,8 +13,19 @@ public class AvatarData
 	// Part type -> the resource of the geometry the avatar wears there.
 	public Dictionary<string, string> Parts { get; set; } = new Dictionary<string, string>();
 
-	public static void ApplyAvatarRankStyle(GameObject a0, Color a1) { throw new System.NotImplementedException(); }
-	public static void SetGeometry(string a0, string a1, int a2) { throw new System.NotImplementedException(); }
+	// The rank's colour on every part the avatar wears.
+	public static void ApplyAvatarRankStyle(GameObject inAvatar, Color inColor)
+	{
+		foreach (Renderer renderer in inAvatar.GetComponentsInChildren<Renderer>(true))
+			renderer.material.color = inColor;
+	}
+
+	// The geometry resource of the avatar's part of that type; a part holds one geometry here (index 0).
+	public static void SetGeometry(string inPartType, string inGeometry, int inIndex)
+	{
+		if (pInstance != null)
+			pInstance.Parts[inPartType] = inGeometry;
+	}
 
 	public static AvatarData CreateDefault()
 	{

@@ -14,6 +14,7 @@ namespace UnityEngine
 		public Material(Shader shader) { this.shader = shader; }
 
 		public Shader shader { get; set; }
+		public Color color { get; set; } = Color.white;
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
 		public void SetFloat(string propertyName, float value) { mFloats[propertyName] = value; }
