@@ -45,7 +45,7 @@ public class AlbumTests
 
 		Game.Do("click BtnDelete");
 		Assert.Equal("Do you want to Delete the picture?", Engine.FindActive("PfUiGenericDB(Clone)").GetComponent<UiGenericDB>().FindItem("TxtMessage")._Text);
-		Game.Do("click BtnNo", "click BtnDelete", "click BtnYes", "wait 1");
+		Game.Do("click NoBtn", "click BtnDelete", "click YesBtn", "wait 1");
 		Assert.False(File.Exists(Path.Combine(Game.DataPath, "Thumbnail0.png")));
 		Assert.False(File.Exists(Path.Combine(Game.DataPath, "ScreenShot0.png")));
 		Assert.True(File.Exists(Path.Combine(Game.DataPath, "Thumbnail1.png")));

@@ -42,9 +42,9 @@ public class PurchaseTests
 		UiOptions lOptions = OpenOptions();
 		Game.Do("click BtnCredits");
 		Assert.False(lOptions.GetVisibility());
-		Assert.NotNull(Engine.FindActive("TxtCredits"));
+		Assert.NotNull(Engine.FindActive("PfUiCredits(Clone)"));
 		Game.Do("wait 10");
-		Assert.Null(Engine.FindActive("TxtCredits"));
+		Assert.Null(Engine.FindActive("PfUiCredits(Clone)"));
 		Assert.True(lOptions.GetVisibility());
 	}
 
