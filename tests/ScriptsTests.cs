@@ -1,5 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -105,6 +109,131 @@ public class ScriptsTests
 		Game.Do("wait 0.1");
 		Assert.Equal(new Vector3(-12.5f, 5f, -10f), Physics.gravity);
 		Assert.Equal(4 * 3000f / 30f, Find("Ball").rigidbody.velocity.x, 1);
+	}
+
+	[Fact]
+	public void LevelDataAnswersByQuestLevelId()
+	{
+		Engine.Reset();
+		CoLevelData.Uninit();
+		Assert.Equal(UtStatus.SUCCESS, CoLevelData.Init());
+		Assert.Equal(3, CoLevelData.GetRecordCount());
+		Assert.Equal(1, CoLevelData.GetRecordIndex(2));
+		Assert.Equal("TraceLetters", CoLevelData.GetValueByID<string>(CoLevelData.tsQuestKey, 2));
+		Assert.Equal(3u, CoLevelData.GetValueByIndex<uint>(CoLevelData.tfQuestLevelKey, 2));
+		Assert.Equal(-1, CoLevelData.GetRecordIndex(9));
+		Assert.Null(CoLevelData.GetValueByID<string>(CoLevelData.tsStoreKey, 9));
+	}
+
+	[Fact]
+	public void LogEventIsPostedToTheHostOfItsUrl()
+	{
+		TcpListener lListener = new TcpListener(IPAddress.Loopback, 80);
+		lListener.Start();
+		try
+		{
+			new WsLogEventProcessor("http://127.0.0.1/log/event", "127.0.0.1");
+			WsLogEventProcessor.SendLogEventToQueue(LeEventType.NONE, "user=7&évent=start");
+			Task<TcpClient> lAccept = lListener.AcceptTcpClientAsync();
+			Assert.True(lAccept.Wait(5000));
+			MemoryStream lRequest = new MemoryStream();
+			lAccept.Result.GetStream().CopyTo(lRequest);
+			string lText = Encoding.UTF8.GetString(lRequest.ToArray());
+			Assert.StartsWith("POST /log/event HTTP/1.1\r\nHost: 127.0.0.1\r\n", lText);
+			Assert.Contains("Content-Length: 19\r\n\r\nuser=7&évent=start\0", lText);
+		}
+		finally
+		{
+			WsLogEventProcessor.StopEventProcessing();
+			lListener.Stop();
+		}
+	}
+
+	[Fact]
+	public void Md5IsLowercaseHexOfTheUtf8Bytes()
+	{
+		Assert.Equal("5d41402abc4b2a76b9719d911017c592", WsMD5Hash.GetMd5Hash("hello"));
+		Assert.Equal("be50e8478cf24ff3595bc7307fb91b50", WsMD5Hash.GetMd5Hash("héllo"));
+	}
+
+	[Fact]
+	public void StickerPlaysARandomMotionThenComesBackToItsPose()
+	{
+		string lView = "object Sticker\n\tposition = (1, 2, 0)\nobject Template\n\tcomponent StickerAnimation\n\t\tenabled = false\n"
+			+ "\t\t_IdleTime._Min = 5\n\t\t_IdleTime._Max = 5\n\t\t_FlickAnimation._ScaleFactor._Min = 0.2\n\t\t_FlickAnimation._ScaleFactor._Max = 0.2\n"
+			+ "\t\t_WobbleAnimation._MoveFactor._Min = 0.5\n\t\t_WobbleAnimation._MoveFactor._Max = 0.5\n";
+		foreach (string lMotion in new[] { "_FlickAnimation", "_WobbleAnimation", "_RotateAnimation", "_Rotate3DAnimation" })
+			lView += "\t\t" + lMotion + "._Enable = true\n\t\t" + lMotion + "._Speed._Min = 90\n\t\t" + lMotion + "._Speed._Max = 90\n\t\t" + lMotion + "._Time._Min = 1\n\t\t" + lMotion + "._Time._Max = 1\n";
+		Load(lView);
+		Transform lSticker = Find("Sticker");
+		StickerAnimation lAnim = lSticker.gameObject.AddComponent<StickerAnimation>();
+		lAnim.CopyConstructor(Find("Template").GetComponent<StickerAnimation>());
+		lAnim.PlayRandomAnim();
+		Game.Do("wait 0.3");
+		Assert.False(lSticker.localPosition == new Vector3(1f, 2f, 0f) && lSticker.localScale == Vector3.one && lSticker.rotation == Quaternion.identity);
+		Game.Do("wait 1");
+		Assert.Equal(new Vector3(1f, 2f, 0f), lSticker.localPosition);
+		Assert.Equal(Vector3.one, lSticker.localScale);
+		Assert.Equal(Quaternion.identity, lSticker.rotation);
+
+		lAnim.SwitchState(StickerAnimation.AnimationType.ROTATE_3D);
+		Game.Do("wait 0.3");
+		Assert.NotEqual(Quaternion.identity, lSticker.rotation);
+		lAnim.StopAnimation();
+		Assert.Equal(Quaternion.identity, lSticker.rotation);
+	}
+
+	[Fact]
+	public void SearchItemSparklesWhileSeenAndTheLensFollowsThePointerUntilT()
+	{
+		Load("object Cam\n\tposition = (0, 0, -10)\n\tcomponent Camera\nobject Search\n\tcomponent UiSearchMode\n\t\t_SparkleParticles = @Sparkle\n"
+			+ "object Sparkle\n\tcomponent ParticleEmitter\nobject Item\n\tposition = (2, 3, 0)\n\tcomponent Renderer\n\tcomponent UiSearchItem\n"
+			+ "object Lens\n\tcomponent Binoculars\n\t\t_Camera = @Cam\n\t\t_Offset = (1, 0)\n");
+		UiSearchItem lItem = Find("Item").GetComponent<UiSearchItem>();
+		lItem._SearchMode = Find("Search").GetComponent<UiSearchMode>();
+		lItem.Init(new Texture2D(2, 2), null, "Apple");
+		lItem.OnBecameVisible();
+		Assert.True(lItem.pIsVisible);
+		Assert.Equal(new Vector3(2f, 3f, 0f), Find("Sparkle(Clone)").position);
+		Assert.Equal(LayerMask.NameToLayer("Collectibles"), Find("Sparkle(Clone)").gameObject.layer);
+		lItem.OnBecameInvisible();
+		Game.Do("wait 0.1");
+		Assert.Null(Engine.FindActive("Sparkle(Clone)"));
+
+		Input.mousePosition = new Vector3(3f, 4f, 0f);
+		Engine.SetMouseButton(0, true);
+		Game.Do("wait 0.1");
+		Assert.Equal(new Vector3(4f, 4f, 10f), Find("Lens").position);
+		Game.Do("key T");
+		Input.mousePosition = new Vector3(7f, 7f, 0f);
+		Game.Do("wait 0.1");
+		Assert.Equal(new Vector3(4f, 4f, 10f), Find("Lens").position);
+	}
+
+	[Fact]
+	public void RankDressesTheAvatarInItsOutfitAndColourWithTheGauntletFromItsMinimumRank()
+	{
+		Load("object PfAvatar\n\tcomponent AvAvatarRank\n\t\t_Gauntlet = @Gauntlet\n\t\t_MinGauntletRank = 5\n\tobject Body\n\t\tcomponent Renderer\n"
+			+ "\t\tobject R_Elb_J\nobject Gauntlet\n\tactive = false\n");
+		Transform lAvatar = Find("PfAvatar");
+		AvAvatar.pObject = lAvatar.gameObject;
+		AvatarData.pInstance = AvatarData.CreateDefault();
+		AvRankManager.pRankData = null;
+		AvRankManager.SetAvatarRank(1);
+		Game.Do("wait 0.1");
+		Assert.Equal("Rank/PfBoyTopCadet", AvatarData.pInstance.Parts["Top"]);
+		Assert.Equal(new Color(0.2f, 0.4f, 1f), lAvatar.Find("Top").renderer.material.color);
+		Assert.Equal(new Color(0.2f, 0.4f, 1f), Find("Body").renderer.material.color);
+		Assert.Equal(0, Find("R_Elb_J").childCount);
+
+		AvRankManager.SetAvatarRank(5);
+		Game.Do("wait 0.1");
+		Assert.Equal("Rank/PfBoyTopCaptain", AvatarData.pInstance.Parts["Top"]);
+		Assert.Equal("Rank/PfBoyLegsCadet", AvatarData.pInstance.Parts["Legs"]);
+		Assert.Equal(new Color(1f, 0.8f, 0f), lAvatar.Find("Top").renderer.material.color);
+		Assert.Equal(1, Find("R_Elb_J").childCount);
+		AvRankManager.SetAvatarRankColor(lAvatar.gameObject, 3);
+		Assert.Equal(Color.white, Find("Body").renderer.material.color);
 	}
 }
 
