@@ -35,6 +35,13 @@ public static class Program
 			else Engine.Drag(Find(lArg), lBy);
 			break;
 		case "hold":
+			if (lWords.Length < 3)
+			{
+				Engine.SetMouseButton(0, true);
+				Engine.Run(Number(lArg));
+				Engine.SetMouseButton(0, false);
+				break;
+			}
 			GameObject lHeld = Find(lArg);
 			lHeld.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			Engine.Run(Number(lWords[2]));
@@ -166,12 +173,12 @@ public static class Program
 		foreach (string lLabel in Engine.Labels()) Debug.Log("show label \"" + lLabel + "\"");
 	}
 
-	// A visible item (with its picture when the name doesn't tell it) and its visible children.
+	// A visible item (with its picture when that is named otherwise) and its visible children.
 	static void ShowItem(UiItem inItem)
 	{
 		if (!inItem.IsVisible()) return;
 		Texture lTex = inItem.GetTexture();
-		string lShown = (lTex != null && !inItem.GetName().Contains(lTex.name)) ? " <" + lTex.name + ">" : "";
+		string lShown = (lTex != null && lTex.name != "" && lTex.name != inItem.GetName()) ? " <" + lTex.name + ">" : "";
 		Debug.Log("show " + inItem.GetName() + lShown + (string.IsNullOrEmpty(inItem._Text) ? "" : " \"" + inItem._Text + "\""));
 		foreach (UiItem lChild in inItem._Children) ShowItem(lChild);
 	}
