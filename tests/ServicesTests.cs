@@ -99,6 +99,8 @@ public class ServicesTests
 	{
 		Game.Start();
 		Game.Do("wait 2", "open KAUiNotificationNews");
+		KAUiParents lParents = ObjRefManager.pInstance._KAUiParents;
+		lParents.ShowButtons(false);
 		KAUiNotificationScroll lScroll = Engine.FindActive("NewsScroll").GetComponent<KAUiNotificationScroll>();
 		KAWidget[] lRows = lScroll.GetItems();
 		Assert.Equal(3, lRows.Length);
@@ -113,6 +115,7 @@ public class ServicesTests
 		Game.Do("click BtnOK", "key Escape");
 		Assert.Null(Engine.FindActive("KAUiNotificationDescription(Clone)"));
 		Assert.Null(Engine.FindActive("KAUiNotificationNews"));
+		Assert.True(lParents.FindItem("BtnBuy").GetVisibility());
 	}
 
 	[Fact]
@@ -145,7 +148,8 @@ public class ServicesTests
 			Assert.True(Game.Printed("android currentActivity.LaunchApp com.example.hyperblast"));
 		}
 		finally { System.Environment.SetEnvironmentVariable("GAME_INSTALLED_APPS", null); }
-		GameUtilities.LaunchMoreApp();
+		Assert.False(Game.Printed("url https://apps.example/google/moregames"));
+		Game.Do("open PfUIRegisterLoginPanel", "open PfUiLogIn", "hold BtnAllGames 0.5");
 		Assert.True(Game.Printed("url https://apps.example/google/moregames"));
 	}
 
