@@ -36,6 +36,7 @@ public static class Program
 			break;
 		case "hold":
 			GameObject lHeld = Find(lArg);
+			if (!lHeld) break;
 			lHeld.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			Engine.Run(Number(lWords[2]));
 			if (lHeld) lHeld.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
