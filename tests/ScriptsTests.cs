@@ -235,6 +235,24 @@ public class ScriptsTests
 		AvRankManager.SetAvatarRankColor(lAvatar.gameObject, 3);
 		Assert.Equal(Color.white, Find("Body").renderer.material.color);
 	}
+
+	[Fact]
+	public void PlayModePrintsTheClickedWidgetTheSwitcherCallsThePageAndFogComesAndGoes()
+	{
+		Load("object Cam\n\tcomponent Camera\nobject PlayMode\n\tcomponent PlayModeTouchManager\n\tobject BtnRocket\n\t\tcomponent KAButton\n\t\tcomponent UISprite\n"
+			+ "object Switcher\n\tcomponent CoProductSwitcher\n\t\t_ProductGroupID = 3\nobject Fog\n\tcomponent GrFog\n\t\t_fogColor = (1, 0, 0)\n\t\t_fogDensity = 0.5\n");
+		Game.Do("click BtnRocket");
+		Assert.True(Game.Printed("BtnRocket"));
+		Find("Switcher").SendMessage("OnTrigger");
+		Assert.True(Game.Printed("external SwitchProductGroup(3)"));
+		Color lAmbient = RenderSettings.ambientLight;
+		Find("Fog").GetComponent<GrFog>().Activate();
+		Assert.True(RenderSettings.fog);
+		Assert.Equal(0.5f, RenderSettings.fogDensity);
+		Find("Fog").GetComponent<GrFog>().Restore();
+		Assert.False(RenderSettings.fog);
+		Assert.Equal(lAmbient, RenderSettings.ambientLight);
+	}
 }
 
 // Prints the cut scene messages it gets.
