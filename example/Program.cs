@@ -65,6 +65,8 @@ public static class Program
 	static void Click(string inName)
 	{
 		GameObject lObject = Engine.FindActive(inName);
+		// Of two objects with that name (a hidden dialog's button and a shown one's), the shown one.
+		if (lObject != null && !Visible(lObject)) lObject = Engine.ActiveObjects().Find(g => g.name == inName && Visible(g)) ?? lObject;
 		if (lObject != null && Visible(lObject))
 		{
 			// The tap lands on what is drawn on top: a shown child widget laid over the object (a lock on a letter).
@@ -164,11 +166,13 @@ public static class Program
 		foreach (string lLabel in Engine.Labels()) Debug.Log("show label \"" + lLabel + "\"");
 	}
 
-	// A visible item and its visible children.
+	// A visible item (with its picture when the name doesn't tell it) and its visible children.
 	static void ShowItem(UiItem inItem)
 	{
 		if (!inItem.IsVisible()) return;
-		Debug.Log("show " + inItem.GetName() + (string.IsNullOrEmpty(inItem._Text) ? "" : " \"" + inItem._Text + "\""));
+		Texture lTex = inItem.GetTexture();
+		string lShown = (lTex != null && !inItem.GetName().Contains(lTex.name)) ? " <" + lTex.name + ">" : "";
+		Debug.Log("show " + inItem.GetName() + lShown + (string.IsNullOrEmpty(inItem._Text) ? "" : " \"" + inItem._Text + "\""));
 		foreach (UiItem lChild in inItem._Children) ShowItem(lChild);
 	}
 }
