@@ -39,6 +39,8 @@ public class BookTests
 		Assert.Equal(KAUIState.NOT_INTERACTIVE, lBook.GetState());
 		Assert.Equal(KAUIState.DISABLED, lBook.FindItem("BtnABCClearIcon").GetState());
 		Assert.True(Engine.FindActive("BtnSkip").GetComponent<UILabel>().enabled);
+		SnChannel.Play(lBook._ConfirmClearPageVO, "VO_Pool", true);
+		Assert.False(Game.Printed("sound ConfirmClearPageVO on VO_Pool"));
 		Game.Do("wait 12");
 		Assert.True(Index("Started : 0, Letters") < Index("Ended : 0, Letters"));
 		Assert.True(Index("Ended : 0, Letters") < Index("Started : 1, Stickers"));
