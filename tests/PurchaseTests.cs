@@ -100,6 +100,7 @@ public class PurchaseTests
 		Assert.True(Game.Printed("analytics event Parents - Options - Music"));
 		Game.Do("click BtnClose");
 		Assert.Null(Engine.FindActive("PfUiOptions"));
+		Assert.True(ObjRefManager.pInstance._KAUiParents.GetVisibility());
 
 		Game.Start(inDataPath: Game.DataPath);
 		Game.Do("wait 2", "open PfUiOptions");
@@ -113,6 +114,18 @@ public class PurchaseTests
 		Game.Start(inDataPath: Game.DataPath);
 		Game.Do("wait 2");
 		Assert.False(GameSettings.pInstance.pIsMusicOn);
+	}
+
+	[Fact]
+	public void OptionsOfTheFreeVersionTakeAPaidPurchaseAndHideRestoreAndBuy()
+	{
+		OpenOptions();
+		IAPManager.pInstance.pPaidByTest = true;
+		IAPManager.pInstance.PurchaseProduct(IAPManager.pInstance.pIAPStrings[0], 1);
+		Assert.Equal(1, PlayerPrefs.GetInt("IS_FULL_VERSION"));
+		Assert.True(GameSettings.pInstance._IsFullVersion);
+		Assert.False(Engine.FindActive("BtnRestore").GetComponent<KAWidget>().GetVisibility());
+		Assert.False(ObjRefManager.pInstance._KAUiParents.FindItem("BtnBuy").GetVisibility());
 	}
 
 	[Fact]
