@@ -34,14 +34,24 @@ public static class Program
 			if (Engine.FindActive(lArg) == null && FindItem(lArg) != null) DragItem(FindItem(lArg), lBy);
 			else Engine.Drag(Find(lArg), lBy);
 			break;
+		case "hold":
+			if (lWords.Length < 3)
+			{
+				Engine.SetMouseButton(0, true);
+				Engine.Run(Number(lArg));
+				Engine.SetMouseButton(0, false);
+				break;
+			}
+			GameObject lHeld = Find(lArg);
+			if (!lHeld) break;
+			lHeld.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			Engine.Run(Number(lWords[2]));
+			if (lHeld) lHeld.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			break;
 		case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), lArg, true)); break;
 		case "type": Find(lArg).SendMessage("OnInput", lWords.Length > 2 ? lWords[2] : "", SendMessageOptions.RequireReceiver); break;
 		case "wait": Engine.Run(Number(lArg)); break;
-		case "hold":
-			Engine.SetMouseButton(0, true);
-			Engine.Run(Number(lArg));
-			Engine.SetMouseButton(0, false);
-			break;
+		case "console": UiConsole.ExecuteLine(inLine.Trim().Substring(lWords[0].Length)); break;
 		case "open": UnityEngine.Object.Instantiate(Resources.Load(lArg)).name = lArg; break;
 		case "show": Show(); break;
 		default: Debug.LogError("unknown command: " + inLine); break;
@@ -63,6 +73,8 @@ public static class Program
 	static void Click(string inName)
 	{
 		GameObject lObject = Engine.FindActive(inName);
+		// Of two objects with that name (a hidden dialog's button and a shown one's), the shown one.
+		if (lObject != null && !Visible(lObject)) lObject = Engine.ActiveObjects().Find(g => g.name == inName && Visible(g)) ?? lObject;
 		if (lObject != null && Visible(lObject))
 		{
 			// The tap lands on what is drawn on top: a shown child widget laid over the object (a lock on a letter).
@@ -159,6 +171,7 @@ public static class Program
 				for (int i = 0; i < lUi.GetNumItems(); i++) ShowItem(lUi._Items[i]);
 			}
 		}
+		foreach (string lLabel in Engine.Labels()) Debug.Log("show label \"" + lLabel + "\"");
 	}
 
 	// A visible item (with its picture when that is named otherwise) and its visible children.
