@@ -121,17 +121,13 @@ public class PictureTests
 		Game.Start();
 		Game.Do("wait 2");
 		UserInfo.pInstance = new UserInfo { UserID = "42" };
-		try
-		{
-			Game.Do("click BtnRead", "wait 2", "click BtnSkip", "click BtnABCSaveIcon", "wait 12", "click OKBtn");
-			Assert.True(File.Exists(Saved("42-Thumbnail0.png")));
+		Game.Do("click BtnRead", "wait 2", "click BtnSkip", "click BtnABCSaveIcon", "wait 12", "click OKBtn");
+		Assert.True(File.Exists(Saved("42-Thumbnail0.png")));
 
-			Game.Do("click BtnABCGalleryIcon", "wait 2", "click BkgFrame", "wait 1");
-			UiAlbum lAlbum = Engine.FindActive("PfUiAlbum").GetComponent<UiAlbum>();
-			Assert.Equal("42-ScreenShot0.png", lAlbum._Items.Find(i => i.GetName() == "BkgImage" && i.IsVisible()).FindChildItemAt(0).GetTexture().name);
-			Game.Do("click BkgScreenShot", "click BtnBack", "wait 2");
-		}
-		finally { UserInfo.Destroy(); }
+		Game.Do("click BtnABCGalleryIcon", "wait 2", "click BkgFrame", "wait 1");
+		UiAlbum lAlbum = Engine.FindActive("PfUiAlbum").GetComponent<UiAlbum>();
+		Assert.Equal("42-ScreenShot0.png", lAlbum._Items.Find(i => i.GetName() == "BkgImage" && i.IsVisible()).FindChildItemAt(0).GetTexture().name);
+		Game.Do("click BkgScreenShot", "click BtnBack", "wait 2");
 		Assert.Equal("ABCBook", Game.Level);
 	}
 
