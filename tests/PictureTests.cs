@@ -123,9 +123,13 @@ public class PictureTests
 		UserInfo.pInstance = new UserInfo { UserID = "42" };
 		Game.Do("click BtnRead", "wait 2", "click BtnSkip", "click BtnABCSaveIcon", "wait 12", "click OKBtn");
 		Assert.True(File.Exists(Saved("42-Thumbnail0.png")));
+		for (int i = 1; i < 10; i++)
+			WritePng(Saved("42-Thumbnail" + i + ".png"), 8, 8);
 
-		Game.Do("click BtnABCGalleryIcon", "wait 2", "click BkgFrame", "wait 1");
+		Game.Do("click BtnABCGalleryIcon", "wait 2");
 		UiAlbum lAlbum = Engine.FindActive("PfUiAlbum").GetComponent<UiAlbum>();
+		Assert.Equal("Page 1 of 4", lAlbum.FindItem("TxtPage")._Text);
+		Game.Do("click BkgFrame", "wait 1");
 		Assert.Equal("42-ScreenShot0.png", lAlbum._Items.Find(i => i.GetName() == "BkgImage" && i.IsVisible()).FindChildItemAt(0).GetTexture().name);
 		Game.Do("click BkgScreenShot", "click BtnBack", "wait 2");
 		Assert.Equal("ABCBook", Game.Level);
