@@ -213,7 +213,8 @@ public class UiTraceMode : KAUI
 				CancelHint();
 			mTracing = true;
 			mLastPos = _StartMarker.transform.position;
-			_StartMarker.AttachToCursor(0.0f, 0.0f);
+			// Held where it is, wherever on it the press came.
+			_StartMarker.AttachToCursor(mLastPos.x - Input.mousePosition.x, mLastPos.y - Input.mousePosition.y);
 			GameObject lPainter = (GameObject)Instantiate(_LinePainter.gameObject);
 			lPainter.SetActive(true);
 			TraceLineObjectPainter lScript = lPainter.GetComponent<TraceLineObjectPainter>();

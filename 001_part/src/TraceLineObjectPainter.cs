@@ -86,13 +86,12 @@ public class TraceLineObjectPainter : MonoBehaviour
         float dot = Vector3.Dot(cross, Vector3.forward);
 
         angle = dot > 0.0f ? -angle : angle;
-        // The loop count is dist / interval, but every pass uses the same spawnPos, so extra
-        // stickers stack at one point. For dist 40 and interval 18 this makes two passes, both
-        // placing a sticker 18 units along.
+        // One sticker per interval along the move: for dist 40 and interval 18, at 18 and 36.
         for (float d = dist; d > _StickerSpawnInterval; d -= _StickerSpawnInterval)
         {
             Vector3 spawnPos = mLastStickerPos + dir * _StickerSpawnInterval;
             SpawnSticker(spawnPos, angle);
+            mLastStickerPos = spawnPos;
         }
 
         if (mFirst)
@@ -118,6 +117,7 @@ public class TraceLineObjectPainter : MonoBehaviour
         {
             Vector3 spawnPos = mLastStickerPos + dir * _StickerSpawnInterval;
             SpawnSticker(spawnPos, rot.eulerAngles.z);
+            mLastStickerPos = spawnPos;
         }
     }
 
