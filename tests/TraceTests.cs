@@ -76,6 +76,24 @@ public class TraceTests
 	}
 
 	[Fact]
+	public void TheConsoleTMCommandShowsTheNextLetterALowerCaseLetterAndRewardsCoins()
+	{
+		Open('B');
+		Game.Do("console TM next", "wait 1");
+		Assert.Equal("C", Engine.FindActive("UpperCase").GetComponent<UILabel>().text);
+		Game.Do("console TM ltr b", "wait 1");
+		Assert.Equal("b", Engine.FindActive("LowerCase").GetComponent<UILabel>().text);
+		Assert.False(Engine.FindActive("UpperCase").GetComponent<KAWidget>().GetVisibility());
+		// The free version opens A to E only.
+		Game.Do("console TM ltr z", "wait 1");
+		Assert.Equal("b", Engine.FindActive("LowerCase").GetComponent<UILabel>().text);
+		Game.Do("console TM reward 5");
+		Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
+		Game.Do("console help");
+		Assert.True(Game.Printed("TM < ltr >"));
+	}
+
+	[Fact]
 	public void FinishedStickersBounceOrFlyOffAndEndHidden()
 	{
 		UiTraceMode lTrace = Open('B');
