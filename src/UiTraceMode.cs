@@ -111,6 +111,8 @@ public class UiTraceMode : KAUI
 		lSettings._Pool = "Music_Pool";
 		mMusic = SnChannel.Play(lTheme._AmbientMusic, lSettings, true);
 		ShowStars();
+		// A letter still loading is not added.
+		UtWWWAsync.KillAsyncLoads();
 		string[] lPath = _LettersBundlePath.Replace("[#]", mLetter.ToString()).Split('/');
 		RsResourceManager.LoadAssetFromBundle(lPath[0] + "/" + lPath[1], lPath[2], new RsResourceEventHandler(OnLetterLoadingEvent), typeof(GameObject));
 	}
