@@ -5,12 +5,9 @@ using Xunit;
 
 public class TraceTests
 {
-	// The book's tutorial in an earlier test may have left VO_Pool muted: a static that the
-	// engine's reset keeps.
 	static void Start()
 	{
 		Game.Start();
-		SnChannel.MutePool("VO_Pool", false);
 		Game.Do("wait 2");
 	}
 
