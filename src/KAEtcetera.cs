@@ -1,22 +1,29 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 public static class KAEtcetera
 {
-	// Reads the image file into a texture, then tells onLoaded, or onFailed with the error.
+	// Reads a PNG or JPEG file through WWW (a frame later) into a texture named after the file;
+	// onFailed, when given, hears why it could not.
 	public static IEnumerator textureFromFileAtPath(string filePath, EceteraTextureDelegate onLoaded, EceteraTextureFailedDelegate onFailed)
 	{
 		WWW www = new WWW("file://" + filePath);
 		yield return www;
-		if (string.IsNullOrEmpty(www.error) && www.texture != null)
+		Texture2D texture = string.IsNullOrEmpty(www.error) ? www.texture : null;
+		if (texture == null)
 		{
-			if (onLoaded != null)
-				onLoaded(www.texture);
+			if (onFailed != null)
+				onFailed(www.error ?? "not an image: " + filePath);
 		}
-		else if (onFailed != null)
-			onFailed(string.IsNullOrEmpty(www.error) ? "not an image: " + filePath : www.error);
+		else
+		{
+			texture.name = Path.GetFileName(filePath);
+			if (onLoaded != null)
+				onLoaded(texture);
+		}
 	}
 
 	public delegate void EceteraTextureDelegate(Texture2D texture);

@@ -5,8 +5,8 @@ using UnityEngine;
 
 // Levels load through Application.LoadLevel, prefabs through Resources. Bundle assets are files
 // under Assets: an asset of bundle B is Assets/B/ASSET (e.g. RS_DATA/PfUiReadLetterA.unity3d/
-// PfUiReadLetterA), data is Assets/URL. They are read from the disk at once, so a load calls its
-// handler before it returns.
+// PfUiReadLetterA), data is Assets/URL. Data and images are read from the disk at once, so a load
+// calls its handler before it returns; a bundle asset comes a frame later, as from a download.
 public static class RsResourceManager
 {
 	// Resources paths are relative to Assets/Resources.
@@ -54,11 +54,16 @@ public static class RsResourceManager
 	public static void LoadAssetFromBundle(string inBundle, string inAsset, RsResourceEventHandler inCallback, Type inType)
 	{
 		string url = inBundle + "/" + inAsset;
-		UnityEngine.Object asset = Resources.Load(ASSETS_FROM_RESOURCES + url, inType);
-		Finish(url, asset, inCallback);
+		UtWWWAsync.Load(() => Finish(url, Resources.Load(ASSETS_FROM_RESOURCES + url, inType), inCallback));
 	}
 
-	public static void PrefetchBundle(string inBundleName, RsResourceEventHandler inCallback, bool inDontDestroy) { throw new System.NotImplementedException(); }
+	// Fetches the bundle ahead of use: its main asset (named after it) is read into the cache, a
+	// frame later, as from a download; assets stay cached across levels.
+	public static void PrefetchBundle(string inBundleName, RsResourceEventHandler inCallback, bool inDontDestroy)
+	{
+		string url = inBundleName + "/" + System.IO.Path.GetFileNameWithoutExtension(inBundleName);
+		UtWWWAsync.Load(() => Finish(inBundleName, Resources.Load(ASSETS_FROM_RESOURCES + url), inCallback));
+	}
 
 	// No bundle is held open here: assets are read from their files.
 	public static void Unload(string inBundle) { }
