@@ -35,15 +35,15 @@ public static class Program
 			else Engine.Drag(Find(lArg), lBy);
 			break;
 		case "hold":
-			if (Engine.FindActive(lArg) == null && FindItem(lArg) != null)
+			if (lWords.Length < 3)
 			{
-				MoveMouse(FindItem(lArg), Vector2.zero);
 				Engine.SetMouseButton(0, true);
-				Engine.Run(Number(lWords[2]));
+				Engine.Run(Number(lArg));
 				Engine.SetMouseButton(0, false);
 				break;
 			}
 			GameObject lHeld = Find(lArg);
+			if (!lHeld) break;
 			lHeld.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			Engine.Run(Number(lWords[2]));
 			if (lHeld) lHeld.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
