@@ -19,6 +19,8 @@ public static class Game
 		Money.pIsReady = false;
 		KAUI.SetExclusive(null, null);
 		SnChannel._MuteDefaultPools = SnChannel._MuteMusicPools = SnChannel._MuteSFXPools = SnChannel._MuteTutorialPools = SnChannel._MuteVOPools = false;
+		// Nor is a pool muted (the book mutes VO_Pool while its tutorial runs).
+		((HashSet<string>)typeof(SnChannel).GetField("mMutedPools", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
 		// As in a fresh process, no one listens on the game's static events (the reset skips OnDisable).
 		foreach (Type lType in typeof(PhotoManager).Assembly.GetTypes())
 			foreach (EventInfo lEvent in lType.GetEvents(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))

@@ -863,7 +863,7 @@ public class UiABCBook  : UiInterface, ITouchCallback
 		if(mDragFingerId != -1)
 			return;
 
-		// Every entry is tried, and PickUpDecalFromPage returns early once a drag item exists.
+		// Every dropped entry is tried (PickUpDecalFromPage returns early once a drag item exists); of the menu's, the one under the finger.
 		foreach(UiItem item in mDragItemLst)
 		{
 			if(item.GetName().Contains("Dropped"))
