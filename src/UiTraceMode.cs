@@ -111,6 +111,8 @@ public class UiTraceMode : KAUI
 		lSettings._Pool = "Music_Pool";
 		mMusic = SnChannel.Play(lTheme._AmbientMusic, lSettings, true);
 		ShowStars();
+		// A letter still loading is not added.
+		UtWWWAsync.KillAsyncLoads();
 		string[] lPath = _LettersBundlePath.Replace("[#]", mLetter.ToString()).Split('/');
 		RsResourceManager.LoadAssetFromBundle(lPath[0] + "/" + lPath[1], lPath[2], new RsResourceEventHandler(OnLetterLoadingEvent), typeof(GameObject));
 	}
@@ -213,7 +215,8 @@ public class UiTraceMode : KAUI
 				CancelHint();
 			mTracing = true;
 			mLastPos = _StartMarker.transform.position;
-			_StartMarker.AttachToCursor(0.0f, 0.0f);
+			// Held where it is, wherever on it the press came.
+			_StartMarker.AttachToCursor(mLastPos.x - Input.mousePosition.x, mLastPos.y - Input.mousePosition.y);
 			GameObject lPainter = (GameObject)Instantiate(_LinePainter.gameObject);
 			lPainter.SetActive(true);
 			TraceLineObjectPainter lScript = lPainter.GetComponent<TraceLineObjectPainter>();
