@@ -2,12 +2,13 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Asynchronous loads: each finishes on the next frame, on a hidden object kept across levels.
+// Asynchronous loads: each finishes on the next frame, after that frame's coroutines (a local
+// file read through WWW is quicker than a download), on a hidden object kept across levels.
 // KillAsyncLoads drops the loads not yet finished.
 public class UtWWWAsync : MonoBehaviour
 {
 	static UtWWWAsync mInstance = null;
-	static List<Action> mPending = new List<Action>();
+	static List<KeyValuePair<int, Action>> mPending = new List<KeyValuePair<int, Action>>();
 
 	public static int pPendingLoadCount { get { return mPending.Count; } }
 	public static int pPendingProcessCount { get { return 0; } }
@@ -21,7 +22,7 @@ public class UtWWWAsync : MonoBehaviour
 			DontDestroyOnLoad(go);
 			mInstance = go.AddComponent<UtWWWAsync>();
 		}
-		mPending.Add(inFinish);
+		mPending.Add(new KeyValuePair<int, Action>(Time.frameCount, inFinish));
 	}
 
 	public static void KillAsyncLoads()
@@ -29,11 +30,11 @@ public class UtWWWAsync : MonoBehaviour
 		mPending.Clear();
 	}
 
-	void Update()
+	void LateUpdate()
 	{
-		Action[] lDone = mPending.ToArray();
-		mPending.Clear();
-		foreach (Action lFinish in lDone)
-			lFinish();
+		List<KeyValuePair<int, Action>> lDone = mPending.FindAll(p => p.Key < Time.frameCount);
+		mPending.RemoveAll(p => p.Key < Time.frameCount);
+		foreach (KeyValuePair<int, Action> lLoad in lDone)
+			lLoad.Value();
 	}
 }

@@ -55,6 +55,8 @@ public class PictureTests
 		Game.Do("click BtnBack", "wait 1", "click BtnRead", "wait 2");
 		Assert.Contains(lFull, GameSettings.pInstance.pPairData.GetValue(ABCBook._BackgroundKey + "A"));
 		Assert.Equal(640, Widget("Background").GetTexture().width);
+		// The photo placed on the page comes back with it once the tray's photos have loaded.
+		Assert.Equal(249, Widget("ABCBook/Song").GetTexture().width);
 	}
 
 	[Fact]
