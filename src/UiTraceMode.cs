@@ -430,6 +430,9 @@ public class UiTraceMode : KAUI
 		if (mFingerTimer > 0.0f)
 			HideFinger();
 		mHintCancelOnInput = mHintCancelOnCorrect = false;
+		// The letter goes at the end of the frame: its markers still waiting to appear stay hidden.
+		foreach (TraceLetterStep lStep in mSteps)
+			lStep._Items.ForEach(m => m.Hide());
 		mSteps.Clear();
 		mTracing = mReady = false;
 		if (mTraceLetter != null)

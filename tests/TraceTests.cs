@@ -78,7 +78,9 @@ public class TraceTests
 		Open('B');
 		Game.Do("console TM next", "wait 1");
 		Assert.Equal("C", Engine.FindActive("UpperCase").GetComponent<UILabel>().text);
-		Game.Do("console TM ltr b", "wait 1");
+		// A letter changed while its markers are still appearing leaves them behind.
+		Game.Do("console TM next", "console TM ltr b", "wait 1");
+		Assert.DoesNotContain(Game.Lines, l => l.StartsWith("exception"));
 		Assert.Equal("b", Engine.FindActive("LowerCase").GetComponent<UILabel>().text);
 		Assert.False(Engine.FindActive("UpperCase").GetComponent<KAWidget>().GetVisibility());
 		// The free version opens A to E only.
