@@ -353,13 +353,10 @@ public class UiTraceMode : KAUI
 		mHintCancelOnInput = mHintCancelOnCorrect = false;
 		if (mFingerTimer > 0.0f)
 			StopFinger();
-		if (mSteps.Count > 0)
+		foreach (UiTraceLetterMarker lMarker in mSteps[mStep]._Items)
 		{
-			foreach (UiTraceLetterMarker lMarker in mSteps[mStep]._Items)
-			{
-				if (!lMarker.GetVisibility())
-					lMarker.ForceLetterMarkerVisible();
-			}
+			if (!lMarker.GetVisibility())
+				lMarker.ForceLetterMarkerVisible();
 		}
 	}
 
