@@ -41,13 +41,7 @@ public class KAUIMenu : KAUI
 
 	KAUI GetParentUI()
 	{
-		for (Transform t = transform.parent; t != null; t = t.parent)
-		{
-			KAUI lUI = t.GetComponent<KAUI>();
-			if (lUI != null)
-				return lUI;
-		}
-		return null;
+		return KAWidget.FindUI(transform.parent);
 	}
 
 	// A copy of _Template named inName, added to the grid.

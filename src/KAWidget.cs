@@ -18,7 +18,7 @@ public class KAWidget : MonoBehaviour
 		get
 		{
 			if (mUI == null)
-				mUI = FindUI();
+				mUI = FindUI(transform);
 			return mUI;
 		}
 		set { mUI = value; }
@@ -30,7 +30,7 @@ public class KAWidget : MonoBehaviour
 	{
 		// A copy made while this widget's click was handled is not in a click.
 		mInClick = false;
-		mUI = FindUI();
+		mUI = FindUI(transform);
 		RefreshShown(transform);
 	}
 
@@ -42,9 +42,10 @@ public class KAWidget : MonoBehaviour
 			FollowCursor();
 	}
 
-	KAUI FindUI()
+	// The KAUI on inFrom or the nearest one above it.
+	internal static KAUI FindUI(Transform inFrom)
 	{
-		for (Transform t = transform; t != null; t = t.parent)
+		for (Transform t = inFrom; t != null; t = t.parent)
 		{
 			KAUI ui = t.GetComponent<KAUI>();
 			if (ui != null)
