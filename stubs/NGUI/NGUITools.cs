@@ -6,15 +6,9 @@ using UnityEngine;
 
 public static class NGUITools
 {
-	// The first enabled camera that draws the layer.
+	// Every camera draws every layer here: the first enabled camera.
 	public static Camera FindCameraForLayer(int layer)
 	{
-		foreach (GameObject go in Engine.ActiveObjects())
-		{
-			Camera cam = go.GetComponent<Camera>();
-			if (cam != null && cam.enabled && (cam.cullingMask & (1 << layer)) != 0)
-				return cam;
-		}
-		return null;
+		return Engine.FirstCamera();
 	}
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public CameraClearFlags clearFlags { get; set; }
-		public int cullingMask { get; set; } = -1;
 
 		// The first enabled camera on an active object, or null.
 		public static Camera main { get { return Engine.FirstCamera(); } }
