@@ -69,7 +69,7 @@ public class TraceTests
 		// A correct trace then stops the finger.
 		Game.Do("drag StartMarker 0 -200");
 		Assert.False(lFinger.GetVisibility());
-		Assert.True(Game.Printed("sound LetterBVO on VO_Pool"), SnChannel._MuteVOPools + " " + string.Join(",", (System.Collections.Generic.HashSet<string>)typeof(SnChannel).GetField("mMutedPools", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)));
+		Assert.True(Game.Printed("sound LetterBVO on VO_Pool"));
 	}
 
 	[Fact]
