@@ -9,16 +9,18 @@ public class AlbumTests
 	static UiAlbum Album() { return Engine.FindActive("PfUiAlbum").GetComponent<UiAlbum>(); }
 	static List<UiItem> Slots() { return Album()._Items.FindAll(i => i.GetName() == "BkgImage" && i.IsVisible()); }
 
-	// Four saved pages (as the book names them), a thumbnail 249 wide, then the album from the title.
+	// Four saved pages of user 42 (as the book names them), a thumbnail 249 wide, then the album from the title.
 	static void OpenAlbum()
 	{
 		Game.Start();
+		Game.Do("wait 2");
+		UserInfo.pInstance = new UserInfo { UserID = "42" };
 		for (int i = 0; i < 4; i++)
 		{
-			File.WriteAllBytes(Path.Combine(Game.DataPath, "Thumbnail" + i + ".png"), new Texture2D(249, 189).EncodeToPNG());
-			File.WriteAllBytes(Path.Combine(Game.DataPath, "ScreenShot" + i + ".png"), new Texture2D(1024, 768).EncodeToPNG());
+			Game.WritePng("42-Thumbnail" + i + ".png", 249, 189);
+			Game.WritePng("42-ScreenShot" + i + ".png", 1024, 768);
 		}
-		Game.Do("wait 2", "click BtnMyAlbum", "wait 1");
+		Game.Do("click BtnMyAlbum", "wait 1");
 	}
 
 	[Fact]
@@ -37,6 +39,7 @@ public class AlbumTests
 		Game.Do("click BkgFrame", "wait 1");
 		UiItem lImage = Assert.Single(Slots()).FindChildItemAt(0);
 		Assert.Equal(1024, lImage.GetTexture().width);
+		Assert.Equal("42-ScreenShot0.png", lImage.GetTexture().name);
 		Assert.Equal(new Vector2(800, 600), lImage.GetSize());
 		Assert.False(Album().FindItem("BtnBack").IsVisible());
 		Game.Do("click BkgScreenShot", "wait 1");
@@ -46,9 +49,9 @@ public class AlbumTests
 		Game.Do("click BtnDelete");
 		Assert.Equal("Do you want to Delete the picture?", Engine.FindActive("PfUiGenericDB(Clone)").GetComponent<UiGenericDB>().FindItem("TxtMessage")._Text);
 		Game.Do("click NoBtn", "click BtnDelete", "click YesBtn", "wait 1");
-		Assert.False(File.Exists(Path.Combine(Game.DataPath, "Thumbnail0.png")));
-		Assert.False(File.Exists(Path.Combine(Game.DataPath, "ScreenShot0.png")));
-		Assert.True(File.Exists(Path.Combine(Game.DataPath, "Thumbnail1.png")));
+		Assert.False(File.Exists(Path.Combine(Game.DataPath, "42-Thumbnail0.png")));
+		Assert.False(File.Exists(Path.Combine(Game.DataPath, "42-ScreenShot0.png")));
+		Assert.True(File.Exists(Path.Combine(Game.DataPath, "42-Thumbnail1.png")));
 		Assert.Equal(3, Slots().FindAll(s => s.FindChildItemAt(0).IsVisible()).Count);
 
 		Game.Do("click BtnBack", "wait 1");

@@ -46,5 +46,11 @@ public static class Game
 
 	public static bool Printed(string inLine) { return Lines.Contains(inLine); }
 
+	// A PNG of that size in the data folder, as the game saves its pictures.
+	public static void WritePng(string inName, int inWidth, int inHeight)
+	{
+		File.WriteAllBytes(Path.Combine(DataPath, inName), new Texture2D(inWidth, inHeight).EncodeToPNG());
+	}
+
 	public static string Level { get { return Application.loadedLevelName; } }
 }

@@ -6,11 +6,6 @@ public class PictureTests
 {
 	static readonly byte[] PngSignature = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
 
-	static void WritePng(string inPath, int inWidth, int inHeight)
-	{
-		File.WriteAllBytes(inPath, new Texture2D(inWidth, inHeight).EncodeToPNG());
-	}
-
 	// The file is a real PNG of that size.
 	static void AssertPng(string inPath, int inWidth, int inHeight)
 	{
@@ -31,8 +26,8 @@ public class PictureTests
 	static void OpenBook()
 	{
 		Game.Start();
-		EtceteraAndroid._CameraPhoto = Path.Combine(Game.DataPath, "camera.png");
-		WritePng(EtceteraAndroid._CameraPhoto, 640, 480);
+		EtceteraAndroid._CameraPhoto = Saved("camera.png");
+		Game.WritePng("camera.png", 640, 480);
 		Game.Do("wait 2", "click BtnRead", "wait 2", "click BtnSkip", "wait 1");
 	}
 
@@ -63,10 +58,10 @@ public class PictureTests
 	public void GalleryPicksOneOfThePhotosAsTheBackground()
 	{
 		Game.Start();
-		WritePng(Saved(PhotoManager.pFullImageName + "0.png"), 640, 480);
-		WritePng(Saved(PhotoManager.pThumbnailName + "0.png"), 249, 189);
-		WritePng(Saved(ABCBook.pFullImageName + "0.png"), 1024, 768);
-		WritePng(Saved(ABCBook.pThumbnailName + "0.png"), 249, 189);
+		Game.WritePng(PhotoManager.pFullImageName + "0.png", 640, 480);
+		Game.WritePng(PhotoManager.pThumbnailName + "0.png", 249, 189);
+		Game.WritePng(ABCBook.pFullImageName + "0.png", 1024, 768);
+		Game.WritePng(ABCBook.pThumbnailName + "0.png", 249, 189);
 		Game.Do("wait 2", "click BtnRead", "wait 2", "click BtnSkip", "wait 1");
 		Game.Do("click BtnTakePicture", "click BtnGallery", "wait 2");
 		Assert.Equal("Gallery", Game.Level);
@@ -97,9 +92,10 @@ public class PictureTests
 	public void SavingThePageWritesItFlashesShrinksAndTellsUntilTheQuotaIsFull()
 	{
 		OpenBook();
+		UserInfo.pInstance = new UserInfo { UserID = "42" };
 		Game.Do("click BtnABCSaveIcon", "wait 0.2");
 		AssertPng(Saved(ABCBook.pFullImageName + "0.png"), Screen.width, Screen.height);
-		AssertPng(Saved(ABCBook.pThumbnailName + "0.png"), 249, 189);
+		AssertPng(Saved("42-Thumbnail0.png"), 249, 189);
 		Assert.True(File.Exists(Path.Combine(Game.DataPath, "DeviceGallery", ABCBook.pFullImageName + "0.png")));
 		Assert.True(Game.Printed("sound CameraClickSFX on SFX_Pool"));
 		Assert.True(((CameraFlash)Object.FindObjectOfType(typeof(CameraFlash)))._CurrentBrightness > 0.5f);
@@ -111,30 +107,10 @@ public class PictureTests
 		Assert.Equal("The picture is saved to My Album. To see the picture tap My Album.", Dialog());
 		Game.Do("click OKBtn");
 
-		WritePng(Saved(PhotoManager.pFullImageName + "0.png"), 8, 8);
+		Game.WritePng(PhotoManager.pFullImageName + "0.png", 8, 8);
 		Game.Do("click BtnABCSaveIcon", "wait 0.2");
 		Assert.Equal("Failed to save the image. Please delete old Images from My Album.", Dialog());
 		Assert.False(File.Exists(Saved(ABCBook.pFullImageName + "1.png")));
-	}
-
-	[Fact]
-	public void TheAlbumListsThePagesTheBookSavedForItsUser()
-	{
-		Game.Start();
-		Game.Do("wait 2");
-		UserInfo.pInstance = new UserInfo { UserID = "42" };
-		Game.Do("click BtnRead", "wait 2", "click BtnSkip", "click BtnABCSaveIcon", "wait 12", "click OKBtn");
-		Assert.True(File.Exists(Saved("42-Thumbnail0.png")));
-		for (int i = 1; i < 10; i++)
-			WritePng(Saved("42-Thumbnail" + i + ".png"), 8, 8);
-
-		Game.Do("click BtnABCGalleryIcon", "wait 2");
-		UiAlbum lAlbum = Engine.FindActive("PfUiAlbum").GetComponent<UiAlbum>();
-		Assert.Equal("Page 1 of 4", lAlbum.FindItem("TxtPage")._Text);
-		Game.Do("click BkgFrame", "wait 1");
-		Assert.Equal("42-ScreenShot0.png", lAlbum._Items.Find(i => i.GetName() == "BkgImage" && i.IsVisible()).FindChildItemAt(0).GetTexture().name);
-		Game.Do("click BkgScreenShot", "click BtnBack", "wait 2");
-		Assert.Equal("ABCBook", Game.Level);
 	}
 
 	[Fact]
@@ -158,8 +134,8 @@ public class PictureTests
 		Assert.Equal("Camera is unavailable on your device.", Dialog());
 		Game.Do("click OKBtn");
 
-		WritePng(Saved(PhotoManager.pFullImageName + "0.png"), 8, 8);
-		WritePng(Saved(ABCBook.pFullImageName + "0.png"), 8, 8);
+		Game.WritePng(PhotoManager.pFullImageName + "0.png", 8, 8);
+		Game.WritePng(ABCBook.pFullImageName + "0.png", 8, 8);
 		EtceteraAndroid._CameraPhoto = "unused.png";
 		Game.Do("click BtnTakePicture", "click BtnCamera", "wait 0.5");
 		Assert.Equal("Failed to save the image. Please delete old Images from My Album.", Dialog());
@@ -181,8 +157,8 @@ public class PictureTests
 	{
 		Game.Start();
 		Game.Do("wait 2");
-		WritePng(Path.Combine(Game.DataPath, ABCBook.pThumbnailName + "0.png"), 249, 189);
-		WritePng(Path.Combine(Game.DataPath, ABCBook.pFullImageName + "0.png"), 1024, 768);
+		Game.WritePng(ABCBook.pThumbnailName + "0.png", 249, 189);
+		Game.WritePng(ABCBook.pFullImageName + "0.png", 1024, 768);
 		Game.Do("open PfUiGallery", "wait 0.1");
 		string lSlot = ABCBook.pThumbnailName + "0/";
 		Assert.Equal(249, Widget(lSlot + "BkgScreenShot").GetTexture().width);
