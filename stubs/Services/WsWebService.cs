@@ -24,11 +24,8 @@ public static class WsWebService
 
 	public static void CheckProductVersionV2(string inVersion, string inLocale, WsServiceEventHandler inCallback, object inUserData)
 	{
-		if (Application.internetReachability == NetworkReachability.NotReachable)
-		{
-			inCallback(WsServiceType.CHECK_PLAYER_VERSION_V2, WsServiceEvent.ERROR, 1.0f, null, inUserData);
+		if (Unreachable(WsServiceType.CHECK_PLAYER_VERSION_V2, inCallback, inUserData))
 			return;
-		}
 		inCallback(WsServiceType.CHECK_PLAYER_VERSION_V2, WsServiceEvent.COMPLETE, 1.0f, CompareVersion(inVersion, pServerVersion), inUserData);
 	}
 
@@ -66,11 +63,8 @@ public static class WsWebService
 
 	public static void RegisterParent(string inAppName, string inEmail, string inPassword, string inChildName, string inCulture, WsServiceEventHandler inCallback, object inUserData)
 	{
-		if (Application.internetReachability == NetworkReachability.NotReachable)
-		{
-			inCallback(WsServiceType.REGISTER_PARENT, WsServiceEvent.ERROR, 1.0f, null, inUserData);
+		if (Unreachable(WsServiceType.REGISTER_PARENT, inCallback, inUserData))
 			return;
-		}
 		List<Account> accounts = LoadAccounts();
 		RegistrationResult result = new RegistrationResult();
 		if (string.IsNullOrEmpty(inEmail) || !inEmail.Contains("@"))
@@ -98,11 +92,8 @@ public static class WsWebService
 
 	public static void AuthenticateUser(string inEmail, string inPassword, WsServiceEventHandler inCallback, object inUserData)
 	{
-		if (Application.internetReachability == NetworkReachability.NotReachable)
-		{
-			inCallback(WsServiceType.AUTHENTICATE_USER, WsServiceEvent.ERROR, 1.0f, null, inUserData);
+		if (Unreachable(WsServiceType.AUTHENTICATE_USER, inCallback, inUserData))
 			return;
-		}
 		string hash = inPassword == null ? null : HashPassword(inPassword);
 		bool valid = LoadAccounts().Exists(a => string.Equals(a.Email, inEmail, StringComparison.OrdinalIgnoreCase) && a.PasswordHash == hash);
 		inCallback(WsServiceType.AUTHENTICATE_USER, WsServiceEvent.COMPLETE, 1.0f, valid, inUserData);
