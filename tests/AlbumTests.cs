@@ -9,13 +9,13 @@ public class AlbumTests
 	static UiAlbum Album() { return Engine.FindActive("PfUiAlbum").GetComponent<UiAlbum>(); }
 	static List<UiItem> Slots() { return Album()._Items.FindAll(i => i.GetName() == "BkgImage" && i.IsVisible()); }
 
-	// Four saved pages of user 42 (as the book names them), a thumbnail 249 wide, then the album from the title.
+	// Ten saved pages of user 42 (as the book names them), a thumbnail 249 wide, then the album from the title.
 	static void OpenAlbum()
 	{
 		Game.Start();
 		Game.Do("wait 2");
 		UserInfo.pInstance = new UserInfo { UserID = "42" };
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < 10; i++)
 		{
 			Game.WritePng("42-Thumbnail" + i + ".png", 249, 189);
 			Game.WritePng("42-ScreenShot" + i + ".png", 1024, 768);
@@ -27,14 +27,14 @@ public class AlbumTests
 	public void TheAlbumShowsTheThumbnailsPagesTogglesTheFullPictureDeletesAndGoesBack()
 	{
 		OpenAlbum();
-		Assert.Equal("Page 1 of 2", Album().FindItem("TxtPage")._Text);
+		Assert.Equal("Page 1 of 4", Album().FindItem("TxtPage")._Text);
 		Assert.Equal(3, Slots().Count);
 		Assert.Equal(249, Slots()[0].FindChildItemAt(0).GetTexture().width);
-		Game.Do("click BtnAlbumArrowRight", "wait 1");
-		Assert.Equal("Page 2 of 2", Album().FindItem("TxtPage")._Text);
+		Game.Do("click BtnAlbumArrowRight", "wait 1", "click BtnAlbumArrowRight", "wait 1", "click BtnAlbumArrowRight", "wait 1");
+		Assert.Equal("Page 4 of 4", Album().FindItem("TxtPage")._Text);
 		Assert.True(Slots()[0].FindChildItemAt(0).IsVisible());
 		Assert.True(Slots()[1].FindChildItemAt(1).IsVisible());
-		Game.Do("click BtnAlbumArrowLeft", "wait 1");
+		Game.Do("click BtnAlbumArrowLeft", "wait 1", "click BtnAlbumArrowLeft", "wait 1", "click BtnAlbumArrowLeft", "wait 1");
 
 		Game.Do("click BkgFrame", "wait 1");
 		UiItem lImage = Assert.Single(Slots()).FindChildItemAt(0);
