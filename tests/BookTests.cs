@@ -145,6 +145,7 @@ public class BookTests
 	public void StickersArePlacedDraggedTappedAndSavedWithThePage()
 	{
 		Open();
+		Vector3 lFirstSlot = Engine.FindActive("StickerA1").transform.position;
 		Game.Do("click StickerA1", "drag StickerA2 -300 0", "drag StickerA2 -60 0");
 		Assert.Equal(new List<string> { "StickerA1", "StickerA2" }, Page());
 		Assert.InRange(Engine.FindActive("ABCBook/StickerA2").transform.localPosition.x, 630, 650);
@@ -159,6 +160,8 @@ public class BookTests
 		Game.Do("click BtnABCLetterIcon", "click B", "wait 1");
 		Assert.Empty(Page());
 		Assert.Contains("<_WidgetName>StickerA1</_WidgetName>", GameSettings.pInstance.pPairData.GetValue("LetterA"));
+		// The new letter's tray starts at the first slot, as A's did.
+		Assert.Equal(lFirstSlot, Engine.FindActive("StickerB1").transform.position);
 	}
 
 	[Fact]

@@ -74,7 +74,7 @@ namespace UnityEngine
 				LoadLevelNow(nameOrPath, null);
 		}
 
-		// Each frame: Start where due, Update, coroutines and Invoke, LateUpdate, end-of-frame
+		// Each frame: destroys left from between frames, Start where due, Update, coroutines and Invoke, LateUpdate, end-of-frame
 		// coroutines, deferred destroys, then a level asked for by Application.LoadLevel.
 		public static void Step(int frames = 1)
 		{
@@ -423,6 +423,8 @@ namespace UnityEngine
 
 		static void Frame()
 		{
+			// What the host's commands destroyed between frames is gone before this frame's work.
+			FlushDestroys();
 			Time.Advance();
 			Input.BeginFrame();
 			for (int pass = 0; pass < 8; pass++)
