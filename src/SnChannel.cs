@@ -128,30 +128,39 @@ public class SnChannel : MonoBehaviour, SnIChannel
 	public static void MuteMusicPools(bool inMute)
 	{
 		_MuteMusicPools = inMute;
-		ApplyVolumes();
+		MuteGroup(mMusicPools, inMute);
 	}
 
 	public static void MuteSFXPools(bool inMute)
 	{
 		_MuteSFXPools = inMute;
-		ApplyVolumes();
+		MuteGroup(mSFXPools, inMute);
 	}
 
 	public static void MuteVOPools(bool inMute)
 	{
 		_MuteVOPools = inMute;
-		ApplyVolumes();
+		MuteGroup(mVOPools, inMute);
 	}
 
 	public static void MuteTutorialPools(bool inMute)
 	{
 		_MuteTutorialPools = inMute;
-		ApplyVolumes();
+		MuteGroup(mTutorialPools, inMute);
 	}
 
 	public static void MuteDefaultPools(bool inMute)
 	{
 		_MuteDefaultPools = inMute;
+		MuteGroup(mDefaultPools, inMute);
+	}
+
+	// Unmuting a group unmutes its pools muted by name too.
+	private static void MuteGroup(string[] inPools, bool inMute)
+	{
+		if (!inMute)
+			foreach (string pool in inPools)
+				mMutedPools.Remove(pool);
 		ApplyVolumes();
 	}
 

@@ -114,6 +114,12 @@ public class PurchaseTests
 		Game.Start(inDataPath: Game.DataPath);
 		Game.Do("wait 2");
 		Assert.False(GameSettings.pInstance.pIsMusicOn);
+
+		// The book's first tutorial mutes the voices while Sound is off; Sound on brings them back.
+		Game.Do("click BtnRead", "wait 12");
+		GameSettings.pInstance.pIsSFXOn = true;
+		Game.Do("click ReadLetter(Clone)");
+		Assert.True(Game.Printed("sound LetterAVO on VO_Pool"));
 	}
 
 	[Fact]
