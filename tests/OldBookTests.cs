@@ -160,6 +160,9 @@ public class OldBookTests
 		Assert.Equal("LetterZ", Letter());
 		Game.Do("drag DecalItemZebra 0 600", "wait 1");
 		Assert.Null(Book().FindItem("DroppedDecalItemZebra"));
+		Game.Do("drag BigLetterItem 200 0");
+		Assert.Equal("LetterY", Letter());
+		Assert.Null(Book().FindItem("DroppedDecalItemZebra"));
 		Assert.Equal(2, Engine.FindActive("PfUiXsAppButtons").GetComponent<UiXsAppButtons>().GetNumItems());
 	}
 

@@ -778,12 +778,9 @@ public class UiABCBook  : UiInterface, ITouchCallback
 			
 		if(mDragItem.GetName().Contains("Dropped"))
 		{
-			// Removes an item already in the list and adds one that is not, so each call flips
-			// whether it is listed.
+			// A destroyed decal leaves the list and is never added to it.
 			if( mDragItemLst.Contains(mDragItem) )
 				mDragItemLst.Remove(mDragItem);
-			else
-				mDragItemLst.Add(mDragItem);
 		}
 		
 		mToolBarUi.RemoveItem( mDragItem );
