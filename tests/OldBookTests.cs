@@ -115,9 +115,10 @@ public class OldBookTests
 	public void SaveWritesThePageAndItsThumbnailAsPngAndTheAlbumListsThem()
 	{
 		OpenBook();
+		UserInfo.pInstance = new UserInfo { UserID = "42" };
 		Game.Do("click BtnSave", "wait 1");
 		Assert.Equal("The picture is saved to My Album. To see the picture tap My Album.", Engine.FindActive("TxtDialog").GetComponent<UILabel>().text);
-		foreach (string lName in new string[] { "ScreenShot0.png", "Thumbnail0.png" })
+		foreach (string lName in new string[] { "42-ScreenShot0.png", "42-Thumbnail0.png" })
 		{
 			byte[] lBytes = File.ReadAllBytes(Path.Combine(Game.DataPath, lName));
 			Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, lBytes[0..4]);

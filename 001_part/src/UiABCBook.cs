@@ -1052,8 +1052,9 @@ public class UiABCBook  : UiInterface, ITouchCallback
 		// were just hidden.
 		yield return new WaitForEndOfFrame();
 		
-		string fileName 		= FullImageName;
-		string thumbnailName 	= ThumbnailName;
+		// The album lists both books' pages under the same user names.
+		string fileName 		= ABCBook.pFullImageName;
+		string thumbnailName 	= ABCBook.pThumbnailName;
 
 		bool isFull = GetSaveFileName(ref fileName, ref thumbnailName);
 
