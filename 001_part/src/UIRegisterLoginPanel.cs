@@ -131,9 +131,9 @@ public class UIRegisterLoginPanel : KAUI
 			// to ensure play as guest flow is not dependent on the fact the user flow.
 			ObjRefManager.pInstance._UiRegister.reset();
 			// The guest choice is saved to PlayerPrefs as well as to LoginManager, so it survives
-			// a restart; the count is reset to 1, not incremented.
+			// a restart; each guest play counts one more.
 			LoginManager.pInstance._IsPlayAsGuestChecked = true;
-			LoginManager.pInstance._PlayAsGuestCount = 1;
+			LoginManager.pInstance._PlayAsGuestCount++;
 			PlayerPrefs.SetInt("IS_PLAY_AS_GUEST_CHECKED", 1);
 			PlayerPrefs.SetInt("PLAY_AS_GUEST_COUNT", LoginManager.pInstance._PlayAsGuestCount);
 			PlayerPrefs.Save();
