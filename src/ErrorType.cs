@@ -5,7 +5,7 @@ using UnityEngine;
 
 public enum ErrorType
 {
-	MUST_UPGRADE,
 	NO_ERROR,
+	MUST_UPGRADE,
 	UPGRADE_RECOMMENDED,
 }

@@ -6,9 +6,11 @@ public class ProductData
 {
 	public static void Destroy() { }
 
-	// The book's tutorials record completion under these keys (ABCTutorial, UiABCBook).
+	// The tutorials record completion under these keys (ABCTutorial, UiABCBook; the book's
+	// InteractiveTutManager under its view's _PlayedKey).
 	public static void ResetTutorial()
 	{
+		PlayerPrefs.DeleteKey("ABCBookTutorialPlayed");
 		PlayerPrefs.DeleteKey("ReadTutorialDone");
 		PlayerPrefs.DeleteKey("LearnTutorialDone");
 		PlayerPrefs.Save();

@@ -109,6 +109,9 @@ public class AccountTests
 		Assert.Equal(1, PlayerPrefs.GetInt("PLAY_AS_GUEST_COUNT"));
 		Assert.False(ObjRefManager.pInstance._KAUiTitle.IsInMainPage());
 		Assert.False(ObjRefManager.pInstance._UIRegisterLoginPanel.GetVisibility());
+		ObjRefManager.pInstance._UIRegisterLoginPanel.ShowPanel();
+		Game.Do("click BtnPlayasGuest");
+		Assert.Equal(2, PlayerPrefs.GetInt("PLAY_AS_GUEST_COUNT"));
 
 		Register("mom@example.com", "secret1", "Kid");
 		LogOut();
@@ -216,8 +219,10 @@ public class AccountTests
 	public void ConsoleRunsTheCommandNamedByTheLineElseListsTheCommands()
 	{
 		Game.Start();
+		PlayerPrefs.SetInt("ABCBookTutorialPlayed", 1);
 		Game.Do("wait 2", "console Tutorial Reset");
 		Assert.True(Game.Printed("--- Tutorial play status reset."));
+		Assert.False(PlayerPrefs.HasKey("ABCBookTutorialPlayed"));
 		Assert.Equal("Reset", PlayerPrefs.GetString("ResetTutorial"));
 
 		Game.Do("console Tutorial");

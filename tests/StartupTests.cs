@@ -36,6 +36,7 @@ public class StartupTests
 		Assert.Equal("1.0.0", PlayerPrefs.GetString("BundleVersion"));
 		Assert.True(Game.Printed("app version changed"));
 		Assert.Equal(ErrorType.NO_ERROR, GameSettings.pInstance.pError);
+		Assert.False(LoginManager.pInstance.ShouldProductMustUpgrade());
 		Assert.True(GameSettings.pInstance.pIsSFXOn);
 		Assert.False(GameSettings.pInstance._IsFullVersion);
 	}
