@@ -116,6 +116,11 @@ public class ServicesTests
 		Assert.Null(Engine.FindActive("KAUiNotificationDescription(Clone)"));
 		Assert.Null(Engine.FindActive("KAUiNotificationNews"));
 		Assert.True(lParents.FindItem("BtnBuy").GetVisibility());
+
+		// The description's Close shuts the whole news screen.
+		Game.Do("open KAUiNotificationNews", "wait 1", "click news_0", "click KAUiNotificationDescription(Clone)/BtnClose", "wait 1");
+		Assert.Null(Engine.FindActive("KAUiNotificationDescription(Clone)"));
+		Assert.Null(Engine.FindActive("KAUiNotificationNews"));
 	}
 
 	[Fact]

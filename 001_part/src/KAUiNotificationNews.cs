@@ -289,7 +289,8 @@ public class KAUiNotificationNews : KAUI
 		// Throws if no description dialog is open, because mNewsObj is null then.
 		DescriptionDlgClosed();
 
-		this.enabled = false;
+		// As the list's own Close does.
+		OnClick(mBtnClose);
 	}
 
 
