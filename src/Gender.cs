@@ -6,4 +6,5 @@ using UnityEngine;
 public enum Gender
 {
 	Boy,
+	Girl,
 }

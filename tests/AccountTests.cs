@@ -164,6 +164,7 @@ public class AccountTests
 		Assert.Equal(MembershipUserStatus.Success, ((RegistrationResult)inbox.mLast).Status);
 		Login.LoginChild(token, "Sis", "en-US", "Sis", go);
 		Assert.Equal("LoginChild", inbox.mGot[inbox.mGot.Count - 1]);
+		Assert.Equal(Gender.Girl, AvatarData.GetGender());
 
 		Login.SetGameCurrency(7, null, go);
 		Game.Do("wait 1");

@@ -234,6 +234,9 @@ public class ScriptsTests
 		Assert.Equal(1, Find("R_Elb_J").childCount);
 		AvRankManager.SetAvatarRankColor(lAvatar.gameObject, 3);
 		Assert.Equal(Color.white, Find("Body").renderer.material.color);
+		AvatarData.pInstance.GenderType = Gender.Girl;
+		AvRankManager.SetAvatarRank(5);
+		Assert.Equal("Rank/PfGirlTopCaptain", AvatarData.pInstance.Parts["Top"]);
 	}
 
 	[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the maker's game server (web service): answers the product version check against the server's version (environment variable GAME_SERVER_VERSION, default "1.0.0"), keeps parents, guests, their children with their avatars and game currency in the accounts file "accounts.json" and the log-in tokens in "tokens.json" under the persistent data folder, answers each call from what it holds, and turns objects into the XML the server keeps.
+// Stand-in for the maker's game server (web service): answers the product version check against the server's version (environment variable GAME_SERVER_VERSION, default "1.0.0"), keeps parents, guests, their children with their gender, avatars and game currency in the accounts file "accounts.json" and the log-in tokens in "tokens.json" under the persistent data folder, answers each call from what it holds, and turns objects into the XML the server keeps.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -168,7 +168,9 @@ public static class WsWebService
 			result.Status = MembershipUserStatus.DuplicateUserName;
 		else
 		{
-			account.Children.Add(NewChild(inChildName));
+			Child child = NewChild(inChildName);
+			child.Gender = string.Equals(inGender, "Girl", StringComparison.OrdinalIgnoreCase) || string.Equals(inGender, "Female", StringComparison.OrdinalIgnoreCase) ? Gender.Girl : Gender.Boy;
+			account.Children.Add(child);
 			SaveAccounts(accounts);
 			result.Status = MembershipUserStatus.Success;
 		}
@@ -191,6 +193,9 @@ public static class WsWebService
 			Answer(WsServiceType.GET_AVATAR, null, inCallback, inUserData);
 			return;
 		}
+		// The avatar carries the child's registered gender.
+		if (child.Avatar != null)
+			child.Avatar.GenderType = child.Gender;
 		AvatarData.pInstance = child.Avatar;
 		inCallback(WsServiceType.GET_AVATAR, WsServiceEvent.COMPLETE, 1.0f, child.Avatar, inUserData);
 	}
@@ -262,6 +267,7 @@ public static class WsWebService
 		public string UserID { get; set; }
 		public string Name { get; set; }
 		public int Currency { get; set; }
+		public Gender Gender { get; set; }
 		public AvatarData Avatar { get; set; }
 	}
 
