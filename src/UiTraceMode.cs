@@ -118,14 +118,21 @@ public class UiTraceMode : KAUI
 	}
 
 	// The first mode not among the last three played, else the one played longest ago.
+	// The mode least recently played (its last play earliest in the list), a never-played one first.
 	TraceMode PickMode()
 	{
+		TraceMode lPick = default(TraceMode);
+		int lLast = int.MaxValue;
 		foreach (TraceMode lMode in Enum.GetValues(typeof(TraceMode)))
 		{
-			if (!mData._Last3ModesPlayed.Contains(lMode))
-				return lMode;
+			int lIndex = mData._Last3ModesPlayed.LastIndexOf(lMode);
+			if (lIndex < lLast)
+			{
+				lPick = lMode;
+				lLast = lIndex;
+			}
 		}
-		return mData._Last3ModesPlayed[0];
+		return lPick;
 	}
 
 	void ShowStars()

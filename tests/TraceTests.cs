@@ -113,6 +113,14 @@ public class TraceTests
 		Assert.All(lStickers, s => Assert.Equal(0f, s.GetComponent<UISprite>().color.a));
 		Assert.All(lStickers, s => Assert.True(Mathf.Abs(s.position.x) >= Screen.width + 50 || Mathf.Abs(s.position.y) >= Screen.height + 50));
 		Assert.Equal(new List<TraceMode> { TraceMode.BOUNCING_STICKERS, TraceMode.FLYING_STICKERS }, Saved('B')._Last3ModesPlayed);
+
+		// Then the least recently played: bouncing, then flying, whose last play is the older.
+		for (int i = 0; i < 2; i++)
+		{
+			lTrace.ShowLetter('B');
+			Game.Do("wait 1", "drag StartMarker 0 -200", "wait 2.5");
+		}
+		Assert.Equal(new List<TraceMode> { TraceMode.FLYING_STICKERS, TraceMode.BOUNCING_STICKERS, TraceMode.FLYING_STICKERS }, Saved('B')._Last3ModesPlayed);
 	}
 
 	[Fact]
