@@ -22,20 +22,13 @@ public class ScriptsTests
 		Engine.LoadFirstLevel(lFile);
 	}
 
+	// Only the settings it uses, as a saved scene holds them: Unity's loading makes the rest.
 	static readonly string CutScene = "object Cam\n\tcomponent Camera\nobject Avatar\nobject Cam2\n\tactive = false\n\tcomponent Camera\n"
 		+ "object Listener\n\tcomponent CutSceneListener\nobject Intro\n\tcomponent CsCutScene\n\t\t_MessageObject = @Listener\n"
 		+ "\t\t_Actors[0]._ActorName = \"Avatar\"\n\t\t_Actors[0]._Times[0]._Sound = clip:Wind:2\n\t\t_Actors[0]._Times[0]._Animation._Name = \"Walk\"\n"
-		+ "\t\t_Actors[0]._Times[0]._Transform._UsePosition = true\n\t\t_Actors[0]._Times[0]._LightSettings._Snap = false\n"
-		+ "\t\t_Actors[0]._Times[1]._Time = 1\n\t\t_Actors[0]._Times[1]._Animation._Name = \"\"\n\t\t_Actors[0]._Times[1]._Transform._UsePosition = true\n"
-		+ "\t\t_Actors[0]._Times[1]._Transform._Position = (4, 0, 0)\n\t\t_Actors[0]._Times[1]._LightSettings._Snap = false\n"
-		+ "\t\t_Actors[1]._Actor = @Cam2\n\t\t_Actors[1]._Times[0]._Action = OFF\n\t\t_Actors[1]._Times[1]._Time = 0.5\n" + Blank(1, 0) + Blank(1, 1);
-
-	// The settings of a keyframe that Unity would make empty: none of them used.
-	static string Blank(int inActor, int inTime)
-	{
-		string lKey = "\t\t_Actors[" + inActor + "]._Times[" + inTime + "].";
-		return lKey + "_Animation._Name = \"\"\n" + lKey + "_Transform._Snap = false\n" + lKey + "_LightSettings._Snap = false\n";
-	}
+		+ "\t\t_Actors[0]._Times[0]._Transform._UsePosition = true\n\t\t_Actors[0]._Times[1]._Time = 1\n\t\t_Actors[0]._Times[1]._Transform._UsePosition = true\n"
+		+ "\t\t_Actors[0]._Times[1]._Transform._Position = (4, 0, 0)\n"
+		+ "\t\t_Actors[1]._Actor = @Cam2\n\t\t_Actors[1]._Times[0]._Action = OFF\n\t\t_Actors[1]._Times[1]._Time = 0.5\n";
 
 	static Transform Find(string inName) { return Engine.FindActive(inName).transform; }
 

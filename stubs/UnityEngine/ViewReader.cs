@@ -246,8 +246,60 @@ namespace UnityEngine
 						Error(f.Line, f.Key + ": " + (e.InnerException ?? e).Message);
 					}
 				}
+				if (part.Component is MonoBehaviour) CreateSerialized(part.Component, 0);
 			}
 			foreach (Node child in node.Children) Assign(child);
+		}
+
+		// Unity's loading leaves no serialized field of a [Serializable] class, array or list null:
+		// what the view does not write is made empty (objects as their class makes them, arrays and
+		// lists with no items), down to Unity's depth limit.
+		static void CreateSerialized(object target, int depth)
+		{
+			if (depth > 7) return;
+			for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(Declared))
+				{
+					if (!f.IsPublic || f.IsInitOnly || f.IsNotSerialized) continue;
+					Type type = f.FieldType;
+					Type element = type.IsArray ? type.GetElementType() : ListElement(type);
+					object value = f.GetValue(target);
+					if (value == null)
+					{
+						if (element != null && Serialized(element))
+							value = type.IsArray ? Array.CreateInstance(element, 0) : Activator.CreateInstance(type);
+						else if (SerializedClass(type))
+							value = Make(type, f.Name);
+						else
+							continue;
+						f.SetValue(target, value);
+					}
+					if (SerializedClass(type)) CreateSerialized(value, depth + 1);
+					else if (element != null && SerializedClass(element))
+					{
+						IList items = (IList)value;
+						for (int i = 0; i < items.Count; i++)
+						{
+							if (items[i] == null) items[i] = Make(element, f.Name);
+							CreateSerialized(items[i], depth + 1);
+						}
+					}
+				}
+		}
+
+		// What Unity serializes in an array or list.
+		static bool Serialized(Type t)
+		{
+			if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
+			return t.IsValueType ? t.Namespace == "UnityEngine" || (t.Attributes & TypeAttributes.Serializable) != 0 : SerializedClass(t);
+		}
+
+		// A [Serializable] class of the program's own (not the runtime's, a delegate or a collection).
+		static bool SerializedClass(Type t)
+		{
+			return t.IsClass && !t.IsAbstract && !t.IsArray && !t.IsGenericType && (t.Attributes & TypeAttributes.Serializable) != 0
+				&& !typeof(Delegate).IsAssignableFrom(t) && !typeof(Object).IsAssignableFrom(t) && t != typeof(string)
+				&& (t.Namespace == null || !t.Namespace.StartsWith("System"));
 		}
 
 		// ---- types ----
