@@ -48,7 +48,15 @@ public static class Program
 			Engine.Run(Number(lWords[2]));
 			if (lHeld) lHeld.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			break;
-		case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), lArg, true)); break;
+		case "key":
+			KeyCode lKey;
+			if (Enum.TryParse(lArg, true, out lKey) && Enum.IsDefined(typeof(KeyCode), lKey)) Engine.Key(lKey);
+			else Debug.LogError("no key named " + lArg);
+			break;
+		case "tilt":
+			string[] lTilt = inLine.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			Input.acceleration = new Vector3(Number(lTilt[1]), Number(lTilt[2]), Number(lTilt[3]));
+			break;
 		case "type": Find(lArg).SendMessage("OnInput", lWords.Length > 2 ? lWords[2] : "", SendMessageOptions.RequireReceiver); break;
 		case "wait": Engine.Run(Number(lArg)); break;
 		case "console": UiConsole.ExecuteLine(inLine.Trim().Substring(lWords[0].Length)); break;
