@@ -185,11 +185,13 @@ public class ScriptsTests
 		UiSearchItem lItem = Find("Item").GetComponent<UiSearchItem>();
 		lItem._SearchMode = Find("Search").GetComponent<UiSearchMode>();
 		lItem.Init(new Texture2D(2, 2), null, "Apple");
-		lItem.OnBecameVisible();
+		// The engine sends OnBecameInvisible and OnBecameVisible as the item goes and comes back.
+		lItem.gameObject.SetActive(false);
+		lItem.gameObject.SetActive(true);
 		Assert.True(lItem.pIsVisible);
 		Assert.Equal(new Vector3(2f, 3f, 0f), Find("Sparkle(Clone)").position);
 		Assert.Equal(LayerMask.NameToLayer("Collectibles"), Find("Sparkle(Clone)").gameObject.layer);
-		lItem.OnBecameInvisible();
+		lItem.gameObject.SetActive(false);
 		Game.Do("wait 0.1");
 		Assert.Null(Engine.FindActive("Sparkle(Clone)"));
 

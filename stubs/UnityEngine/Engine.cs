@@ -251,6 +251,7 @@ namespace UnityEngine
 			Component c = CreateComponent(go, type);
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null) Refresh(mb);
+			if (c is Renderer && sBuilding == 0) UpdateSeen(go);
 			return c;
 		}
 
@@ -314,6 +315,25 @@ namespace UnityEngine
 					MonoBehaviour mb = c as MonoBehaviour;
 					if (mb != null) Refresh(mb);
 				}
+			UpdateSeen(root);
+		}
+
+		// No camera culls: a Renderer on an active object is seen. Its object's behaviours get
+		// OnBecameVisible when that starts and OnBecameInvisible when it ends (inactive or destroyed).
+		static void UpdateSeen(GameObject root)
+		{
+			foreach (GameObject go in Tree(root))
+			{
+				bool seen = go.activeInHierarchy && !go.mDestroying;
+				foreach (Component c in go.mComponents.ToArray())
+				{
+					Renderer r = c as Renderer;
+					if (r == null || r.mSeen == seen) continue;
+					r.mSeen = seen;
+					foreach (Component b in go.mComponents.ToArray())
+						if (b is MonoBehaviour && !b.mDestroyed) Invoker.CallByName((MonoBehaviour)b, seen ? "OnBecameVisible" : "OnBecameInvisible");
+				}
+			}
 		}
 
 		internal static List<GameObject> Tree(GameObject root)
@@ -381,6 +401,7 @@ namespace UnityEngine
 			if (root.mDestroyed || root.mDestroying) return;
 			List<GameObject> tree = Tree(root);
 			foreach (GameObject go in tree) go.mDestroying = true;
+			UpdateSeen(root);
 			foreach (GameObject go in tree)
 				foreach (Component c in go.mComponents.ToArray())
 				{

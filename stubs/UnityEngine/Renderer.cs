@@ -10,6 +10,8 @@ namespace UnityEngine
 	{
 		Material mMaterial;
 		bool mDisabled;
+		// Seen by the cameras (Engine.UpdateSeen): OnBecameVisible was sent and OnBecameInvisible not yet.
+		internal bool mSeen;
 
 		public bool castShadows { get; set; }
 		public bool enabled { get { return !mDisabled; } set { mDisabled = !value; } }
