@@ -117,7 +117,6 @@ public class UiTraceMode : KAUI
 		RsResourceManager.LoadAssetFromBundle(lPath[0] + "/" + lPath[1], lPath[2], new RsResourceEventHandler(OnLetterLoadingEvent), typeof(GameObject));
 	}
 
-	// The first mode not among the last three played, else the one played longest ago.
 	// The mode least recently played (its last play earliest in the list), a never-played one first.
 	TraceMode PickMode()
 	{

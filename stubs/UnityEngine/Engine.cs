@@ -74,8 +74,9 @@ namespace UnityEngine
 				LoadLevelNow(nameOrPath, null);
 		}
 
-		// Each frame: destroys left from between frames, Start where due, Update, coroutines and Invoke, LateUpdate, end-of-frame
-		// coroutines, deferred destroys, then a level asked for by Application.LoadLevel.
+		// Each frame: destroys left from between frames, Start where due, Update, coroutines and
+		// Invoke, LateUpdate, end-of-frame coroutines, deferred destroys, then a level asked for by
+		// Application.LoadLevel.
 		public static void Step(int frames = 1)
 		{
 			for (int i = 0; i < frames; i++) Frame();
