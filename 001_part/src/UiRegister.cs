@@ -214,8 +214,8 @@ public class UiRegister : KAUI
 				ObjRefManager.pInstance._UiLogIn.DisableGuest ();
 			}
 			// Credentials are saved here and again after the if/else, so both branches leave them
-			// stored.
-			if (ObjRefManager.pInstance._UiAddChild != null) {
+			// stored. With an add-child panel registered, it takes over from this page.
+			if (ObjRefManager.pInstance._UiAddChild == null) {
 				SetState (KAUIState.INTERACTIVE);
 				SetVisibility (false);
 				LoginManager.pInstance.pUserName = mTxtEmail.GetText ();
