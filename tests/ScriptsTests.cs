@@ -126,7 +126,10 @@ public class ScriptsTests
 		try
 		{
 			new WsLogEventProcessor("http://127.0.0.1/log/event", "127.0.0.1");
+			// An event that fails to go (a null string) is dropped, and the next one still goes.
+			WsLogEventProcessor.SendLogEventToQueue(LeEventType.NONE, null);
 			WsLogEventProcessor.SendLogEventToQueue(LeEventType.NONE, "user=7&évent=start");
+			Assert.True(lListener.AcceptTcpClientAsync().Wait(5000));
 			Task<TcpClient> lAccept = lListener.AcceptTcpClientAsync();
 			Assert.True(lAccept.Wait(5000));
 			MemoryStream lRequest = new MemoryStream();

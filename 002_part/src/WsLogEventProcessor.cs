@@ -215,6 +215,12 @@ public class WsLogEventProcessor
                 }
 
             }
+            catch (Exception e)
+            {
+                // A failed send (a reset connection, a null log string) drops the event, as a failed
+                // connect does, and the worker goes on.
+                Console.WriteLine("Http error sending the log event: " + e.ToString());
+            }
             finally
             {
                 try
