@@ -57,4 +57,17 @@ public class AlbumTests
 		Game.Do("click BtnBack", "wait 1");
 		Assert.Equal("MainMenu", Game.Level);
 	}
+
+	// A page goes when a whole page of slots is empty, counted by slot after the files are gone: with
+	// pictures 4 to 9 left in two pages, deleting 4 keeps both.
+	[Fact]
+	public void DeletingKeepsAPageWhileItsSlotsHoldPictures()
+	{
+		OpenAlbum();
+		for (int i = 0; i < 5; i++)
+			Game.Do("click BtnDelete", "click YesBtn", "wait 1");
+		Assert.Equal("Page 1 of 2", Album().FindItem("TxtPage")._Text);
+		Game.Do("click BtnAlbumArrowRight", "wait 1");
+		Assert.Equal(2, Slots().FindAll(s => s.FindChildItemAt(0).IsVisible()).Count);
+	}
 }

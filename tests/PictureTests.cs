@@ -159,9 +159,14 @@ public class PictureTests
 		Game.Do("wait 2");
 		Game.WritePng(ABCBook.pThumbnailName + "0.png", 249, 189);
 		Game.WritePng(ABCBook.pFullImageName + "0.png", 1024, 768);
+		Game.WritePng(ABCBook.pThumbnailName + "1.png", 249, 189);
 		Game.Do("open PfUiGallery", "wait 0.1");
 		string lSlot = ABCBook.pThumbnailName + "0/";
 		Assert.Equal(249, Widget(lSlot + "BkgScreenShot").GetTexture().width);
+		// A picture whose full image is gone stays a thumbnail, and the gallery takes taps again.
+		Game.Do("click " + ABCBook.pThumbnailName + "1/BkgFrame", "wait 0.1");
+		Assert.False(UtUtilities.IsLoadingGearVisible());
+		Assert.True(Widget(ABCBook.pThumbnailName + "1/BkgFrame").GetVisibility());
 
 		Game.Do("click " + lSlot + "BkgFrame", "wait 0.1");
 		KAWidget lFull = Widget("BkgFullScreen");

@@ -75,6 +75,11 @@ public class KAPage
 	public void OnFullSizeTextureLoadFailed (string error)
 	{
 		UnityEngine.Debug.LogError("ERROR : Failed to load fullsized texture : " + _FullImagePath);
+		// Back to the thumbnail, as Show left it before the load.
+		UtUtilities.ShowExclusiveLoadingGear(false);
+		_BkgFrame.SetVisibility(true);
+		_IsShowingThumbnail = true;
+		_Gallery.OnFullScreenChanged(false);
 	}
 	
 	private void ShowFullSizeImage(bool show, Texture2D inTex)

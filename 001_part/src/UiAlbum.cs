@@ -47,8 +47,9 @@ public class Page
 		}
 		else
 		{	// load the thumbnail
-			// Destroys the full-size texture before restoring the kept thumbnail.
-			Texture2D.DestroyImmediate(_BkgImage.GetTexture());
+			// Destroys the full-size texture (if one came) before restoring the kept thumbnail.
+			if (_BkgImage.GetTexture() != _ThumbnailTexture)
+				Texture2D.DestroyImmediate(_BkgImage.GetTexture());
 			_BkgImage.SetTexture(_ThumbnailTexture);
 			_BkgImage.SetPosition(_ImagePositionX, _ImagePositionY);
 			_BkgImage.SetScaleInPixels(_ThumbnailWidth, _ThumbnailHeight);
@@ -290,6 +291,19 @@ public class UiAlbum : UiInterface
 			AddItem(mItemToDelete);
 			mPages.Add(mCurrentPage);
 			
+			// Removes both files of the deleted picture from storage, before the empty slots are counted.
+			if (System.IO.File.Exists(mCurrentPage._ThumbnailPath) == true)
+			{	// Delete from the storage device
+				System.IO.File.Delete(mCurrentPage._ThumbnailPath);
+			}
+			else Debug.LogError("File does NOT exist : "+ mCurrentPage._ThumbnailPath);
+			
+			if (System.IO.File.Exists(mCurrentPage._FullImagePath) == true)
+			{	// Delete from the storage device
+				System.IO.File.Delete(mCurrentPage._FullImagePath);
+			}
+			else Debug.LogError("File does NOT exist : "+ mCurrentPage._FullImagePath);
+			
 			// check if there is still currently a full page 
 			int numEmptySlots = GetNumEmptySlots();
 			// When a whole page of slots is empty, the last page is dropped, stepping back a page
@@ -304,7 +318,7 @@ public class UiAlbum : UiInterface
 				}
 				mPages.RemoveRange(start, _ThumbnailsPerPage);
                 int count = mPages.Count / _ThumbnailsPerPage;
-                if (count < _NumPages && mCurrentPageIndex > 0)
+                if (count < _NumPages && mCurrentPageIndex >= count)
 				{
 					ShowPrevPage();
 				}
@@ -315,19 +329,6 @@ public class UiAlbum : UiInterface
 				_NumPages = numCurSlots / _ThumbnailsPerPage;
 			}
 			UpdatePageNum();
-			
-			// Removes both files of the deleted picture from storage.
-			if (System.IO.File.Exists(mCurrentPage._ThumbnailPath) == true)
-			{	// Delete from the storage device
-				System.IO.File.Delete(mCurrentPage._ThumbnailPath);
-			}
-			else Debug.LogError("File does NOT exist : "+ mCurrentPage._ThumbnailPath);
-			
-			if (System.IO.File.Exists(mCurrentPage._FullImagePath) == true)
-			{	// Delete from the storage device
-				System.IO.File.Delete(mCurrentPage._FullImagePath);
-			}
-			else Debug.LogError("File does NOT exist : "+ mCurrentPage._FullImagePath);
 			
 			// Repositions all slots after the reordering and reloads the current page.
 			ShiftSlotData();
@@ -583,14 +584,11 @@ public class UiAlbum : UiInterface
 	
 	int GetNumEmptySlots()
 	{
-		int maxSlots = _NumPages * _ThumbnailsPerPage;
 		int count = 0;
-		string filePath = Application.persistentDataPath + "/" + pThumbnailName;
-		// The bound is inclusive, so one index beyond the page slots is also checked.
-		for (int i = 0; i <= maxSlots; i++)
+		// A slot is empty when no picture file stands behind it.
+		foreach (Page page in mPages)
 		{
-			string path = filePath + i + ".png";
-			if (System.IO.File.Exists(path) == false)
+			if (System.IO.File.Exists(page._ThumbnailPath) == false)
 			{
 				count ++;
 			}
