@@ -95,7 +95,10 @@ public class OldBookTests
 		for (int i = 0; i < 10; i++, Engine.Step())
 			lFlickered |= !Book().FindItem("BtnABCArrowRight").IsVisible();
 		Assert.True(lFlickered);
+		// A tap is no held press.
 		Input.mousePosition = new Vector3(500, 100, 0);
+		Game.Do("hold 0.05", "wait 0.5");
+		Assert.False(Game.Printed("sound ReadTutorial2 on VO_Pool"));
 		Engine.SetMouseButton(0, true);
 		Game.Do("wait 0.5");
 		Engine.SetMouseButton(0, false);

@@ -98,8 +98,8 @@ public class ABCTutorial : MonoBehaviour, ITouchCallback
                         if (mCoroutineRunning == false)
                         {
                             // The press must last _HoldTime seconds; the timer resets on each
-                            // skip, so a 0.25 second hold skips at most one step per 0.25 seconds
-                            // plus the coroutine delay.
+                            // skip and while nothing is pressed, so a 0.25 second hold skips at
+                            // most one step per 0.25 seconds plus the coroutine delay.
                             if (mElapsedTime >= _HoldTime)
                             {
                                 mElapsedTime = 0.0f;
@@ -110,6 +110,10 @@ public class ABCTutorial : MonoBehaviour, ITouchCallback
                             }
                         }
                     }
+                }
+                else
+                {
+                    mElapsedTime = 0.0f;
                 }
             }
         }
@@ -236,6 +240,7 @@ public class ABCTutorial : MonoBehaviour, ITouchCallback
                     }
 
                     mEndTutorial = false;
+                    mTutorialMode = false;
                     enabled = false;
                     // The book UI returns one second after the last step ends.
                     Invoke("OnTutorialDone", 1.0f);
@@ -328,6 +333,7 @@ public class ABCTutorial : MonoBehaviour, ITouchCallback
         mCurrentIndex = 0;
         mCurrentTutorial = null;
         mEndTutorial = false;
+        mTutorialMode = false;
         enabled = false;
 
         if (_UiABCBook != null)
