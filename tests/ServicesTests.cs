@@ -145,16 +145,16 @@ public class ServicesTests
 			UIMoreGamesScroll lList = Engine.FindActive("GameList").GetComponent<UIMoreGamesScroll>();
 			List<string> lSelected = new List<string>();
 			lList.onItemSelected = (inWidget, inList) => lSelected.Add(inWidget.name);
-			Game.Do("click BtnAllGames");
+			Game.Do("click BtnAllGames", "hold BtnHyperBlast 0.2");
 			Assert.False(Game.Printed("android currentActivity.LaunchApp com.example.hyperblast"));
-			Game.Do("hold BtnHyperBlast 0.5");
-			Assert.Equal(new[] { "BtnAllGames", "BtnAllGames", "BtnHyperBlast", "BtnHyperBlast" }, lSelected);
+			Game.Do("hold BtnHyperBlast 1");
+			Assert.Equal(new[] { "BtnAllGames", "BtnAllGames", "BtnHyperBlast", "BtnHyperBlast", "BtnHyperBlast", "BtnHyperBlast" }, lSelected);
 			Assert.Equal("BtnHyperBlast", lList.mSelectedItem.name);
 			Assert.True(Game.Printed("android currentActivity.LaunchApp com.example.hyperblast"));
 		}
 		finally { System.Environment.SetEnvironmentVariable("GAME_INSTALLED_APPS", null); }
 		Assert.False(Game.Printed("url https://apps.example/google/moregames"));
-		Game.Do("open PfUIRegisterLoginPanel", "open PfUiLogIn", "hold BtnAllGames 0.5");
+		Game.Do("open PfUIRegisterLoginPanel", "open PfUiLogIn", "hold BtnAllGames 1");
 		Assert.True(Game.Printed("url https://apps.example/google/moregames"));
 	}
 

@@ -6,7 +6,7 @@ public class UIMoreGamesScroll : KAUIMenu {
 	public OnItemSelected onItemSelected;
 	public UiMoreGamesScreen mUiMoreGamesScreen;
 
-	float _LongPressTime;
+	float _LongPressTime = 0.5f;
 	bool mIsItemPressed;
 	float mSecElapsed;
 	
