@@ -19,7 +19,7 @@ public class StartupTests
 		Game.Start(inNetwork: false, inExpansionFile: false);
 		Game.Do("wait 1", "click OKBtn");
 		Assert.Equal("Launch", Game.Level);
-		Assert.Equal("Oops, we have lost connection to the server! Please check your connection and tap OK to retry again.", Engine.FindActive("TxtDialog").GetComponent<UILabel>().text);
+		Assert.Equal("Could not connect to the server. You must have access to the Internet to continue the install.", Engine.FindActive("TxtDialog").GetComponent<UILabel>().text);
 
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		Game.Do("click OKBtn", "wait 2");

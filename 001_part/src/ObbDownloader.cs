@@ -207,7 +207,7 @@ public class ObbDownloader : KAUI
 				db._MessageObject = gameObject;
 				
 				// The message shown depends on whether a fetch has already begun.
-				if (mStartFetch) {
+				if (!mStartFetch) {
 					db.SetText(_VersionDownoadFailedMessage.GetLocalizedString(), false);
 				} else {
 					db.SetText(_BundleCachedFailedMessage.GetLocalizedString(), false);
