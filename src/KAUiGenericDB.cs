@@ -4,10 +4,12 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // A message box: text TxtDialog, header TxtHeader, buttons YesBtn, NoBtn, OKBtn, CloseBtn (hidden
-// until SetButtonVisibility shows them). A click sends the button's message to _MessageObject.
+// until SetButtonVisibility shows them). A click sends the button's message to _MessageObject; with
+// _DestroyAfterUse the box then goes.
 public class KAUiGenericDB : KAUI
 {
 	public string _CloseMessage;
+	public bool _DestroyAfterUse;
 	public GameObject _MessageObject;
 	public string _NoMessage;
 	public string _OKMessage;
@@ -44,6 +46,8 @@ public class KAUiGenericDB : KAUI
 		string message = GetButtonMessage(inWidget);
 		if (_MessageObject != null && !string.IsNullOrEmpty(message))
 			_MessageObject.SendMessage(message, SendMessageOptions.DontRequireReceiver);
+		if (_DestroyAfterUse && message != null)
+			Destroy(gameObject);
 	}
 
 	// The message of a dialog button; null for other widgets.

@@ -1519,7 +1519,7 @@ public class ABCBook : KAUI
 
         UtUtilities.ShowExclusiveLoadingGear(false);
 
-        if (saveToDeviceGallery)
+        if (saveToDeviceGallery && lResult)
         {
             SaveToDeviceGallery(fileName);
         }
@@ -1995,6 +1995,7 @@ public class ABCBook : KAUI
                 StartCoroutine(KAEtcetera.textureFromFileAtPath(mCustomBackgroundImagePath, new KAEtcetera.EceteraTextureDelegate(OnTextureLoaded), null));
                 return true;
             }
+            mCustomBackgroundImagePath = string.Empty;
         }
         return false;
     }

@@ -25,14 +25,14 @@ public class CaCameraStats : MonoBehaviour
 		if (transform.parent)
 			v = transform.parent.InverseTransformDirection(transform.forward);
 		else
-			v = transform.TransformDirection(transform.forward);
+			v = transform.forward;
 		str = string.Format("At: {0:F3}, {1:F3}, {2:F3}", v.x, v.y, v.z);
 		GUI.Label(new Rect (_Position.x, _Position.y + 20, 200, 20), str);
 		
 		if (transform.parent)
 			v = transform.parent.InverseTransformDirection(transform.up);
 		else
-			v = transform.TransformDirection(transform.up);
+			v = transform.up;
 		str = string.Format("Up: {0:F3}, {1:F3}, {2:F3}", v.x, v.y, v.z);
 		GUI.Label(new Rect (_Position.x, _Position.y + 30, 200, 20), str);
 		// Reset afterwards so later GUI drawing isn't tinted blue.

@@ -354,6 +354,7 @@ public class CsCutSceneActor
 
     private int mCurIndex = 0;
     private bool mReleaseActor = false;
+    private bool mEnded = false;
 
     [NonSerialized] public CsCutScene mCutScene = null;
     [NonSerialized] public int mPosTransformIdx = -1;
@@ -474,6 +475,7 @@ public class CsCutSceneActor
 
         if (mCutScene == null) UtDebug.LogWarning("Starting cuscene iis null for actor " + this._Actor.name);
         mCurIndex = 0;
+        mEnded = false;
         mPosTransformIdx = -1;
         mNextPosTransformIdx = -1;
         mRotTransformIdx = -1;
@@ -497,8 +499,9 @@ public class CsCutSceneActor
 
     public bool Update(float curTime)
     {
-        // Once the last keyframe has run, the actor stops updating and keeps its last values.
-        if (mCurIndex == _Times.Length - 1) return false;
+        // Once the last keyframe has run and ACTOR_END is sent, the actor stops updating and keeps
+        // its last values. An actor of one keyframe gets there in its first update.
+        if (mEnded) return false;
 
         // Catches up on every keyframe passed since the last call, in order. Example: at index 0
         // with times 0, 1, 2 and curTime 2.5, keyframes 1 and 2 both run in this call.
@@ -618,6 +621,7 @@ public class CsCutSceneActor
         {
             // Sent only once, because later calls return at the first check. mCutScene must be set
             // here whenever an actor exists.
+            mEnded = true;
             if (_Actor != null && mCutScene._MessageObject != null) 
                 mCutScene._MessageObject.SendMessage("OnCutSceneMessage", new CsCutSceneEvent(CsCutSceneEventType.ACTOR_END, _Actor.name), SendMessageOptions.DontRequireReceiver);
             return false;

@@ -103,8 +103,8 @@ public class GameSettings : MonoBehaviour
     }
 
     /// <summary>
-    /// The total is local PlayerPrefs coins plus server pair-data coins when a user is logged in;
-    /// e.g. 5 local + 20 server = 25.
+    /// The total is local PlayerPrefs coins plus server pair-data coins when a user is logged in
+    /// and the pair data is in; e.g. 5 local + 20 server = 25.
     /// </summary>
     public int pCoins
     {
@@ -115,7 +115,7 @@ public class GameSettings : MonoBehaviour
             {
                 coins = PlayerPrefs.GetInt(PAYOUT_PREFS_KEY);
             }
-            if (UserInfo.pInstance != null && UserInfo.pInstance.UserID != null)
+            if (UserInfo.pInstance != null && UserInfo.pInstance.UserID != null && pPairData != null)
             {
                 coins += pPairData.GetIntValue(PAYOUT_PREFS_KEY, 0);
             }
@@ -372,9 +372,9 @@ public class GameSettings : MonoBehaviour
     public void AddCoins(int inCoins)
     {
         int coins = 0;
-        // Logged-in users save coins to server pair data; guests add to local PlayerPrefs, and
-        // those stay in the pCoins total.
-        if (UserInfo.pInstance != null && UserInfo.pInstance.UserID != null)
+        // Logged-in users save coins to server pair data; guests, and users whose pair data is not
+        // in, add to local PlayerPrefs, and those stay in the pCoins total.
+        if (UserInfo.pInstance != null && UserInfo.pInstance.UserID != null && pPairData != null)
         {
             coins = pPairData.GetIntValue(PAYOUT_PREFS_KEY, 0);
             coins += inCoins;

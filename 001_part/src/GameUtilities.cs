@@ -8,13 +8,14 @@ public class TriggerAt
 
     public bool IsTriggered()
     {
-        // Matches local hour (0-23) and minute. It returns true on every call during that whole
-        // minute, so a per-frame caller sees it many times.
-        if(_Hour == System.DateTime.Now.Hour)
+        // Matches local hour (0-23) and minute, read from one clock reading. It returns true on
+        // every call during that whole minute, so a per-frame caller sees it many times.
+        System.DateTime lNow = System.DateTime.Now;
+        if(_Hour == lNow.Hour)
         {
-            if (_Min == System.DateTime.Now.Minute)
+            if (_Min == lNow.Minute)
             {
-                UtDebug.Log("IsTriggered true at : " + System.DateTime.Now,200);
+                UtDebug.Log("IsTriggered true at : " + lNow,200);
                 return true;        
             }
         }
@@ -510,12 +511,14 @@ public class GameUtilities
 											string.IsNullOrEmpty(inCloseMessage) == false );
 			
 			_Ui.SetText(inText, false);
+			_Ui.SetHeader(inTitle);
 			
 			_Ui._MessageObject		= inMsgObj;
 			_Ui._YesMessage 		= inYesMessage;
 			_Ui._NoMessage			= inNoMessage;
 			_Ui._OKMessage			= inOkMessage;
 			_Ui._CloseMessage		= inCloseMessage;
+			_Ui._DestroyAfterUse	= inDestroyOnClick;
 			KAUI.SetExclusive(_Ui, new Color(0.5f,0.5f,0.5f,0.5f));
 		}
 		

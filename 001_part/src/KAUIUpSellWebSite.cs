@@ -22,11 +22,11 @@ public class KAUIUpSellWebSite : KAUI
 
 		if( item == mBtnClose)
 		{
-			// The exclusive overlay is removed and the owner told only when _MessageObject is set;
-			// the panel is destroyed either way.
+			// The exclusive overlay is removed and the panel destroyed; the owner is told only when
+			// _MessageObject is set.
+			KAUI.RemoveExclusive(this);
 			if (_MessageObject != null)
 			{
-				KAUI.RemoveExclusive(this);
 				_MessageObject.SendMessage("OnUIUpsellClosed",null,SendMessageOptions.DontRequireReceiver);
 			}
 			Destroy(this.gameObject);

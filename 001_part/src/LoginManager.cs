@@ -436,9 +436,9 @@ public class LoginManager : MonoBehaviour
 			switch (inEvent)
 			{
 			case WsServiceEvent.COMPLETE:
+				mParentInfo = (ParentLoginInfo)inObject;
 				if(mMessageObject != null)
 				{
-					mParentInfo = (ParentLoginInfo)inObject;
 					if(mMessageObject != null)
 					{
 						mMessageObject.SendMessage("OnServiceEvent_LoginParent_Complete",returnArray,SendMessageOptions.DontRequireReceiver);
@@ -666,7 +666,7 @@ public class LoginManager : MonoBehaviour
 						mMessageObject.SendMessage("OnServiceEvent_SetAvatar_Complete",null,SendMessageOptions.DontRequireReceiver);
 					}
 					
-					WsWebService.GetAvatarByUserID(userName, new WsServiceEventHandler(UIChildLoginServiceEventHandler), null);
+					WsWebService.GetAvatarByUserID(userName, new WsServiceEventHandler(UIChildLoginServiceEventHandler), userName);
 					break;
 				}
 			}
@@ -801,7 +801,7 @@ public class LoginManager : MonoBehaviour
 	
 	private void SetGameCurrencyServiceEventHandler(WsServiceType inType, WsServiceEvent inEvent, float inProgress, object inObject, object inUserData)
 	{
-		if(inEvent != WsServiceEvent.COMPLETE)
+		if(inEvent != WsServiceEvent.COMPLETE && inEvent != WsServiceEvent.ERROR)
 		{
 			return;
 		}

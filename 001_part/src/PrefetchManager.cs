@@ -137,7 +137,7 @@ public class PrefetchManager : MonoBehaviour
 	
 	public void OnResPrefetchingEvent(string inURL, RsResourceLoadEvent inEvent, float inProgress, object inObject)
 	{
-		if(mCurrentLevelData != null)
+		// The pending count spans levels, so an answer counts whatever level is current now.
 		{
 			switch(inEvent)
 			{

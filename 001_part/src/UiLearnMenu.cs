@@ -175,7 +175,9 @@ public class UiLearnMenu : UiInterface
 	
 	void OnDisable()
 	{
-		// Drops the running marker so re-enabling does not resume an animation from an old answer.
+		// Drops the running marker and its time so re-enabling does not resume an animation from
+		// an old answer.
 		mItem = null;
+		mElapsedTime = 0;
 	}
 }

@@ -42,6 +42,9 @@ public class UiResultScreen : UiInterface
 		}
 		
 		mNumStars = inStars;
+		// A row still appearing starts again from the first star.
+		starIdx = 0;
+		CancelInvoke("ShowStar");
 		// First star after half a second, then one every 0.35 seconds; three stars take about 1.2
 		// seconds.
 		InvokeRepeating("ShowStar", 0.5f, 0.35f);

@@ -61,13 +61,13 @@ public class UiSaveLocationPrompt : KAUI
 				UtDebug.Log("Loaded.. " + inURL);
 				GameObject go = (GameObject)GameObject.Instantiate( (GameObject)inObject );
 				go.name = ((GameObject)inObject).name;
-				// The loading gear is hidden only on success; on an error it stays shown.
 				UtUtilities.ShowExclusiveLoadingGear(false);
 				break;
 			}
 			case RsResourceLoadEvent.ERROR:
 			{
 				Debug.LogError("Loading letter failed! " + inURL);
+				UtUtilities.ShowExclusiveLoadingGear(false);
 				break;
 			}
 		}
