@@ -274,9 +274,9 @@ public class ABCBook : KAUI
 		SearchModeData.Init();
 		
 		// setdefault the tray to sticker
-		_MenuList[0].SetVisibility(false);
-		_MenuList[1].SetVisibility(true);
-		_MenuList[2].SetVisibility(false);
+		_MenuList[LETTER_MENU].SetVisibility(false);
+		_MenuList[STICKER_MENU].SetVisibility(true);
+		_MenuList[PHOTO_MENU].SetVisibility(false);
 		
 		(mBtnStickerTray as KAToggleButton).SetChecked( true );
 		((KAButton)mBtnStickerTray)._PressInfo.DoEffect( true );
@@ -372,7 +372,7 @@ public class ABCBook : KAUI
 		child.SetTexture(texture);
 		child.name = "Song";
 		
-		_MenuList[2].AddToGrid(child);
+		_MenuList[PHOTO_MENU].AddToGrid(child);
 		child.transform.localScale = (Vector3.one * _MenuStickerScale);
 		child.SetVisibility(true);
 		
@@ -580,7 +580,7 @@ public class ABCBook : KAUI
 			KAWidget sticker = lStickersOnPage.FindChildItemAt(index);
 			child = DuplicateWidget(sticker);
 	        child.name = sticker.name;
-	       	_MenuList[1].AddToGrid(child);
+	       	_MenuList[STICKER_MENU].AddToGrid(child);
 	        child.transform.localScale = (Vector3.one * _MenuStickerScale);
 	        child.SetVisibility( true );
 		}
@@ -607,7 +607,7 @@ public class ABCBook : KAUI
         lSprite = child.GetComponentInChildren<UISlicedSprite>();
         lSprite.atlas = mABCBookButtonAtlas;
         lSprite.spriteName = "AniMadABCStickerSong";
-        _MenuList[1].AddToGrid(child);
+        _MenuList[STICKER_MENU].AddToGrid(child);
         child.transform.localScale = (Vector3.one * _MenuStickerScale);
         child.SetVisibility( true );
 		lButton = (KAButton)child;
@@ -624,7 +624,7 @@ public class ABCBook : KAUI
         lSprite = child.GetComponentInChildren<UISlicedSprite>();
         lSprite.atlas = mABCBookButtonAtlas;
         lSprite.spriteName = "AniMadABCStickerPoem";
-        _MenuList[1].AddToGrid(child);
+        _MenuList[STICKER_MENU].AddToGrid(child);
         child.transform.localScale = (Vector3.one * _MenuStickerScale);
         child.SetVisibility( true );
 		lButton = (KAButton)child;
@@ -641,7 +641,7 @@ public class ABCBook : KAUI
         lSprite = child.GetComponentInChildren<UISlicedSprite>();
         lSprite.atlas = mABCBookButtonAtlas;
         lSprite.spriteName = "AniMadABCStickerSound";
-        _MenuList[1].AddToGrid(child);
+        _MenuList[STICKER_MENU].AddToGrid(child);
         child.transform.localScale = (Vector3.one * _MenuStickerScale);
         child.SetVisibility( true );
 		lButton = (KAButton)child;
@@ -652,7 +652,7 @@ public class ABCBook : KAUI
             Destroy(lStickerAnimation);
         }			
 		
-        _MenuList[1]._DefaultGrid.Reposition();
+        _MenuList[STICKER_MENU]._DefaultGrid.Reposition();
     }
     
     private void AddLetter( GameObject inObj )
@@ -800,7 +800,7 @@ public class ABCBook : KAUI
 		mSelectedSticker = new DroppedItem();
 		// Items added while the photo tray is visible become Photo stickers. Photo stickers get no
 		// random animation and are saved by texture name.
-		mSelectedSticker._Type = _MenuList[2].GetVisibility()? DroppedItem.Type.Photo : DroppedItem.Type.Sticker;
+		mSelectedSticker._Type = _MenuList[PHOTO_MENU].GetVisibility()? DroppedItem.Type.Photo : DroppedItem.Type.Sticker;
 		mSelectedSticker._Widget = DuplicateWidget( inItem );
 		mSelectedSticker._Widget.name = inItem.name;
 		Vector3 lStickerPos = mSelectedSticker._Widget.gameObject.transform.position;
@@ -1191,7 +1191,7 @@ public class ABCBook : KAUI
             
             // The letter menu items are looked up by the single-letter name built above, so they
             // must be named with just that character.
-            KAWidget lWidget = _MenuList[0].FindItem( lNewItemName );
+            KAWidget lWidget = _MenuList[LETTER_MENU].FindItem( lNewItemName );
             MenuLetterClicked( lWidget );
 
             if (_PageSwipeSFX != null)
@@ -1302,9 +1302,9 @@ public class ABCBook : KAUI
             // re-arrange the menu to different sub menu (Letters, Stickers, Photos)
             else if (inItem == mBtnLetterTray)
             {
-                _MenuList[0].SetVisibility(true);
-                _MenuList[1].SetVisibility(false);
-                _MenuList[2].SetVisibility(false);
+                _MenuList[LETTER_MENU].SetVisibility(true);
+                _MenuList[STICKER_MENU].SetVisibility(false);
+                _MenuList[PHOTO_MENU].SetVisibility(false);
 
 			((KAButton)mBtnLetterTray)._PressInfo.DoEffect( true );
 				
@@ -1312,9 +1312,9 @@ public class ABCBook : KAUI
             }
             else if (inItem == mBtnStickerTray)
             {
-                _MenuList[0].SetVisibility(false);
-                _MenuList[1].SetVisibility(true);
-                _MenuList[2].SetVisibility(false);
+                _MenuList[LETTER_MENU].SetVisibility(false);
+                _MenuList[STICKER_MENU].SetVisibility(true);
+                _MenuList[PHOTO_MENU].SetVisibility(false);
 
 			((KAButton)mBtnStickerTray)._PressInfo.DoEffect( true );
 				
@@ -1322,9 +1322,9 @@ public class ABCBook : KAUI
             }
             else if (inItem == mBtnPhotoTray)
             {
-                _MenuList[0].SetVisibility(false);
-                _MenuList[1].SetVisibility(false);
-                _MenuList[2].SetVisibility(true);
+                _MenuList[LETTER_MENU].SetVisibility(false);
+                _MenuList[STICKER_MENU].SetVisibility(false);
+                _MenuList[PHOTO_MENU].SetVisibility(true);
 
 			((KAButton)mBtnPhotoTray)._PressInfo.DoEffect( true );
 				
@@ -1553,9 +1553,9 @@ public class ABCBook : KAUI
     void ActivateUI()
     {
         SetState(KAUIState.INTERACTIVE);
-        _MenuList[0].SetState(KAUIState.INTERACTIVE);
-        _MenuList[1].SetState(KAUIState.INTERACTIVE);
-        _MenuList[2].SetState(KAUIState.INTERACTIVE);
+        _MenuList[LETTER_MENU].SetState(KAUIState.INTERACTIVE);
+        _MenuList[STICKER_MENU].SetState(KAUIState.INTERACTIVE);
+        _MenuList[PHOTO_MENU].SetState(KAUIState.INTERACTIVE);
 		
 		if(_SlidingPanel != null)
 			_SlidingPanel.SetActive(true);
@@ -1952,9 +1952,9 @@ public class ABCBook : KAUI
     {
 		StartCoroutine("CreateSaveData", saveToDeviceGallery);
 		SetState(KAUIState.NOT_INTERACTIVE);
-		_MenuList[0].SetState(KAUIState.NOT_INTERACTIVE);
-		_MenuList[1].SetState(KAUIState.NOT_INTERACTIVE);
-		_MenuList[2].SetState(KAUIState.NOT_INTERACTIVE);
+		_MenuList[LETTER_MENU].SetState(KAUIState.NOT_INTERACTIVE);
+		_MenuList[STICKER_MENU].SetState(KAUIState.NOT_INTERACTIVE);
+		_MenuList[PHOTO_MENU].SetState(KAUIState.NOT_INTERACTIVE);
 		UtUtilities.ShowExclusiveLoadingGear(true);
     }
     
@@ -2096,7 +2096,7 @@ public class ABCBook : KAUI
             }
             if (lClip == null)
             {
-                KAButton lItem2 = (KAButton)_MenuList[1].FindItem(lSaved._WidgetName);
+                KAButton lItem2 = (KAButton)_MenuList[STICKER_MENU].FindItem(lSaved._WidgetName);
                 if (lItem2 != null)
                 {
                     lClip = lItem2._ClickInfo._Clip._AudioClip;
@@ -2242,11 +2242,11 @@ public class ABCBook : KAUI
             if (lStickerName.EndsWith(lCurrLetterStr))
             {
                 KAWidget lWidget = DuplicateWidget(mUnlockedStickerTemplate);
-                _MenuList[1].AddWidget(lWidget);
+                _MenuList[STICKER_MENU].AddWidget(lWidget);
                 lWidget.name = lStickerName;
                 lWidget.SetVisibility(true);
                 lWidget.SetTexture(SearchModeData.GetTexture(lStickerName));
-                _MenuList[1].AddToGrid(lWidget);
+                _MenuList[STICKER_MENU].AddToGrid(lWidget);
                 lWidget.transform.localScale = Vector3.one * _MenuStickerScale;
             }
         }
@@ -2267,7 +2267,7 @@ public class ABCBook : KAUI
         mDroppedItemList.Clear();
         // The sticker menu is rebuilt on every letter load (letter stickers, song, poem, host
         // voice-over and unlocked ones), so it is emptied here.
-        _MenuList[1].ClearItems();
+        _MenuList[STICKER_MENU].ClearItems();
         
         mLetterLoaded = false;
         mStickerMenuLoaded = false;
@@ -2414,7 +2414,7 @@ public class ABCBook : KAUI
 		GameSettings.pInstance._IsFullVersion = true;
 		Debug.Log("Product Purchase Successfull.");
 		
-		_MenuList[0].SendMessage("UnlockLetters");
+		_MenuList[LETTER_MENU].SendMessage("UnlockLetters");
 		string[] lButtomTitles = new string[]{"OK"};
 		EtceteraAndroid.showAlert("InApp", "Product Purchase Successfull.", "OK");
 	}
