@@ -825,14 +825,14 @@ public class ABCBook : KAUI
         }
         else
         {
-            Vector2 lStickerPos2 = new Vector2();
+            Vector2 lRandomPos = new Vector2();
             // Tapped stickers land at a random spot inside the sticker area, kept 350 in from the
             // right edge and 200 from the top and bottom. PushSticker later clamps the sticker
             // fully inside.
-            lStickerPos2.x = UnityEngine.Random.Range(_StickerArea.x, _StickerArea.x + _StickerArea.width - 350.0f);
-            lStickerPos2.y = UnityEngine.Random.Range(_StickerArea.y + 200.0f, _StickerArea.y + _StickerArea.height - 200.0f);
+            lRandomPos.x = UnityEngine.Random.Range(_StickerArea.x, _StickerArea.x + _StickerArea.width - 350.0f);
+            lRandomPos.y = UnityEngine.Random.Range(_StickerArea.y + 200.0f, _StickerArea.y + _StickerArea.height - 200.0f);
 
-            mSelectedSticker._Widget.SetPosition(lStickerPos2.x, lStickerPos2.y);
+            mSelectedSticker._Widget.SetPosition(lRandomPos.x, lRandomPos.y);
             
             // While the tutorial runs, the tapped sticker is not dropped here and stays selected.
             if ( null == _TutorialManager || !_TutorialManager.enabled )
@@ -2096,10 +2096,10 @@ public class ABCBook : KAUI
             }
             if (lClip == null)
             {
-                KAButton lItem2 = (KAButton)_MenuList[STICKER_MENU].FindItem(lSaved._WidgetName);
-                if (lItem2 != null)
+                KAButton lMenuButton = (KAButton)_MenuList[STICKER_MENU].FindItem(lSaved._WidgetName);
+                if (lMenuButton != null)
                 {
-                    lClip = lItem2._ClickInfo._Clip._AudioClip;
+                    lClip = lMenuButton._ClickInfo._Clip._AudioClip;
                     if (lClip != null)
                     {
                         lAudioClips.Add(lSaved._WidgetName, lClip);
@@ -2203,10 +2203,10 @@ public class ABCBook : KAUI
 			lStickerList._Stickers.Add(lStickerData);
 		}
 		
-		string lStickerData1 = WsWebService.ServiceCall.ProcessSendObject( lStickerList );
+		string lSerializedStickers = WsWebService.ServiceCall.ProcessSendObject( lStickerList );
         if (GameSettings.pInstance != null && GameSettings.pInstance.pPairData != null)
         {
-            GameSettings.pInstance.pPairData.SetValue("Letter" + mCurrentLetter, lStickerData1);
+            GameSettings.pInstance.pPairData.SetValue("Letter" + mCurrentLetter, lSerializedStickers);
         }
     }
 

@@ -397,11 +397,11 @@ public class GameUtilities
         int lLtMin  = (int)(time / 60);
         int lLtSec  = (int)(time % 60);
         // Float rounding can make this one hundredth lower than the written value.
-        int lLtMilliSec = (int)((time - (int)time) * 100);
+        int lLtHundredths = (int)((time - (int)time) * 100);
         mStringBuilder.Length = 0;
 		mStringBuilder.Append(FormatCount(lLtMin) + ":");
 		mStringBuilder.Append(FormatCount(lLtSec) + ":");
-		mStringBuilder.Append(FormatCount(lLtMilliSec));
+		mStringBuilder.Append(FormatCount(lLtHundredths));
         return mStringBuilder.ToString();
     }
 

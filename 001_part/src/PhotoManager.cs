@@ -26,12 +26,12 @@ public class PhotoManager : MonoBehaviour
 	{
 		get
 		{
-			string localMThumbnailName = mThumbnailName;
+			string lName = mThumbnailName;
 			if(UserInfo.pInstance != null && UserInfo.pInstance.UserID != null)
 			{
-				localMThumbnailName = UserInfo.pInstance.UserID + "-" + mThumbnailName;
+				lName = UserInfo.pInstance.UserID + "-" + mThumbnailName;
 			}			
-			return localMThumbnailName;
+			return lName;
 		}
 	}
 	
@@ -39,12 +39,12 @@ public class PhotoManager : MonoBehaviour
 	{
 		get
 		{
-			string localMFullImageName = mFullImageName;
+			string lName = mFullImageName;
 			if(UserInfo.pInstance != null && UserInfo.pInstance.UserID != null)
 			{
-				localMFullImageName = UserInfo.pInstance.UserID + "-" + mFullImageName;
+				lName = UserInfo.pInstance.UserID + "-" + mFullImageName;
 			}
-			return localMFullImageName;
+			return lName;
 		}
 	}
 	

@@ -267,10 +267,10 @@ public class UiRegister : KAUI
 	public void OnServiceEvent_AuthenticateUser_Complete( object inObject )
 	{
 		UtUtilities.ShowExclusiveLoadingGear (false);
-		bool RRes = (bool)inObject;
+		bool authenticated = (bool)inObject;
 		// A failed login on a duplicate e-mail shows the duplicate-e-mail message, not a
 		// wrong-password one.
-		if(!RRes || ObjRefManager.pInstance._UiLogIn == null)
+		if(!authenticated || ObjRefManager.pInstance._UiLogIn == null)
 			UiLogIn.ShowDB (UiLogIn.GetStrings()._DuplicateEmail.GetLocalizedString (), gameObject);	
 		else
 		{

@@ -72,17 +72,17 @@ public class UiTextDB : UiInterface
 	/// </summary>
 	public void SetButtonVisibility ( bool inOKBtn, bool inCloseBtn, bool inYesBtn, bool inNoBtn )
 	{
-	UiItem colorTarget = FindItem("OKBtn");
-	colorTarget.SetVisibility(inOKBtn);
+	UiItem button = FindItem("OKBtn");
+	button.SetVisibility(inOKBtn);
 	
-	colorTarget = FindItem("CloseBtn");
-	colorTarget.SetVisibility(inCloseBtn);
+	button = FindItem("CloseBtn");
+	button.SetVisibility(inCloseBtn);
 	
-	colorTarget = FindItem("YesBtn");
-	colorTarget.SetVisibility(inYesBtn);
+	button = FindItem("YesBtn");
+	button.SetVisibility(inYesBtn);
 	
-	colorTarget = FindItem("NoBtn");
-	colorTarget.SetVisibility(inNoBtn);
+	button = FindItem("NoBtn");
+	button.SetVisibility(inNoBtn);
 	
 	return;
 	}
