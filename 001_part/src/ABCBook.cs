@@ -660,8 +660,7 @@ public class ABCBook : KAUI
         UiTraceLetter lTraceLetter = inObj.GetComponent<UiTraceLetter>();
         if( lTraceLetter != null )
         {
-            string lTrace = "ReadLetter";
-            mReadLetterButton = lTraceLetter.FindChildItem( lTrace );
+            mReadLetterButton = lTraceLetter.FindChildItem( "ReadLetter" );
             mReadLetterButton = DuplicateWidget( mReadLetterButton );
             Vector3 lPosition = mReadLetterButton.gameObject.transform.localPosition;
             lPosition.z = 0.5f;
@@ -1931,11 +1930,11 @@ public class ABCBook : KAUI
         // This reduces to 1 / targetWidth and 1 / targetHeight, which are normalized steps for
         // GetPixelBilinear. For a 249-wide target, pixel i = 250 samples u = 1 / 249 and v = 1 /
         // 189, which is row 1, column 1.
-        float lIncX = 1.0f / ((float)source.width) * (((float)source.width) / ((float)targetWidth));
-        float lIncY = 1.0f / ((float)source.height) * (((float)source.height) / ((float)targetHeight));
+        float lIncX = 1.0f / source.width * ((float)source.width / targetWidth);
+        float lIncY = 1.0f / source.height * ((float)source.height / targetHeight);
         for (int i = 0; i < lColorArr.Length; i++)
         {
-            lColorArr[i] = source.GetPixelBilinear(lIncX * ((float)i % targetWidth), lIncY * Mathf.Floor((float)(i / targetWidth)));
+            lColorArr[i] = source.GetPixelBilinear(lIncX * ((float)i % targetWidth), lIncY * Mathf.Floor(i / targetWidth));
         }
         result.SetPixels(lColorArr, 0);
         result.Apply();

@@ -70,7 +70,7 @@ public class PhotoManager : MonoBehaviour
 		string thumbnailName = pThumbnailName;
 		if(GetSaveFileName(ref fullImageName, ref thumbnailName))
 		    return false;
-		EtceteraAndroid.promptToTakePhoto ((int)Screen.width, (int)Screen.height, "temp.jpg");
+		EtceteraAndroid.promptToTakePhoto (Screen.width, Screen.height, "temp.jpg");
 		return true;
 	}
 	
@@ -180,7 +180,7 @@ public class PhotoManager : MonoBehaviour
 	    for(int px = 0; px < rpixels.Length; px++) 
 	    {
 	        // The index splits into column px % targetWidth and row px / targetWidth.
-	        rpixels[px] = source.GetPixelBilinear(incX * ((float)px % targetWidth), incY * ((float)Mathf.Floor(px / targetWidth)));
+	        rpixels[px] = source.GetPixelBilinear(incX * ((float)px % targetWidth), incY * Mathf.Floor(px / targetWidth));
 	    }
 	    result.SetPixels(rpixels,0);
 	    result.Apply();

@@ -90,7 +90,7 @@ public class StickerAnimation : MonoBehaviour
 			{
 				if (mTransform.localScale.x > mStartScale.x)
 				{
-					mTransform.localScale -= (mTransform.localScale * mScaleFactor) * mSpeed * Time.deltaTime;;
+					mTransform.localScale -= (mTransform.localScale * mScaleFactor) * mSpeed * Time.deltaTime;
 				}
 				else
 				{

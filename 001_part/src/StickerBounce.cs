@@ -64,7 +64,7 @@ public class StickerBounce : MonoBehaviour
 		startTime += deltaTime;
 		
 		bezier._Keys[1] = new BezierKey();		
-		bezier._Keys[1]._StartPoint = position;;
+		bezier._Keys[1]._StartPoint = position;
 		bezier._Keys[1]._Time = startTime;
 		
 		bezier._GenerateRandomControlPoints = false;

@@ -42,7 +42,7 @@ public class TraceModeConsole : MonoBehaviour
                     // default is never used.
                     if (args.Length > 1 && args[1].Length == 1)
                     {
-                        ltr = args[1].ToString()[0];
+                        ltr = args[1][0];
                         GameObject obj = GameObject.Find("PfUiTraceMode");
                         if (obj != null)
                         {
