@@ -138,23 +138,21 @@ public class PrefetchManager : MonoBehaviour
 	public void OnResPrefetchingEvent(string inURL, RsResourceLoadEvent inEvent, float inProgress, object inObject)
 	{
 		// The pending count spans levels, so an answer counts whatever level is current now.
+		switch(inEvent)
 		{
-			switch(inEvent)
+		case RsResourceLoadEvent.COMPLETE:
 			{
-			case RsResourceLoadEvent.COMPLETE:
-				{
-					// Completion and error both free a slot; other events are ignored.
-					mPendingCount--;
-					UtDebug.Log("^^^^^^Prefetching " + inURL + " completed *******", LOG_MASK);
-				}
-				break;
-			case RsResourceLoadEvent.ERROR:
-				{
-					mPendingCount--;
-					UtDebug.Log("^^^^^^Prefetching " + inURL + " failed *******", LOG_MASK);
-				}
-				break;
+				// Completion and error both free a slot; other events are ignored.
+				mPendingCount--;
+				UtDebug.Log("^^^^^^Prefetching " + inURL + " completed *******", LOG_MASK);
 			}
+			break;
+		case RsResourceLoadEvent.ERROR:
+			{
+				mPendingCount--;
+				UtDebug.Log("^^^^^^Prefetching " + inURL + " failed *******", LOG_MASK);
+			}
+			break;
 		}
 	}
 }
