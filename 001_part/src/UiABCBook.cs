@@ -1103,9 +1103,8 @@ public class UiABCBook  : UiInterface, ITouchCallback
 	bool GetSaveFileName(ref string fileName, ref string thumbnailName)
 	{
 		int i = 0;
-		// DECAL_MENU_START_Y (10) is used as the slot count, so slots 0 through 9 are tried; if
-		// all ten files exist, i ends at 10 and true means full.
-		for(; i < DECAL_MENU_START_Y; i++)
+		// Slots 0 through 9 are tried; if all ten files exist, i ends at 10 and true means full.
+		for(; i < 10; i++)
 		{
 			// The check always uses the persistent data path, even for the names returned in the
 			// editor.
@@ -1123,7 +1122,7 @@ public class UiABCBook  : UiInterface, ITouchCallback
 
 		fileName 		= fileName + i + ".png";
 		thumbnailName 	= thumbnailName + i + ".png";
-		return (i >= DECAL_MENU_START_Y);
+		return (i >= 10);
 	}
 	/// <summary>
 	/// Shows the saved message.
