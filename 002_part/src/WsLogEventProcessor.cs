@@ -208,7 +208,7 @@ public class WsLogEventProcessor
                     {
                         stream.Write(headerBytes, 0, headerBytes.Length);
                         stream.Write(bytesToSend, 0, bytesToSend.Length);
-                        stream.WriteByte((Byte)0); // null terminator
+                        stream.WriteByte(0); // null terminator
                         stream.Flush();
                     }
                     stream.Close();
